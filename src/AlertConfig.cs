@@ -1,0 +1,17 @@
+using GTBStudio.Lib;
+
+namespace App.Controls
+{
+    internal class AlertConfig : GHelper<AlertConfig>
+    {
+        /// <summary>
+        /// Created once and never replaced, so callers always get the same instance.
+        /// </summary>
+        private readonly bg alertSettings = new bg();
+
+        public bg AlertSettings
+        {
+            get { return alertSettings; }
+        }
+    }
+}

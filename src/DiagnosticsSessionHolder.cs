@@ -1,0 +1,7 @@
+namespace App.Controls
+{
+    /// <summary>
+    /// Holds the current session; null when no session has been set.
+    /// </summary>
+    internal sealed class DiagnosticsSessionHolder { internal static DiagnosticsSession CurrentSession; }
+}

@@ -1,0 +1,201 @@
+using System;
+using System.IO;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Media;
+using BririNor;
+using GTBStudio.Lib;
+
+namespace App.Controls
+{
+	[System.ComponentModel.Description("General Settings")]
+	public partial class GeneralSettingsPanel
+	{
+		private string AppDataLocation;
+
+		#region constructor
+		public GeneralSettingsPanel() {
+			AppDataLocation = System.IO.Path.Combine(AppPaths.AppDataPath, "BririNor");
+			this.InitializeComponent();
+			#region Lite版界面处理
+			if(AppPaths.IsLite) { 
+				defaultButton.Visibility = Visibility.Collapsed;
+			}
+            #endregion
+
+            this.resetOneButton.Click += new EventHandler(backup_Click);
+            this.resetTwoButton.Click += new EventHandler(recover_Click);
+            this.presetButton.Click += new EventHandler(preset_Click);
+            this.defaultButton.Click += (s, e) => {
+				if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.asb(53843)), AccessRights.frx)) return;
+                GHelper<MonitorData>.Instance.bpb();
+            };
+            this.applyButton.Click += new EventHandler(default_Button_Click);
+            this.detailsCheck.Changed += (s, e) => { 
+                this.LanguageChange();
+            };
+            this.showPanelCheck.Changed += new EventHandler(ShowPanel_Change);
+            hoverPanel.MouseEnter += delegate//鼠标指针移入方法--start
+            {
+                hoverPanel.Background = AppPaths.bru<SolidColorBrush>("Images/Nav/backg33.png");
+            };
+            hoverPanel.MouseLeave += delegate//鼠标指针移出方法--start
+            {
+                hoverPanel.Background = Brushes.Transparent;
+            };
+        }
+        #endregion
+        #region UserControl_Loaded
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            this.profileSelector.SelectedType = ConfigHolder.gpk.gpu;
+            this.startupCheck.IsChecked = ConfigHolder.gpk.gqe;
+            // The checkbox shows the inverse of the stored flag, so a true setting means the panel
+            // is hidden; save_Button_Click writes it back inverted the same way.
+            this.showPanelCheck.IsChecked = !ConfigHolder.gpk.gpr;
+            // A visible panel forces the first radio on regardless of the saved close mode; only a
+            // hidden panel with a mode other than MinimodeAuto selects the second.
+            if(this.showPanelCheck.IsChecked || ConfigHolder.gpk.gps == MainWindowCloseMode.MinimodeAuto)
+            {
+                firstModeRadio.IsChecked = true;
+            }
+            else
+            {
+                secondModeRadio.IsChecked = true;
+            }
+            this.detailsCheck.IsChecked = ConfigHolder.gpk.gpw;
+
+            this.LanguageChange();
+            this.languageSelector.SelectedItem = CultureUtil.CurrentCulture;
+        }
+        #endregion
+        #region save_Button_Click
+        private void save_Button_Click(object sender, RoutedEventArgs e) {
+            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G("是否要现在应用这些设置？"), AccessRights.frx)) return;
+
+            // Compared before the new language is stored, because afterwards the two values would
+            // always match and the restart branch would never run.
+            bool a = ConfigHolder.gpk.gpt != CultureCodes.gjb(this.languageSelector.SelectedItem);
+            ConfigHolder.gpk.gpw = this.detailsCheck.IsChecked;
+            ConfigHolder.gpk.gpu = this.profileSelector.SelectedType;
+            ConfigHolder.gpk.gqe = this.startupCheck.IsChecked;
+            ConfigHolder.gpk.gpr = !this.showPanelCheck.IsChecked;
+            // Anything but an explicit check on the second radio, including null, saves
+            // MinimodeAuto.
+            ConfigHolder.gpk.gps = this.secondModeRadio.IsChecked == true ? MainWindowCloseMode.Ask : MainWindowCloseMode.MinimodeAuto;
+            ConfigHolder.gpk.gpt = CultureCodes.gjb(this.languageSelector.SelectedItem);
+             
+            // Runs only when the startup option ends up enabled; turning it off launches nothing
+            // here.
+            if(ConfigHolder.gpk.gqe) { 
+                var go = GTB.Studio.Lib.GProcess.Execute(Path.Combine(AppPaths.ExePath, "GTBAccelerator.exe"), StringTable.asb(28882));
+            }
+            // A changed language triggers the minimize flag and the brv call after every other
+            // setting has been stored.
+            if(a) {
+                agg.gci(System.Windows.Application.Current).ArgsMinimize = true;
+                AppPaths.brv(AccessRights.frx);
+            }
+        }
+        #endregion
+        #region reset_MouseEnter
+        private void reset_MouseEnter(object sender, MouseEventArgs e) {
+            this.resetImage.Source = AppPaths.bru<ImageSource>("Images/Custom/enter-70.png");
+        }
+        #endregion
+        #region reset_MouseLeave
+        private void reset_MouseLeave(object sender, MouseEventArgs e) {
+            this.resetImage.Source = AppPaths.bru<ImageSource>("Images/Custom/leave-70.png");
+        }
+        #endregion
+        #region 多配置响应事件
+        private void backup_Click(object s, EventArgs e) {
+            if(!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.asb(29100)), AccessRights.frx)) return;
+            ProfileReset.bju();
+            // Called with null arguments to reload every control from the reset configuration; the
+            // handler never reads its arguments.
+            UserControl_Loaded(null, null);
+        }
+
+        private void recover_Click(object s, EventArgs e) {
+            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.asb(29175)), AccessRights.frx)) return;
+            GraphReset.bku();
+            UserControl_Loaded(null, null);
+        }
+
+        private void preset_Click(object s, EventArgs e) {
+            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.asb(29258)), AccessRights.frx)) return;
+
+            // Sets only these four values; language, close mode and the other stored fields keep
+            // their current values.
+            ConfigHolder.gpk.gpw = false;
+            ConfigHolder.gpk.gpu = BririNor.ProfileType.normal;
+            ConfigHolder.gpk.gqe = false;
+            ConfigHolder.gpk.gpr = false;
+            profileSelector.SelectedType = ConfigHolder.gpk.gpu;
+            startupCheck.IsChecked = ConfigHolder.gpk.gqe;
+            showPanelCheck.IsChecked = !ConfigHolder.gpk.gpr;
+            detailsCheck.IsChecked = ConfigHolder.gpk.gpw;
+            this.LanguageChange();
+            // Reloading afterwards also reapplies the close-mode radios and the language selector,
+            // which the assignments above do not touch.
+            UserControl_Loaded(null, null);
+        }
+
+        private void default_Button_Click(object s, EventArgs e) {
+            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.asb(29341)), AccessRights.frx)) return;
+
+            // The language is saved before bsv and restored after it, so this reset keeps the
+            // current language.
+            System.Globalization.CultureInfo language = ConfigHolder.gpk.gpt;
+            ConfigHolder.gpk.bsv();
+            ConfigHolder.gpk.gpt = language;
+            ConfigHolder.gpk.gpw = false;
+            ConfigHolder.gpk.gpu = BririNor.ProfileType.normal;
+            ConfigHolder.gpk.gqe = false;
+            ConfigHolder.gpk.gpr = false;
+            ConfigHolder.gpk.gqa = ConfigHolder.gpk.gqa;
+            ConfigHolder.gpk.gqb = ConfigHolder.gpk.gqb;
+            ConfigHolder.gpk.gqf = ConfigHolder.gpk.gqf;
+            ConfigHolder.gpk.gqg = ConfigHolder.gpk.gqg;
+            profileSelector.SelectedType = ConfigHolder.gpk.gpu;
+            startupCheck.IsChecked = ConfigHolder.gpk.gqe;
+            showPanelCheck.IsChecked = !ConfigHolder.gpk.gpr;
+            detailsCheck.IsChecked = ConfigHolder.gpk.gpw;
+            this.LanguageChange();
+
+            // Set before the three resets below so they run with gpm already true.
+            ConfigHolder.gpk.gpm = true;
+            ProfileReset.bju();
+            GraphReset.bku();
+            GHelper<MonitorData>.Instance.bpb();
+            UserControl_Loaded(null, null);
+        }
+        #endregion
+        #region 选项事件
+        private void Config_Change(object s, EventArgs e) {
+            this.LanguageChange();
+        }
+
+        private void ShowPanel_Change(object s, EventArgs e) {
+            // Driven by the same checkbox whose inverse is saved as gpr.
+            this.hoverPanel.Visibility = this.showPanelCheck.IsChecked ? Visibility.Visible : Visibility.Collapsed;
+        }
+
+        private void LanguageChange() {
+            // Despite its name, this only shows or hides the profile selector according to the
+            // details checkbox.
+            this.profileSelector.Visibility = this.detailsCheck.IsChecked ? Visibility.Visible : Visibility.Collapsed;
+        }
+
+        //添加按钮效果
+        private void CloudSettings_MouseEnter(object s, MouseEventArgs e) {
+            hoverPanel.Background = AppPaths.bru<SolidColorBrush>("Images/Nav/backg33.png");
+        }
+
+        private void CloudSettings_MouseLeave(object s, MouseEventArgs e) {
+            hoverPanel.Background = Brushes.Transparent;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,12 @@
+using GTBStudio.Lib;
+
+namespace App.Controls
+{
+    /// <summary>
+    /// Holds no state and does nothing beyond what GHelper gives it.
+    /// </summary>
+    internal class LatencyHelper : GHelper<LatencyHelper>
+    {
+
+    }
+}

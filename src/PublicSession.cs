@@ -1,0 +1,9 @@
+namespace App.Controls
+{
+    /// <summary>
+    /// Has no members and holds nothing.
+    /// </summary>
+    public class PublicSession
+    {
+    }
+}

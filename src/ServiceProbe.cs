@@ -1,0 +1,189 @@
+using Microsoft.Win32;
+using System.Collections.Generic;
+using System;
+using System.Threading.Tasks;
+using GTB.Hermes.Util;
+using GTBStudio.Lib;
+using GTB.Hermes.Qos;
+using System.Windows;
+using System.Runtime.CompilerServices;
+
+namespace App.Controls
+{
+    public partial class ServiceProbe
+    {
+        public ServiceProbe()
+        {
+        }
+
+        private static async Task ReportLoginAsync(string productCode, string channelCode)
+        {
+            // This is a best-effort report. Any failure is discarded and the response is never
+            // read.
+            try
+            {
+                var dic = new Dictionary<string, string> { { StringTable.asb(52518), AppPaths.gpe }, { StringTable.asb(57225), AppPaths.gph }, { StringTable.asb(57240), productCode }, { StringTable.asb(57255), channelCode } };
+                var response = await ApiClient.cdc<ApiResponse>(StringTable.asb(52328), dic, RequestOptions.fye);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public static async Task<GQosGroupType> ReportGroupTypeAsync(GQosExe exe, GQosGroupType groupType)
+        {
+            var fileInfo = exe.GetFileInfo();
+            if (fileInfo == null)
+            {
+                // Without file version info none of the identifying fields can be filled, so the
+                // call fails before anything goes to the server.
+                throw new ErrorCode11000Exception();
+            }
+            var package = exe.Package;
+            // A missing package, or a package with no display name, falls back to
+            // AccessRights.frx. If that value is empty, the package key carries the file's
+            // original filename.
+            string packageName = package == null ? AccessRights.frx : package.DisplayName?.Trim() ?? AccessRights.frx;
+
+            var dic = new Dictionary<string, string> { 
+                    { StringTable.asb(52411), AppPaths.gph }, 
+                    { StringTable.asb(52414), AppPaths.gpe }, 
+                    { StringTable.asb(52417), exe.FilePath }, 
+                    { StringTable.asb(52420), fileInfo.CompanyName?.Trim() }, 
+                    { StringTable.asb(52423), fileInfo.FileDescription?.Trim() }, 
+                    { StringTable.asb(52426), fileInfo.ProductName?.Trim() }, 
+                    { StringTable.asb(52429), string.IsNullOrEmpty(packageName) ? fileInfo.OriginalFilename?.Trim() : packageName }, 
+                    { StringTable.asb(10387), ((int)groupType).ToString() } 
+            };
+            var response = await ApiClient.cde<QosGroupResponse>(StringTable.asb(969), dic, RequestOptions.fye);
+            // A code below the lookup threshold means the server gave no usable classification.
+            // That is a different failure from an unknown code, so it throws a different
+            // exception.
+            if (response.T < AutomationValueLookup.arw(27294))
+            {
+                throw new ErrorCode10992Exception();
+            }
+            // The server code is checked against the enum first, because casting an undefined int
+            // would still succeed and hand back a group type the caller cannot handle.
+            if (!Enum.IsDefined(typeof(GQosGroupType), response.T))
+            {
+                throw new ErrorCode11000Exception();
+            }
+            return (GQosGroupType)response.T;
+        }
+
+        public static async Task<ConfigResponse> FetchConfigAsync()
+        {
+            return await ApiClient.cdd<ConfigResponse>(StringTable.asb(52432), null, RequestOptions.fye);
+        }
+
+        public static async Task<ErrorInfo> LoadProfileAsync(AccountSource source)
+        {
+            string jsonStr = ObjectSerializer.bqt(source);
+            // A failed request or bad response is swallowed, and callers get EmptyProfile.fyw
+            // instead of an exception.
+            ErrorInfo result = EmptyProfile.fyw;
+            try
+            {
+                // The endpoint comes from the source object itself. The whole source is sent as
+                // one serialized JSON field.
+                result = await ApiClient.cde<ErrorInfo>(source.__nca358758f6d27e6cf4527293(), new Dictionary<string, string> { { StringTable.asb(52013), jsonStr } }, RequestOptions.fye);
+            }
+            catch (Exception)
+            {
+            }
+            return result;
+        }
+
+        public static async Task<ErrorInfo> UploadProfileAsync(ProfileSource source)
+        {
+            string jsonStr = ObjectSerializer.bqt(source);
+            ErrorInfo result = EmptyProfile.fyw;
+            try
+            {
+                result = await ApiClient.cde<ErrorInfo>(StringTable.asb(52476), new Dictionary<string, string> { { StringTable.asb(52013), jsonStr } }, RequestOptions.fye);
+            }
+            catch (Exception)
+            {
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// This builds the same fields as ReportGroupTypeAsync but leaves out the group type. It
+        /// sends through cdd rather than cde and uses a different threshold.
+        /// </summary>
+        public static async Task<GQosGroupType> LookupGroupTypeAsync(GQosExe exe)
+        {
+            var fileInfo = exe.GetFileInfo();
+            if (fileInfo == null)
+            {
+                throw new ErrorCode11000Exception();
+            }
+            var package = exe.Package;
+            string packageName = package == null ? AccessRights.frx : package.DisplayName?.Trim() ?? AccessRights.frx;
+
+            var dic = new Dictionary<string, string> {
+                    { StringTable.asb(52411), AppPaths.gph },
+                    { StringTable.asb(52414), AppPaths.gpe },
+                    { StringTable.asb(52417), exe.FilePath },
+                    { StringTable.asb(52420), fileInfo.CompanyName?.Trim() },
+                    { StringTable.asb(52423), fileInfo.FileDescription?.Trim() },
+                    { StringTable.asb(52426), fileInfo.ProductName?.Trim() },
+                    { StringTable.asb(52429), string.IsNullOrEmpty(packageName) ? fileInfo.OriginalFilename?.Trim() : packageName }
+            };
+            var response = await ApiClient.cdd<QosGroupResponse>(StringTable.asb(969), dic, RequestOptions.fye);
+            if (response.T < AutomationValueLookup.arw(27206))
+            {
+                throw new ErrorCode10992Exception();
+            }
+            if (!Enum.IsDefined(typeof(GQosGroupType), response.T))
+            {
+                throw new ErrorCode11000Exception();
+            }
+            return (GQosGroupType)response.T;
+        }
+
+        public static async Task<RouterProfile> CheckVersionAsync()
+        {
+            var dic = new Dictionary<string, string> { { StringTable.asb(52454), AppPaths.gph } };
+            var profile = await ApiClient.cdd<RouterProfile>(StringTable.asb(52461), dic, RequestOptions.fye);
+            if (profile == null || profile.ver == null)
+            {
+                throw new ErrorCode10992Exception();
+            }
+            // Both sides go through cbx before comparing, so an equal or older server version
+            // counts as "no update" and fails the same way as a missing one.
+            if (cbx(AppPaths.gph) >= cbx(profile.ver))
+            {
+                throw new ErrorCode10992Exception();
+            }
+            return profile;
+        }
+
+        public static async Task<ConnectionState> SyncTimeAsync(bool syncTime)
+        {
+            try
+            {
+                var state = await ApiClient.cdf<ConnectionState>(StringTable.asb(52447));
+                // If the pool is absent or PointerHelper.fzz gives a zero handle, the stored
+                // connection state is returned and no NTP connection is attempted.
+                if (state.pool == null || PointerHelper.fzz(state.pool) == IntPtr.Zero)
+                {
+                    return ConnectionStateStore.CurrentConnectionState;
+                }
+                if (syncTime)
+                {
+                    // The returned time is not used. This call only matters for its side effects
+                    // on the NTP client.
+                    DateTime dm = new GNtpClient(state.pool).Connect(syncTime, AutomationValueLookup.arw(27242));
+                }
+                return state;
+            }
+            catch (Exception)
+            {
+                throw new ErrorCode10996Exception();
+            }
+        }
+    }
+}

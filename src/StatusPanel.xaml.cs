@@ -1,0 +1,84 @@
+using System;
+using System.Windows;
+using System.Windows.Automation;
+using System.Windows.Controls;
+using System.Windows.Input;
+using GTBStudio.Lib;
+
+namespace App.Controls
+{
+	public partial class StatusPanel : UserControl
+	{
+		public StatusPanel()
+		{
+			this.InitializeComponent();
+		}
+
+		private void UserControl_Loaded(object sender, RoutedEventArgs e)
+		{
+			this.titleText.Text = "v" + AppPaths.CurrentVersion;
+			AutomationProperties.SetName(this.titleText, string.Concat("Version {0}", AppPaths.CurrentVersion, "#"));
+			// The signature is built only on the first Loaded event, since Loaded can fire again
+			// when the control is re-parented.
+			bool flag = this.signature == null;
+			if (flag)
+			{
+				LicenseInfo currentLicense = LicenseProvider.GetCurrentLicense();
+				bool flag2 = currentLicense != null;
+				if (flag2)
+				{
+					bool flag3 = currentLicense.id != null;
+					if (flag3)
+					{
+						string id = currentLicense.id;
+						// The license id must have at least 5 characters, because Substring takes
+						// its last five.
+						this.signature = string.Concat(new string[]
+						{
+							"[",
+							AppPaths.ProductCode,
+							"#",
+							id.Substring(id.Length - 5)
+						});
+					}
+				}
+				string hostSignature = clsHost.HostSignature;
+				bool flag4 = hostSignature != null;
+				if (flag4)
+				{
+					// Without a license id, signature is still null here and concatenation gives
+					// just "#" plus the host suffix.
+					this.signature = this.signature + "#" + hostSignature.Substring(hostSignature.Length - 5);
+				}
+				this.statusText.Text = this.signature;
+			}
+		}
+
+		private void Button_Click(object sender, RoutedEventArgs e)
+		{
+			GHelper<SupporterMgr>.Instance.UnlockSupporter();
+		}
+
+		private void TextBlock_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+		{
+			string tag = Convert.ToString(((TextBlock)sender).Tag);
+			InfoDialog.DialogMode mode = InfoDialog.DialogMode.Info;
+			// Any tag other than "ePSub", including a null tag, opens the dialog with Default
+			// placement.
+			bool flag = !(tag == "ePSub");
+			InfoDialog.DialogPlacement placement;
+			if (flag)
+			{
+				placement = InfoDialog.DialogPlacement.Default;
+			}
+			else
+			{
+				placement = InfoDialog.DialogPlacement.Subscription;
+			}
+			InfoDialog infoDialog = new InfoDialog(mode, placement);
+			bool? flag2 = infoDialog.ShowDialog();
+		}
+
+		private string signature;
+	}
+}
