@@ -1,10 +1,10 @@
 namespace App.Controls
 {
     /// <summary>
-    /// Unknown is last, so it is not the default; Wired is.
+    /// Which network interfaces NetworkInterfaceList keeps; All is 0 and the default.
     /// </summary>
     public enum ConnectionMode
     {
-        Wired, Wireless, Hybrid, Unknown,
+        All, WithGateway, Up, UpOrUnknown,
     }
 }

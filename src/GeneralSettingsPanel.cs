@@ -55,7 +55,7 @@ namespace App.Controls
             this.showPanelCheck.IsChecked = !ConfigHolder.gpk.gpr;
             // A visible panel forces the first radio on regardless of the saved close mode; only a
             // hidden panel with a mode other than MinimodeAuto selects the second.
-            if(this.showPanelCheck.IsChecked || ConfigHolder.gpk.gps == MainWindowCloseMode.MinimodeAuto)
+            if(this.showPanelCheck.IsChecked || ConfigHolder.gpk.gps == MainWindowCloseMode.MINMIZE)
             {
                 firstModeRadio.IsChecked = true;
             }
@@ -82,7 +82,7 @@ namespace App.Controls
             ConfigHolder.gpk.gpr = !this.showPanelCheck.IsChecked;
             // Anything but an explicit check on the second radio, including null, saves
             // MinimodeAuto.
-            ConfigHolder.gpk.gps = this.secondModeRadio.IsChecked == true ? MainWindowCloseMode.Ask : MainWindowCloseMode.MinimodeAuto;
+            ConfigHolder.gpk.gps = this.secondModeRadio.IsChecked == true ? MainWindowCloseMode.Ask : MainWindowCloseMode.MINMIZE;
             ConfigHolder.gpk.gpt = CultureCodes.gjb(this.languageSelector.SelectedItem);
              
             // Runs only when the startup option ends up enabled; turning it off launches nothing
@@ -129,7 +129,7 @@ namespace App.Controls
             // Sets only these four values; language, close mode and the other stored fields keep
             // their current values.
             ConfigHolder.gpk.gpw = false;
-            ConfigHolder.gpk.gpu = BririNor.ProfileType.normal;
+            ConfigHolder.gpk.gpu = BririNor.ProfileType.ADAPTIVE_INTELLIGENCE;
             ConfigHolder.gpk.gqe = false;
             ConfigHolder.gpk.gpr = false;
             profileSelector.SelectedType = ConfigHolder.gpk.gpu;
@@ -151,7 +151,7 @@ namespace App.Controls
             ConfigHolder.gpk.bsv();
             ConfigHolder.gpk.gpt = language;
             ConfigHolder.gpk.gpw = false;
-            ConfigHolder.gpk.gpu = BririNor.ProfileType.normal;
+            ConfigHolder.gpk.gpu = BririNor.ProfileType.ADAPTIVE_INTELLIGENCE;
             ConfigHolder.gpk.gqe = false;
             ConfigHolder.gpk.gpr = false;
             ConfigHolder.gpk.gqa = ConfigHolder.gpk.gqa;

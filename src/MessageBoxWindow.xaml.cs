@@ -45,7 +45,7 @@ public partial class MessageBoxWindow
             }, {
                 "button_cancel", GMessageBoxButton.Cancel
             }, {
-                "button_ignore", GMessageBoxButton.Ignore
+                "button_close", GMessageBoxButton.Close
             }
         };
     public MessageBoxWindow()

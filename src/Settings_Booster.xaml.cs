@@ -72,6 +72,11 @@ namespace App.Controls
         {
             public string Message;
             public BoosterSettingsControl Owner;
+
+            public void est()
+            {
+                throw new NotImplementedException();
+            }
         }
     }
 }

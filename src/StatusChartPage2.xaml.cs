@@ -208,6 +208,11 @@ namespace App.Controls
         /// AVERAGE, which maps to AVG, and the result is parsed as AVERAGE_TEMPERATURE_AVG. Names
         /// that strip to no alias key come back unchanged.
         /// </summary>
+        private DataSeries CreateSeries(SystemStatusType status)
+        {
+            throw new NotImplementedException();
+        }
+
         private SystemStatusType NormalizeStatus(SystemStatusType R)
         {
             string value = R.ToString();
@@ -350,9 +355,9 @@ namespace App.Controls
             {
                 return;
             }
-            ChartTimeline.BeginUnixTime = (long)dictionary["STARTTIME"];
+            Overview.BeginUnixTime = (long)dictionary["STARTTIME"];
             SummaryText.Text = (string)(Convert.ToDateTime(dictionary["STARTTIME"]).ToString("yyyy MM dd HH:mm:ss") + " ~ " + Convert.ToDateTime(dictionary["TIME"]).ToString("yyyy MM dd HH:mm:ss"));
-            ChartTimeline.Interval = (long)dictionary2["ENDTIME"];
+            Overview.Interval = (long)dictionary2["ENDTIME"];
             long num = (long)dictionary2["ENDTIME"];
             // Index = first UNIXTIMESTAMP + (time - first STARTTIME) / ENDTIME. For example, with
             // UNIXTIMESTAMP 1000, first STARTTIME 0, segment STARTTIME 5000 and ENDTIME 1250, this
@@ -366,7 +371,7 @@ namespace App.Controls
             // An empty or inverted range widens the X axis to int.MaxValue instead of giving it
             // zero width.
             num4 = ((num4 <= 0) ? 2147483647L : num4);
-            ChartTimeline.Count = num4 + 1;
+            Overview.Count = num4 + 1;
             foreach (ChartEntry value2 in charts.Values)
             {
                 value2.Chart.View.AxisX.Min = 0.0;

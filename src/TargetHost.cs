@@ -17,7 +17,7 @@ namespace App.Controls
 
         private GNetAdapter adapter;
 
-        private IpDetails ipInfo;
+        private GeoInfo ipInfo;
 
         public TargetHost()
         {
@@ -78,7 +78,7 @@ namespace App.Controls
             }
         }
 
-        public IpDetails IpInfo
+        public GeoInfo IpInfo
         {
             get
             {

@@ -186,6 +186,11 @@ namespace App.Controls
             Timer.Start();
         }
 
+        private Task JitterAsync(IPAddress ip)
+        {
+            throw new NotImplementedException();
+        }
+
         private void Page_Unloaded(object sender, RoutedEventArgs e)
         {
             Timer.Stop();

@@ -5,6 +5,6 @@ namespace App.Controls
     /// </summary>
     public enum ToggleState
     {
-        Off, On
+        Off, On, Unsupported
     }
 }

@@ -45,6 +45,16 @@ namespace App.Controls
             handler(this, e);
         }
 
+        private void account_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void password_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
         private void account_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Enter)
@@ -117,7 +127,7 @@ namespace App.Controls
 
             // Only Enabled makes the button clickable; the tooltip on a disabled but supported
             // button depends on IsConnected, while Unsupported always shows its own tip.
-            wifiButton.IsEnabled = RouterInfo.WifiVisibility == ToggleState.Enabled;
+            wifiButton.IsEnabled = RouterInfo.WifiVisibility == ToggleState.On;
             if (RouterInfo.WifiVisibility != ToggleState.Unsupported)
             {
                 wifiButton.ToolTip = RouterInfo.IsConnected ? connectedTip : null;
@@ -127,7 +137,7 @@ namespace App.Controls
                 wifiButton.ToolTip = wifiUnsupportedTip;
             }
 
-            gameboostButton.IsEnabled = RouterInfo.GameboostVisibility == ToggleState.Enabled;
+            gameboostButton.IsEnabled = RouterInfo.GameboostVisibility == ToggleState.On;
             if (RouterInfo.GameboostVisibility != ToggleState.Unsupported)
             {
                 gameboostButton.ToolTip = RouterInfo.IsConnected ? connectedTip : null;
@@ -148,7 +158,7 @@ namespace App.Controls
 
         private void wifi_Click(object sender, RoutedEventArgs e)
         {
-            this.OnClick(new ChangeEventArgs { Type = ConnectionLevel.Wifi, RouterInfo = RouterInfo });
+            this.OnClick(new ChangeEventArgs { Type = RouterEvent.Wifi, RouterInfo = RouterInfo });
         }
 
         /// <summary>
@@ -213,7 +223,7 @@ namespace App.Controls
 
     public class TypeSelection
     {
-        private ToggleState type;
-        public ToggleState Type { get { return this.type; } set { this.type = value; } }
+        private WifiPageEvent type;
+        public WifiPageEvent Type { get { return this.type; } set { this.type = value; } }
     }
 }

@@ -229,7 +229,7 @@ namespace App.Controls
         if (wifiInfo.all.Count <= AutomationValueLookup.GetInt(22958))
         {
           bool flag5 = (byte) AutomationValueLookup.GetInt(22962) != 0;
-          foreach (NetworkAdapter adapter in new NetworkAdapterList((ProbeResult) AutomationValueLookup.GetInt(22966)))
+          foreach (NetworkInterfaceInfo adapter in new NetworkInterfaceList((ConnectionMode) AutomationValueLookup.GetInt(22966)))
           {
             if ((int) adapter.Interface.NetworkInterfaceType == AutomationValueLookup.GetInt(22970))
             {

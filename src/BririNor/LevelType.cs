@@ -8,6 +8,8 @@ namespace BririNor
         EXTREME,
         HIGH,
         MEDIUM,
-        LOW
+        LOW,
+        PowerSave,
+        None
     }
 }

@@ -6,6 +6,7 @@ namespace BririNor
     public enum MainWindowCloseMode
     {
         MINMIZE,
-        CLOSE_GTB
+        CLOSE_GTB,
+        Ask
     }
 }

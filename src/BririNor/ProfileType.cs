@@ -8,6 +8,7 @@ namespace BririNor
         ADAPTIVE_INTELLIGENCE,
         GAME_FIRST,
         LIVESTREAM_FIRST,
-        STREAM_FIRST
+        STREAM_FIRST,
+        None
     }
 }

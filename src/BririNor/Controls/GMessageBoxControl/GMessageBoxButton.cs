@@ -1,5 +1,7 @@
-namespace BririNor.Controls.GMessageBoxControl
+namespace BririNor.Controls
 {
+    public static partial class GMessageBoxControl
+    {
     /// <summary>
     /// Numbering starts at 1, so default(GMessageBoxButton) is not a defined button.
     /// </summary>
@@ -10,5 +12,6 @@ namespace BririNor.Controls.GMessageBoxControl
         Close = 3,
         Yes = 4,
         No = 5,
+    }
     }
 }

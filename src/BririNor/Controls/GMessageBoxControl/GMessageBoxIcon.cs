@@ -1,5 +1,7 @@
-namespace BririNor.Controls.GMessageBoxControl
+namespace BririNor.Controls
 {
+    public static partial class GMessageBoxControl
+    {
     /// <summary>
     /// Declaration order differs from the numbers; Banned is 0 and so is the default.
     /// </summary>
@@ -10,6 +12,8 @@ namespace BririNor.Controls.GMessageBoxControl
         Tick = 4,
         Banned = 0,
         HelpSupport = 2,
-        Information = 3
+        Information = 3,
+        Stop = 6
+    }
     }
 }

@@ -1,0 +1,9 @@
+namespace BririNor.Helpers
+{
+    /// <summary>
+    /// One router of the discovery reply.
+    /// </summary>
+    public class BriveriaRouterInfo
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GTB.Hermes.Qos
+{
+    /// <summary>
+    /// A QoS group of the engine (QosGroupView.group).
+    /// </summary>
+    public class GQosGroup
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using GTB.Hermes.Qos;
+
+namespace App.Controls
+{
+    public static class GroupTagParser
+    {
+        public static GQosGroupType gaz(object tag)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Controls;
+
+namespace App.Controls
+{
+    public class ImageButton : Button
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows.Controls;
+
+namespace App.Controls
+{
+    /// <summary>
+    /// Chooses the program's language among the cultures whose string tables ship.
+    /// </summary>
+    public class LanguageSelector : ComboBox
+    {
+    }
+}

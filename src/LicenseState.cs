@@ -1,0 +1,12 @@
+namespace App.Controls
+{
+    /// <summary>
+    /// Whether licence-gated features may run; closed unless the licence service confirmed a licence.
+    /// </summary>
+    public static class LicenseState
+    {
+        public static bool IsAllowed => false;
+
+        public static bool got { get; set; }
+    }
+}
