@@ -40,6 +40,16 @@ namespace App.Controls
         public CultureInfo gpt { get; set; }
         public bool gpm { get; set; }
 
+        /// <summary>
+        /// The address of the program's web service (ApiClient).
+        /// </summary>
+        public string ServerUrl { get; set; }
+
+        /// <summary>
+        /// The router's address when it is not this machine's gateway.
+        /// </summary>
+        public string RouterAddress { get; set; }
+
         public static Config Load()
         {
             return new Config();
