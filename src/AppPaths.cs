@@ -30,9 +30,12 @@ namespace App.Controls
 
         public static string gph => throw new NotImplementedException();
 
+        /// <summary>
+        /// A process-wide value kept in the application's Properties; default when unset.
+        /// </summary>
         public static T GetGlobalValue<T>(string key)
         {
-            throw new NotImplementedException();
+            return System.Windows.Application.Current?.Properties[key] is T value ? value : default;
         }
 
         public static T bru<T>(string path)

@@ -3,6 +3,7 @@ using GTBStudio.Lib;
 using System;
 using System.Collections.Generic;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
@@ -111,8 +112,8 @@ namespace App.Controls
             startButton.IsEnabled = false;
             hostnameBox.IsEnabled = false;
 
-            // The jitter task is started and never awaited or cancelled; the session check does
-            // not stop it.
+            // The jitter task is started and never awaited or cancelled; it ends by itself once
+            // the session changes.
             var tr = Task.Run(() => JitterAsync(ip));
 
             statusText.Text = string.Format(CultureUtil.GetString("TRACEROUTING"), ip.ToString());
@@ -186,9 +187,35 @@ namespace App.Controls
             Timer.Start();
         }
 
-        private Task JitterAsync(IPAddress ip)
+        /// <summary>
+        /// Pings ip once a second while the session that started it is current, and keeps the
+        /// destination hop's last ping and its change from the ping before.
+        /// </summary>
+        private async Task JitterAsync(IPAddress ip)
         {
-            throw new NotImplementedException();
+            ulong sessionToken = this.SessionId;
+            double? previous = null;
+            using var ping = new Ping();
+            while (this.SessionId == sessionToken)
+            {
+                var second = Task.Delay(1000);
+                PingReply reply = null;
+                try
+                {
+                    reply = await ping.SendPingAsync(ip, 1000);
+                }
+                catch (PingException)
+                {
+                }
+                var hop = destinationHop;
+                if (reply?.Status == IPStatus.Success && hop != null)
+                {
+                    hop.JitterInfo.LastJitter = previous.HasValue ? Math.Abs(reply.RoundtripTime - previous.Value) : 0;
+                    hop.JitterInfo.LastPing = reply.RoundtripTime;
+                    previous = reply.RoundtripTime;
+                }
+                await second;
+            }
         }
 
         private void Page_Unloaded(object sender, RoutedEventArgs e)

@@ -1,24 +1,39 @@
+using System.ComponentModel;
 using System.Net;
 
 namespace App.Controls
 {
     /// <summary>
-    /// One hop of a trace route as the hop list shows it.
+    /// One hop of a trace route as the hop list shows it; the list follows State and IPAddress as
+    /// the trace fills them in.
     /// </summary>
-    public class TraceHopInfo
+    public class TraceHopInfo : INotifyPropertyChanged
     {
         public enum HopState
         {
             loading, timeout, success
         }
 
+        private HopState state;
+        private IPAddress ipAddress;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
         public bool IsFirst { get; set; }
 
-        public HopState State { get; set; }
+        public HopState State
+        {
+            get { return state; }
+            set { state = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(State))); }
+        }
 
         public bool IsDestination { get; set; }
 
-        public IPAddress IPAddress { get; set; }
+        public IPAddress IPAddress
+        {
+            get { return ipAddress; }
+            set { ipAddress = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IPAddress))); }
+        }
 
         public JitterInfo JitterInfo { get; } = new JitterInfo();
     }

@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 
 namespace GTBStudio.Lib
 {
@@ -10,7 +12,18 @@ namespace GTBStudio.Lib
         /// </summary>
         public static IPAddress ParseIPAddress(string text)
         {
-            throw new NotImplementedException();
+            if (IPAddress.TryParse(text, out var address))
+            {
+                return address;
+            }
+            try
+            {
+                return Dns.GetHostAddresses(text).FirstOrDefault();
+            }
+            catch (Exception e) when (e is SocketException || e is ArgumentException)
+            {
+                return null;
+            }
         }
     }
 }
