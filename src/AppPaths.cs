@@ -52,7 +52,7 @@ namespace App.Controls
 
         public static void LogError(Exception exception, string message, string source, int code)
         {
-            throw new NotImplementedException();
+            Logger.E($"{message} ({code}): {exception}", source, exception.GetType().Name);
         }
 
         public static void brv(string arguments)

@@ -26,7 +26,7 @@ public partial class MessageBoxWindow
         DependencyProperty.Register("Buttons", typeof(GMessageBoxButton[]),
             typeof(MessageBoxWindow));
 
-    public static readonly DependencyProperty IconProperty =
+    public static new readonly DependencyProperty IconProperty =
         DependencyProperty.Register("Icon", typeof(GMessageBoxIcon),
             typeof(MessageBoxWindow));
 
@@ -109,7 +109,7 @@ public partial class MessageBoxWindow
         }
     }
 
-    public GMessageBoxIcon Icon
+    public new GMessageBoxIcon Icon
     {
         get
         {
@@ -209,11 +209,11 @@ public partial class MessageBoxWindow
     protected override void OnContentRendered(EventArgs e)
     {
         base.OnContentRendered(e);
-        // Buttons are found by the lower-cased enum name, e.g. Yes becomes "yes". Any value with
-        // no element of that name is skipped silently. A null Buttons array throws here.
+        // Buttons are found by "button_" and the lower-cased enum name, e.g. Yes becomes
+        // "button_yes", the names ButtonTypes maps back. A null Buttons array throws here.
         foreach (GMessageBoxButton item in Buttons)
         {
-            if (FindName(item.ToString().ToLowerInvariant()) is Button button)
+            if (FindName("button_" + item.ToString().ToLowerInvariant()) is Button button)
             {
                 button.Visibility = Visibility.Visible;
             }

@@ -30,9 +30,12 @@ namespace App.Controls
             return Newtonsoft.Json.JsonConvert.SerializeObject(source);
         }
 
-        public static double ToMega(double value, int shift)
+        /// <summary>
+        /// Bytes to megabytes (2^20), rounded to the given number of decimals (the pages pass up to 20).
+        /// </summary>
+        public static double ToMega(double value, int digits)
         {
-            throw new NotImplementedException();
+            return (double)Math.Round((decimal)value / 1048576m, digits);
         }
     }
 }

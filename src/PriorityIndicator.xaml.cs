@@ -87,12 +87,12 @@ namespace App.Controls
             set
             {
                 SetValue(PriorityProperty, value);
-                // None has no colour or segment, so only the badge is shown and all five segments
-                // are hidden.
+                // None has no colour or segment (polygon5 is empty), so only the badge is shown and
+                // the five level segments are hidden.
                 if (value == LevelType.None)
                 {
                     Badge.Visibility = Visibility.Visible;
-                    Polygon[] polygons = { Segment5, Segment1, Segment2, Segment3, Segment4 };
+                    Polygon[] polygons = { polygon4, polygon0, polygon1, polygon2, polygon3 };
                     for (int i = 0; i < polygons.Length; i++)
                     {
                         polygons[i].Visibility = Visibility.Hidden;
