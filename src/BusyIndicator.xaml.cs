@@ -30,7 +30,7 @@ namespace App.Controls
             this.Visibility = Visibility.Visible;
             contentGrid.Visibility = Visibility.Visible;
             Storyboard story = (Storyboard)(this.FindResource("AnimationStory"));
-            story.Begin();
+            story.Begin(this, true);
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace App.Controls
             // Stopping the storyboard resets the rotation. Calling this while the indicator is
             // already hidden is harmless.
             Storyboard story = (Storyboard)(FindResource("AnimationStory"));
-            story.Stop();
+            story.Stop(this);
             contentGrid.Visibility = Visibility.Collapsed;
             this.Visibility = Visibility.Collapsed;
             isShown = false;
