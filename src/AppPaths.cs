@@ -18,13 +18,13 @@ namespace App.Controls
 
         public static bool IsLite { get; set; }
 
-        public static bool IsRunning { get; set; }
+        public static bool IsRunning { get; set; } = true;
 
-        public static bool IsMonitoringEnabled { get; set; }
+        public static bool IsMonitoringEnabled { get; set; } = true;
 
         public static bool IsWifiMonitorEnabled { get; set; }
 
-        public static bool gpc { get; set; }
+        public static bool gpc { get; set; } = true;
 
         public static string gpe => throw new NotImplementedException();
 

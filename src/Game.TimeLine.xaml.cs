@@ -148,8 +148,8 @@ namespace App.Controls
             
             var cbi_dict = new Dictionary<string, long>();
             foreach (var item in DB.Sqlite.Select(
+                "Select",
                 $"GUID = '{sqliteGUID}'",
-                null,
                 "OrderByDesc:Start",
                 null))
             {
@@ -187,7 +187,7 @@ namespace App.Controls
             }
             foreach (var item in objs)
             {
-                SystemStatusType type_e = item["Type"];
+                SystemStatusType type_e = (SystemStatusType)item["Type"];
                 if (allStatusChart.TryGetValue(type_e, out var statusChart))
                 {
                     double usageValue = item["Usage"];
@@ -239,7 +239,7 @@ namespace App.Controls
                     }
                     seconds = item["Time"];
                 }
-                SystemStatusType type_e = item["Type"];
+                SystemStatusType type_e = (SystemStatusType)item["Type"];
                 if (allStatusChart.TryGetValue(type_e, out var statusChart))
                 {
                     double usageValue = item["Usage"];

@@ -204,15 +204,27 @@ namespace App.Controls
         }
 
         /// <summary>
+        /// The second status of a pair is drawn in the secondary colour, every other one in the
+        /// primary; the label is the status's alias name.
+        /// </summary>
+        private DataSeries CreateSeries(SystemStatusType status)
+        {
+            bool second = Enum.GetValues<SystemStatusType>().Any(s => GetPairedStatus(s) == status);
+            return new DataSeries
+            {
+                Label = NormalizeStatus(status).ToString(),
+                Values = new DoubleCollection(),
+                ConnectionStroke = second ? secondaryBrush : primaryBrush,
+                ConnectionFill = second ? secondaryGradient : primaryGradient,
+                ConnectionStrokeThickness = 1
+            };
+        }
+
+        /// <summary>
         /// Builds an alias name from the status name. For example, AVERAGE_TEMPERATURE strips to
         /// AVERAGE, which maps to AVG, and the result is parsed as AVERAGE_TEMPERATURE_AVG. Names
         /// that strip to no alias key come back unchanged.
         /// </summary>
-        private DataSeries CreateSeries(SystemStatusType status)
-        {
-            throw new NotImplementedException();
-        }
-
         private SystemStatusType NormalizeStatus(SystemStatusType R)
         {
             string value = R.ToString();
@@ -247,8 +259,8 @@ namespace App.Controls
         private void Page_Loaded(object sender, RoutedEventArgs e)
         {
             NavigationCommands.BrowseBack.InputGestures.Clear();
-            // The newest SESSIONTIME row picks the session. With no rows the page returns early
-            // and no timer is created.
+            // Recording starts first, so the newest SESSIONTIME row picks the running session.
+            GHelper<MonitorData>.Instance.StartMonitoring();
             List<Dictionary<string, dynamic>> list = JWTDatabase.Default.Select("SESSIONTIME", null, "*", "ROWID DESC");
             if (list.Count <= 0)
             {
@@ -256,7 +268,6 @@ namespace App.Controls
             }
             sessionId = (long)list[0]["SESSION"];
             LoadTimeOptions();
-            GHelper<MonitorData>.Instance.StartMonitoring();
             // Setting SelectedIndex raises SelectionChanged, and that call loads the data. When an
             // item is already selected, Update is called directly instead.
             if (TimeComboBox.SelectedIndex < 0)
@@ -356,7 +367,7 @@ namespace App.Controls
                 return;
             }
             Overview.BeginUnixTime = (long)dictionary["STARTTIME"];
-            SummaryText.Text = (string)(Convert.ToDateTime(dictionary["STARTTIME"]).ToString("yyyy MM dd HH:mm:ss") + " ~ " + Convert.ToDateTime(dictionary["TIME"]).ToString("yyyy MM dd HH:mm:ss"));
+            SummaryText.Text = (string)(GTime.UnixTimeToDate((long)dictionary["STARTTIME"]).ToString("yyyy MM dd HH:mm:ss") + " ~ " + GTime.UnixTimeToDate((long)dictionary["TIME"]).ToString("yyyy MM dd HH:mm:ss"));
             Overview.Interval = (long)dictionary2["ENDTIME"];
             long num = (long)dictionary2["ENDTIME"];
             // Index = first UNIXTIMESTAMP + (time - first STARTTIME) / ENDTIME. For example, with

@@ -8,19 +8,19 @@ namespace App.Controls
     /// </summary>
     public static class amy
     {
-        public static SystemStatusType gjy(object tag)
-        {
-            throw new NotImplementedException();
-        }
+        public static SystemStatusType gjy(object tag) => Converter.strToIntEnum<SystemStatusType>(tag);
 
         public static SystemStatusType GetStatus(this object tag) => gjy(tag);
     }
 
     public static class Converter
     {
+        /// <summary>
+        /// The tag may be the enum value itself, its name or its number (as text or boxed).
+        /// </summary>
         public static T strToIntEnum<T>(object tag) where T : struct, Enum
         {
-            throw new NotImplementedException();
+            return Enum.Parse<T>(tag.ToString(), true);
         }
     }
 }
