@@ -178,8 +178,8 @@ namespace App.Controls
                 ((UIElement)entry2.Chart.Content).MouseEnter += Chart_MouseEnter;
                 ((UIElement)entry2.Chart.Content).MouseLeave += Chart_MouseLeave;
             }
-            TimeComboBox.DisplayMemberPath = "NAME";
-            TimeComboBox.SelectedValuePath = "VALUE";
+            TimeComboBox.DisplayMemberPath = "Key";
+            TimeComboBox.SelectedValuePath = "Value";
         }
 
         /// <summary>
