@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -9,6 +10,11 @@ namespace App.Controls
     /// </summary>
     public partial class MainWindow : Window
     {
+        /// <summary>
+        /// One instance per view, so a view's own frame keeps the page it already hosts.
+        /// </summary>
+        private readonly Dictionary<string, object> views = new Dictionary<string, object>();
+
         public MainWindow()
         {
             InitializeComponent();
@@ -16,7 +22,12 @@ namespace App.Controls
 
         private void Nav_Click(object sender, RoutedEventArgs e)
         {
-            contentFrame.Source = new Uri((string)((Button)sender).Tag, UriKind.Relative);
+            string tag = (string)((Button)sender).Tag;
+            if (!views.TryGetValue(tag, out object view))
+            {
+                views[tag] = view = Application.LoadComponent(new Uri(tag, UriKind.Relative));
+            }
+            contentFrame.Navigate(view);
         }
 
         private void TitleBar_CloseClicked(object sender, EventArgs e)
