@@ -42,7 +42,7 @@ namespace App.Controls
 
         public static object bru(string key)
         {
-            throw new NotImplementedException();
+            return System.Windows.Application.Current.FindResource(key);
         }
 
         public static void bru(Exception exception, string message, string source, int code)

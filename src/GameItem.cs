@@ -11,14 +11,25 @@ namespace App.Controls
     /// </summary>
     public class GameItem : UserControl
     {
+        private readonly Image icon = new Image();
+
+        public GameItem()
+        {
+            Content = icon;
+        }
+
         public GQosExe Exe { get; set; }
 
         public GQosGroupType GroupType => Exe.GroupType;
 
         public LevelType LevelType { get; set; }
 
-        public ImageSource ProcessIcon { get; set; }
+        public ImageSource ProcessIcon
+        {
+            get => icon.Source;
+            set => icon.Source = value;
+        }
 
-        public UIElement cya => this;
+        public UIElement cya => icon;
     }
 }

@@ -33,9 +33,12 @@ namespace App.Controls
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// The group's icon of the given kind (MSG.icon, MSG.icon_select), Images/Qos/&lt;group&gt;_&lt;kind&gt;.png.
+        /// </summary>
         public static ImageSource bkt(GQosGroupType group, string kind)
         {
-            throw new NotImplementedException();
+            return new System.Windows.Media.Imaging.BitmapImage(new Uri($"pack://application:,,,/Images/Qos/{group}_{kind}.png"));
         }
 
         public static void bku(ProfileType profile)
@@ -48,9 +51,28 @@ namespace App.Controls
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// The group's level follows its policy in the running profile; a group without a policy has none.
+        /// </summary>
         public static LevelType gti(GQosGroupType group)
         {
-            throw new NotImplementedException();
+            foreach (QosGroupSetting setting in gtj(ConfigHolder.gpk.RunningProfile))
+            {
+                if (setting.GroupType != group)
+                {
+                    continue;
+                }
+                switch (setting.PolicyType)
+                {
+                    case GStaticEnums.EnumQosPolicyType.Priority:
+                        return setting.PriorityType == GStaticEnums.EnumQosPriorityType.High ? LevelType.EXTREME : LevelType.HIGH;
+                    case GStaticEnums.EnumQosPolicyType.Limit:
+                        return LevelType.MEDIUM;
+                    case GStaticEnums.EnumQosPolicyType.Block:
+                        return LevelType.LOW;
+                }
+            }
+            return LevelType.None;
         }
     }
 }

@@ -31,6 +31,7 @@ namespace App.Controls
         public GroupMenu()
         {
             InitializeComponent();
+            Loaded += UserControl_Loaded;
 
             //****************** 主菜单悬浮样式加载 ****************
             foreach (GroupMenuItem item in itemPanel.Children.OfType<GroupMenuItem>())
@@ -230,7 +231,7 @@ namespace App.Controls
             // 改变 exe 的 Level
             Task.Run(async () =>
             {
-                await ServiceProbe.cbx(exe, group_type);
+                await ServiceProbe.ReportGroupTypeAsync(exe, group_type);
             });
             // 再改变 内部模式
             ProfileReset.bju(exe, group_type);

@@ -1,4 +1,5 @@
 using System;
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
@@ -9,7 +10,24 @@ namespace App.Controls
     /// </summary>
     public class MenuBase : UserControl
     {
+        public MenuBase()
+        {
+            Visibility = Visibility.Hidden;
+            MouseLeave += MenuMouseLeave;
+        }
+
         protected GameItem czd { get; set; }
+
+        /// <summary>
+        /// Shows the menu at the hovered item.
+        /// </summary>
+        public void Open(GameItem item)
+        {
+            czd = item;
+            Visibility = Visibility.Visible;
+            FollowIcon(item, EventArgs.Empty);
+            R();
+        }
 
         protected virtual void R()
         {
@@ -21,7 +39,7 @@ namespace App.Controls
 
         protected void MenuMouseLeave(object sender, MouseEventArgs e)
         {
-            throw new NotImplementedException();
+            Visibility = Visibility.Hidden;
         }
     }
 }

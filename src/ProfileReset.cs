@@ -12,7 +12,7 @@ namespace App.Controls
 
         public static void bju(GQosExe exe, GQosGroupType group)
         {
-            throw new NotImplementedException();
+            ExeGroupStore.Default.Set(exe.FilePath, group);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using GTB.Hermes.Qos;
 
 namespace App.Controls
@@ -10,7 +9,10 @@ namespace App.Controls
     {
         public void bix(GQosExe exe)
         {
-            throw new NotImplementedException();
+            if (ExeGroupStore.Default.TryGet(exe.FilePath, out GQosGroupType group))
+            {
+                exe.GroupType = group;
+            }
         }
     }
 }

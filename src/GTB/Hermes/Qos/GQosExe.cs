@@ -1,5 +1,5 @@
-using System;
 using System.Diagnostics;
+using System.IO;
 
 namespace GTB.Hermes.Qos
 {
@@ -14,9 +14,12 @@ namespace GTB.Hermes.Qos
 
         public GQosGroupType GroupType { get; set; }
 
+        /// <summary>
+        /// The file's version information, or null when the file is not there.
+        /// </summary>
         public FileVersionInfo GetFileInfo()
         {
-            throw new NotImplementedException();
+            return File.Exists(FilePath) ? FileVersionInfo.GetVersionInfo(FilePath) : null;
         }
     }
 
