@@ -22,7 +22,7 @@ namespace App.Controls
 
         public static bool IsMonitoringEnabled { get; set; }
 
-        public static bool IsWifiMonitorEnabled { get; set; }
+        public static bool IsWifiMonitorEnabled { get; set; } = true;
 
         public static bool gpc { get; set; }
 

@@ -47,12 +47,15 @@ namespace App.Controls
 
         private void account_TextChanged(object sender, TextChangedEventArgs e)
         {
-            throw new NotImplementedException();
+            RouterInfo._Account = accountTextBox.Text;
         }
 
+        /// <summary>
+        /// Keeps what is typed in RouterInfo.Password, which Loaded and OnRender put back in the box.
+        /// </summary>
         private void password_PasswordChanged(object sender, RoutedEventArgs e)
         {
-            throw new NotImplementedException();
+            RouterInfo.Password = passwordBox.Password;
         }
 
         private void account_KeyUp(object sender, KeyEventArgs e)
@@ -85,7 +88,7 @@ namespace App.Controls
 
         private void webadmin_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            Process.Start(string.Format(StringTable.Get(49726), RouterInfo.ip));
+            Process.Start(new ProcessStartInfo(string.Format(StringTable.Get(49726), RouterInfo.ip)) { UseShellExecute = true });
         }
 
         private void webadmin_MouseEnter(object sender, MouseEventArgs e)

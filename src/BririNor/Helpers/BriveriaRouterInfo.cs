@@ -1,9 +1,11 @@
+using App.Controls;
+
 namespace BririNor.Helpers
 {
     /// <summary>
-    /// One router of the discovery reply.
+    /// One router of the discovery reply: the router itself, as it describes itself.
     /// </summary>
-    public class BriveriaRouterInfo
+    public class BriveriaRouterInfo : GatewayInfo
     {
     }
 }
