@@ -14,7 +14,7 @@ namespace App.Controls
 
         public static string CurrentVersion => typeof(AppPaths).Assembly.GetName().Version?.ToString(3);
 
-        public static string ProductCode => throw new NotImplementedException();
+        public static string ProductCode => typeof(AppPaths).Assembly.GetName().Name;
 
         public static bool IsLite { get; set; }
 
@@ -26,9 +26,9 @@ namespace App.Controls
 
         public static bool gpc { get; set; }
 
-        public static string gpe => throw new NotImplementedException();
+        public static string gpe => clsHost.HostSignature;
 
-        public static string gph => throw new NotImplementedException();
+        public static string gph => CurrentVersion;
 
         public static T GetGlobalValue<T>(string key)
         {

@@ -5,7 +5,7 @@ namespace App.Controls
     /// </summary>
     public static class LicenseState
     {
-        public static bool IsAllowed => false;
+        public static bool IsAllowed => LicenseProvider.GetCurrentLicense() != null;
 
         public static bool got { get; set; }
     }

@@ -1,4 +1,3 @@
-using System;
 using System.Threading.Tasks;
 using GTB.Hermes.Qos;
 
@@ -6,16 +5,31 @@ namespace App.Controls
 {
     public partial class ServiceProbe
     {
-        public static Task<ProductInfo> cbx()
+        /// <summary>
+        /// FetchConfigAsync under another name; a reply naming a licence account confirms that licence.
+        /// </summary>
+        public static async Task<ConfigResponse> cbx()
         {
-            throw new NotImplementedException();
+            ConfigResponse info = await FetchConfigAsync();
+            LicenseProvider.Confirm(info);
+            return info;
         }
 
         public static Task<GQosGroupType> cbx(GQosExe exe, GQosGroupType groupType) => ReportGroupTypeAsync(exe, groupType);
 
+        /// <summary>
+        /// Turns a version text ("1.2.3") into a number that orders versions: four parts of 16 bits,
+        /// missing or non-numeric parts counting as 0.
+        /// </summary>
         public static long cbx(string version)
         {
-            throw new NotImplementedException();
+            string[] parts = version.Split('.');
+            long number = 0;
+            for (int i = 0; i < 4; i++)
+            {
+                number = number * 65536 + (i < parts.Length && int.TryParse(parts[i], out int part) ? part : 0);
+            }
+            return number;
         }
     }
 }

@@ -9,24 +9,39 @@ namespace App.Controls
         public int T { get; set; }
     }
 
+    /// <summary>
+    /// The product and licence information the web service sends (ServiceProbe.cbx).
+    /// </summary>
     public class ConfigResponse
     {
-    }
-
-    public class ErrorInfo
-    {
+        public string prod_name { get; set; }
+        public string prod_model { get; set; }
+        public string prod_desc { get; set; }
+        public string lic_ac { get; set; }
+        public long lic_reg_date { get; set; }
+        public long lic_exp_date { get; set; }
     }
 
     public static class EmptyProfile
     {
-        public static ErrorInfo fyw => new ErrorInfo();
+        public static readonly ErrorInfo fyw = new ErrorInfo();
     }
 
+    /// <summary>
+    /// The account whose profile is loaded, and the endpoint it is loaded from.
+    /// </summary>
     public class AccountSource
     {
+        private readonly string endpoint;
+
+        public AccountSource(string endpoint)
+        {
+            this.endpoint = endpoint;
+        }
+
         public string __nca358758f6d27e6cf4527293()
         {
-            throw new System.NotImplementedException();
+            return this.endpoint;
         }
     }
 
@@ -42,15 +57,5 @@ namespace App.Controls
     public class ConnectionState
     {
         public string pool { get; set; }
-    }
-
-    public class ProductInfo
-    {
-        public string prod_name { get; set; }
-        public string prod_model { get; set; }
-        public string prod_desc { get; set; }
-        public string lic_ac { get; set; }
-        public long lic_reg_date { get; set; }
-        public long lic_exp_date { get; set; }
     }
 }

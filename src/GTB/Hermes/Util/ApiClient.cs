@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Net.Http;
 using System.Threading.Tasks;
+using App.Controls;
+using Newtonsoft.Json;
 
 namespace GTB.Hermes.Util
 {
@@ -14,27 +17,37 @@ namespace GTB.Hermes.Util
 
     /// <summary>
     /// Sends requests to the program's web service (the ServerUrl setting) and reads its JSON replies.
+    /// cdc, cdd and cde post the form fields; cdf gets. A refused request throws HttpRequestException.
     /// </summary>
     public static class ApiClient
     {
-        public static Task<T> cdc<T>(string endpoint, Dictionary<string, string> args, RequestOptions options)
+        private static readonly HttpClient http = new HttpClient();
+
+        public static Task<T> cdc<T>(string endpoint, Dictionary<string, string> args, RequestOptions options) => Post<T>(endpoint, args);
+
+        public static Task<T> cdd<T>(string endpoint, Dictionary<string, string> args, RequestOptions options) => Post<T>(endpoint, args);
+
+        public static Task<T> cde<T>(string endpoint, Dictionary<string, string> args, RequestOptions options) => Post<T>(endpoint, args);
+
+        public static async Task<T> cdf<T>(string endpoint)
         {
-            throw new NotImplementedException();
+            using HttpResponseMessage response = await http.GetAsync(Address(endpoint));
+            return await Read<T>(response);
         }
 
-        public static Task<T> cdd<T>(string endpoint, Dictionary<string, string> args, RequestOptions options)
+        private static async Task<T> Post<T>(string endpoint, Dictionary<string, string> args)
         {
-            throw new NotImplementedException();
+            using var content = new FormUrlEncodedContent(args ?? new Dictionary<string, string>());
+            using HttpResponseMessage response = await http.PostAsync(Address(endpoint), content);
+            return await Read<T>(response);
         }
 
-        public static Task<T> cde<T>(string endpoint, Dictionary<string, string> args, RequestOptions options)
-        {
-            throw new NotImplementedException();
-        }
+        private static Uri Address(string endpoint) => new Uri(new Uri(ConfigHolder.gpk.ServerUrl), endpoint);
 
-        public static Task<T> cdf<T>(string endpoint)
+        private static async Task<T> Read<T>(HttpResponseMessage response)
         {
-            throw new NotImplementedException();
+            response.EnsureSuccessStatusCode();
+            return JsonConvert.DeserializeObject<T>(await response.Content.ReadAsStringAsync());
         }
     }
 }

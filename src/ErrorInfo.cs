@@ -3,7 +3,7 @@ namespace App.Controls
     /// <summary>
     /// 설정 변경시 발생 이벤트 중 내용
     /// </summary>
-    public class ErrorInfo2
+    public class ErrorInfo
     {
 
         private int _code;
