@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using GTB.Hermes.Qos;
 
 namespace App.Controls
 {
@@ -14,8 +13,6 @@ namespace App.Controls
             LicenseProvider.Confirm(info);
             return info;
         }
-
-        public static Task<GQosGroupType> cbx(GQosExe exe, GQosGroupType groupType) => ReportGroupTypeAsync(exe, groupType);
 
         /// <summary>
         /// Turns a version text ("1.2.3") into a number that orders versions: four parts of 16 bits,

@@ -35,32 +35,15 @@ namespace BririNor.Tests
             return new ApiServer(args.ToArray());
         }
 
-        // GQosExe.GetFileInfo belongs to the QoS area; until it is written these tests cannot reach the server.
-        private static GQosExe Exe()
-        {
-            var exe = new GQosExe { FilePath = typeof(ServiceTests).Assembly.Location };
-            try
-            {
-                exe.GetFileInfo();
-            }
-            catch (NotImplementedException)
-            {
-                return null;
-            }
-            return exe;
-        }
+        private static GQosExe Exe() => new GQosExe { FilePath = typeof(ServiceTests).Assembly.Location };
 
         [Fact]
         public async Task ReportedGroupComesBackFromLookup()
         {
             using ApiServer server = Start();
             GQosExe exe = Exe();
-            if (exe == null)
-            {
-                return;
-            }
             await Assert.ThrowsAsync<HttpRequestException>(() => ServiceProbe.LookupGroupTypeAsync(exe));
-            Assert.Equal(GQosGroupType.Group3, await ServiceProbe.cbx(exe, GQosGroupType.Group3));
+            Assert.Equal(GQosGroupType.Group3, await ServiceProbe.ReportGroupTypeAsync(exe, GQosGroupType.Group3));
             Assert.Equal(GQosGroupType.Group3, await ServiceProbe.LookupGroupTypeAsync(exe));
             await ServiceProbe.ReportGroupTypeAsync(exe, GQosGroupType.Default);
             Assert.Equal(GQosGroupType.Default, await ServiceProbe.LookupGroupTypeAsync(exe));
@@ -71,10 +54,6 @@ namespace BririNor.Tests
         {
             using ApiServer server = Start();
             GQosExe exe = Exe();
-            if (exe == null)
-            {
-                return;
-            }
             await Assert.ThrowsAsync<ErrorCode10992Exception>(() => ServiceProbe.ReportGroupTypeAsync(exe, (GQosGroupType)(-1)));
             await Assert.ThrowsAsync<ErrorCode10992Exception>(() => ServiceProbe.LookupGroupTypeAsync(exe));
             await Assert.ThrowsAsync<ErrorCode11000Exception>(() => ServiceProbe.ReportGroupTypeAsync(exe, (GQosGroupType)8));
