@@ -35,9 +35,12 @@ namespace App.Controls
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// The application resource named by the image path (App.xaml).
+        /// </summary>
         public static T bru<T>(string path)
         {
-            throw new NotImplementedException();
+            return (T)System.Windows.Application.Current.FindResource(path);
         }
 
         public static object bru(string key)
@@ -55,9 +58,13 @@ namespace App.Controls
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Restarts the program with the given arguments.
+        /// </summary>
         public static void brv(string arguments)
         {
-            throw new NotImplementedException();
+            System.Diagnostics.Process.Start(Environment.ProcessPath, arguments);
+            System.Windows.Application.Current.Shutdown();
         }
     }
 }

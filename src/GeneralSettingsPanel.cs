@@ -84,6 +84,7 @@ namespace App.Controls
             // MinimodeAuto.
             ConfigHolder.gpk.gps = this.secondModeRadio.IsChecked == true ? MainWindowCloseMode.Ask : MainWindowCloseMode.MINMIZE;
             ConfigHolder.gpk.gpt = CultureCodes.gjb(this.languageSelector.SelectedItem);
+            ConfigHolder.gpk.bsu();
              
             // Runs only when the startup option ends up enabled; turning it off launches nothing
             // here.

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Media;
 using BririNor;
 using GTB.Hermes.Qos;
+using static GTB.Hermes.Qos.GStaticEnums;
 
 namespace App.Controls
 {
@@ -11,26 +13,53 @@ namespace App.Controls
     /// </summary>
     public static class GraphReset
     {
-        public static IEnumerable<GQosGroupType> ActiveGroupTypes => throw new NotImplementedException();
+        /// <summary>
+        /// The groups whose policy the QoS profiles set (the three levels of QosProfilesControl).
+        /// </summary>
+        public static IEnumerable<GQosGroupType> ActiveGroupTypes => new[] { GQosGroupType.Group1, GQosGroupType.Group2, GQosGroupType.Group3 };
 
+        /// <summary>
+        /// The profile's setting of each active group: the stored one, else its default.
+        /// </summary>
         public static IEnumerable<QosGroupSetting> gtj(ProfileType profile)
         {
-            throw new NotImplementedException();
+            return ActiveGroupTypes.Select(group => ConfigHolder.gpk.QosGroups.FirstOrDefault(s => s.ProfileType == profile && s.GroupType == group) ?? Default(profile, group)).ToList();
+        }
+
+        /// <summary>
+        /// By default the group a profile puts first has high priority and the others no policy.
+        /// </summary>
+        private static QosGroupSetting Default(ProfileType profile, GQosGroupType group)
+        {
+            bool first = PolicyLookup.bml(profile) == group;
+            return new QosGroupSetting
+            {
+                ProfileType = profile,
+                GroupType = group,
+                PolicyType = first ? EnumQosPolicyType.Priority : EnumQosPolicyType.None,
+                PriorityType = first ? EnumQosPriorityType.High : EnumQosPriorityType.Normal,
+            };
         }
 
         public static bool gth(GQosGroupType group)
         {
-            throw new NotImplementedException();
+            return ActiveGroupTypes.Contains(group);
         }
 
         public static void bkt(QosGroupSetting setting)
         {
-            throw new NotImplementedException();
+            ConfigHolder.gpk.QosGroups.RemoveAll(s => s.ProfileType == setting.ProfileType && s.GroupType == setting.GroupType);
+            ConfigHolder.gpk.QosGroups.Add(setting);
+            ConfigHolder.gpk.bsu();
         }
 
+        /// <summary>
+        /// Restores the profile's defaults.
+        /// </summary>
         public static void bkt(ProfileType profile)
         {
-            throw new NotImplementedException();
+            ConfigHolder.gpk.QosGroups.RemoveAll(s => s.ProfileType == profile);
+            ConfigHolder.gpk.bsu();
         }
 
         public static ImageSource bkt(GQosGroupType group, string kind)
@@ -38,14 +67,21 @@ namespace App.Controls
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Applies the profile: it becomes the running one, whose group settings rule the groups.
+        /// </summary>
         public static void bku(ProfileType profile)
         {
-            throw new NotImplementedException();
+            ConfigHolder.gpk.gpu = profile;
+            ConfigHolder.gpk.bsu();
         }
 
+        /// <summary>
+        /// Re-applies the running profile.
+        /// </summary>
         public static void bku()
         {
-            throw new NotImplementedException();
+            bku(ConfigHolder.gpk.RunningProfile);
         }
 
         public static LevelType gti(GQosGroupType group)

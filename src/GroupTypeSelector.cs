@@ -7,7 +7,19 @@ using static GTB.Hermes.Qos.GStaticEnums;
 /// </summary>
 public class GroupTypeSelector : UserControl
 {
-    public EnumQosLimitNumberType SelectedType { get; set; }
+    public GroupTypeSelector()
+    {
+        dgc.ItemsSource = Enum.GetValues(typeof(EnumQosLimitNumberType));
+        dgc.SelectedIndex = 0;
+        dgc.SelectionChanged += (s, e) => Changed?.Invoke(this, EventArgs.Empty);
+        Content = dgc;
+    }
+
+    public EnumQosLimitNumberType SelectedType
+    {
+        get { return (EnumQosLimitNumberType)dgc.SelectedItem; }
+        set { dgc.SelectedItem = value; }
+    }
 
     public event EventHandler Changed;
 

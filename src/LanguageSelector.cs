@@ -7,5 +7,10 @@ namespace App.Controls
     /// </summary>
     public class LanguageSelector : ComboBox
     {
+        public LanguageSelector()
+        {
+            DisplayMemberPath = "NativeName";
+            ItemsSource = CultureCodes.Shipped;
+        }
     }
 }

@@ -7,22 +7,26 @@ namespace App.Controls
     {
         public static double bqt(double value, int digits)
         {
-            throw new NotImplementedException();
+            return Math.Round(value, digits);
         }
 
+        /// <summary>
+        /// The selector's type of a group's policy (the two enums share their order); a chosen
+        /// priority is always high, so the priority type adds nothing.
+        /// </summary>
         public static EnumQosLimitNumberType bqt(EnumQosPolicyType policyType, EnumQosPriorityType priorityType)
         {
-            throw new NotImplementedException();
+            return (EnumQosLimitNumberType)policyType;
         }
 
         public static EnumQosPolicyType bqt(EnumQosLimitNumberType selectedType)
         {
-            throw new NotImplementedException();
+            return (EnumQosPolicyType)selectedType;
         }
 
         public static EnumQosPriorityType guc(EnumQosLimitNumberType selectedType)
         {
-            throw new NotImplementedException();
+            return selectedType == EnumQosLimitNumberType.Priority ? EnumQosPriorityType.High : EnumQosPriorityType.Normal;
         }
 
         public static string bqt(object source)

@@ -5,9 +5,13 @@ namespace App.Controls
 {
     public static class ProfileReset
     {
+        /// <summary>
+        /// Restores every profile's QoS group settings to their defaults.
+        /// </summary>
         public static void bju()
         {
-            throw new NotImplementedException();
+            ConfigHolder.gpk.QosGroups.Clear();
+            ConfigHolder.gpk.bsu();
         }
 
         public static void bju(GQosExe exe, GQosGroupType group)

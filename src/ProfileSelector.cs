@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Windows.Controls;
 using BririNor;
 
@@ -8,6 +10,19 @@ namespace App.Controls
     /// </summary>
     public class ProfileSelector : ComboBox
     {
-        public ProfileType SelectedType { get; set; }
+        public ProfileSelector()
+        {
+            foreach (ProfileType profile in Enum.GetValues(typeof(ProfileType)))
+            {
+                if (profile != ProfileType.None) Items.Add(new ComboBoxItem { Content = profile.ToString(), Tag = profile });
+            }
+            SelectedIndex = 0;
+        }
+
+        public ProfileType SelectedType
+        {
+            get { return SelectedItem is ComboBoxItem item ? (ProfileType)item.Tag : ProfileType.None; }
+            set { SelectedItem = Items.OfType<ComboBoxItem>().FirstOrDefault(item => (ProfileType)item.Tag == value); }
+        }
     }
 }

@@ -73,9 +73,13 @@ namespace App.Controls
             public string Message;
             public BoosterSettingsControl Owner;
 
+            /// <summary>
+            /// Shows the message in the owner's status box.
+            /// </summary>
             public void est()
             {
-                throw new NotImplementedException();
+                Owner.StatusTextBox.ErrMsg = Message;
+                Owner.StatusTextBox.Visibility = Visibility.Visible;
             }
         }
     }

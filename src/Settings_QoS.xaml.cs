@@ -23,6 +23,7 @@ namespace App.Controls
         public QosProfilesControl()
         {
             InitializeComponent();
+            this.ProfileSelector.SelectionChanged += profiles_SelectionChanged;
             foreach (var item in this.GroupPanel.Children.OfType<QosGroupView>())
             {
                 this.groupViews.Add(item.GroupType, item);

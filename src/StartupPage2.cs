@@ -9,7 +9,7 @@ namespace App.Controls
 	/// </summary>
 	public partial class StartupPage2
 	{
-		private const string DefaultStartItem = "settings_booster";
+		private const string DefaultStartItem = "boosterNavButton";
 		public StartupPage2() {
 			this.InitializeComponent();
 			this.aboutNavButton.Visibility = System.Windows.Visibility.Collapsed;

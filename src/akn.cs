@@ -1,4 +1,3 @@
-using System;
 using System.Windows;
 
 namespace App.Controls
@@ -10,7 +9,14 @@ namespace App.Controls
     {
         public static UIElement ghf(object tag)
         {
-            throw new NotImplementedException();
+            switch (tag as string)
+            {
+                case "general": return new GeneralSettingsPanel();
+                case "booster": return new BoosterSettingsControl();
+                case "qos": return new QosProfilesControl();
+                case "about": return new ProductInfoControl();
+                default: return null;
+            }
         }
     }
 }

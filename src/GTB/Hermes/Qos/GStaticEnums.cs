@@ -3,7 +3,7 @@ namespace GTB.Hermes.Qos
     public static class GStaticEnums
     {
         /// <summary>
-        /// What a QoS group does with its programs' traffic.
+        /// What a QoS group does with its programs' traffic; in the order of EnumQosPolicyType.
         /// </summary>
         public enum EnumQosLimitNumberType
         {

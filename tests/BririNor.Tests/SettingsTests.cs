@@ -1,0 +1,118 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using App.Controls;
+using GTB.Hermes.Qos;
+using Newtonsoft.Json;
+using Xunit;
+using static GTB.Hermes.Qos.GStaticEnums;
+
+namespace BririNor.Tests
+{
+    /// <summary>
+    /// The tests that save put the user's settings file back as it was.
+    /// </summary>
+    public class SettingsTests
+    {
+        private static void KeepingSettingsFile(Action test)
+        {
+            string path = Path.Combine(AppPaths.AppDataPath, "BririNor", "settings.json");
+            string before = File.Exists(path) ? File.ReadAllText(path) : null;
+            try
+            {
+                test();
+            }
+            finally
+            {
+                if (before == null) File.Delete(path);
+                else File.WriteAllText(path, before);
+            }
+        }
+
+        [Fact]
+        public void SettingsSurviveSaveAndLoad()
+        {
+            KeepingSettingsFile(() =>
+            {
+                var saved = new Config { gqa = true, gqf = 512, gpu = ProfileType.STREAM_FIRST, gps = MainWindowCloseMode.Ask, gpr = true, gpt = CultureInfo.GetCultureInfo("zh-CN"), ServerUrl = "http://localhost:8080/" };
+                saved.QosGroups.Add(new QosGroupSetting { ProfileType = ProfileType.GAME_FIRST, GroupType = GQosGroupType.Group2, PolicyType = EnumQosPolicyType.Limit, LimitEnabled = true, UploadLimit = 7 });
+                saved.bsu();
+
+                var loaded = Config.Load();
+                Assert.Equal(JsonConvert.SerializeObject(saved), JsonConvert.SerializeObject(loaded));
+                // GeneralSettingsPanel compares languages by reference: a loaded one must be the shared instance.
+                Assert.Same(CultureInfo.GetCultureInfo("zh-CN"), loaded.gpt);
+            });
+        }
+
+        [Fact]
+        public void ResetRestoresDefaultsButKeepsServiceAddresses()
+        {
+            var config = new Config { gqa = true, gqh = true, gqf = 512, gpu = ProfileType.GAME_FIRST, gpw = true, gps = MainWindowCloseMode.Ask, gpt = CultureInfo.GetCultureInfo("zh-CN"), ServerUrl = "http://localhost:8080/", RouterAddress = "router.local" };
+            config.QosGroups.Add(new QosGroupSetting());
+
+            config.bsv();
+
+            Assert.Equal(JsonConvert.SerializeObject(new Config { ServerUrl = "http://localhost:8080/", RouterAddress = "router.local" }), JsonConvert.SerializeObject(config));
+            Assert.Equal(384, config.gqf);
+            Assert.Empty(config.QosGroups);
+        }
+
+        [Fact]
+        public void QosGroupSettingsAreStoredPerProfile()
+        {
+            var kept = ConfigHolder.gpk.QosGroups.ToList();
+            KeepingSettingsFile(() =>
+            {
+                try
+                {
+                    GraphReset.bkt(ProfileType.GAME_FIRST);
+                    GraphReset.bkt(ProfileType.STREAM_FIRST);
+                    var defaults = GraphReset.gtj(ProfileType.GAME_FIRST).ToList();
+                    Assert.Equal(GraphReset.ActiveGroupTypes, defaults.Select(s => s.GroupType));
+                    Assert.All(defaults, s => Assert.True(GraphReset.gth(s.GroupType)));
+                    Assert.False(GraphReset.gth(GQosGroupType.Default));
+                    Assert.Equal(EnumQosPolicyType.Priority, defaults.Single(s => s.GroupType == PolicyLookup.bml(ProfileType.GAME_FIRST)).PolicyType);
+                    Assert.Equal(EnumQosPolicyType.None, defaults.Single(s => s.GroupType == GQosGroupType.Group2).PolicyType);
+
+                    GraphReset.bkt(new QosGroupSetting { ProfileType = ProfileType.GAME_FIRST, GroupType = GQosGroupType.Group2, PolicyType = EnumQosPolicyType.Limit, UploadLimit = 3 });
+                    GraphReset.bkt(new QosGroupSetting { ProfileType = ProfileType.GAME_FIRST, GroupType = GQosGroupType.Group2, PolicyType = EnumQosPolicyType.Block });
+
+                    Assert.Equal(EnumQosPolicyType.Block, GraphReset.gtj(ProfileType.GAME_FIRST).Single(s => s.GroupType == GQosGroupType.Group2).PolicyType);
+                    Assert.Equal(EnumQosPolicyType.None, GraphReset.gtj(ProfileType.STREAM_FIRST).Single(s => s.GroupType == GQosGroupType.Group2).PolicyType);
+                    Assert.Single(Config.Load().QosGroups, s => s.ProfileType == ProfileType.GAME_FIRST);
+
+                    GraphReset.bkt(ProfileType.GAME_FIRST);
+                    Assert.Equal(EnumQosPolicyType.None, GraphReset.gtj(ProfileType.GAME_FIRST).Single(s => s.GroupType == GQosGroupType.Group2).PolicyType);
+                }
+                finally
+                {
+                    ConfigHolder.gpk.QosGroups.Clear();
+                    ConfigHolder.gpk.QosGroups.AddRange(kept);
+                }
+            });
+        }
+
+        [Fact]
+        public void SelectorTypeMapsToPolicyAndBack()
+        {
+            foreach (EnumQosLimitNumberType type in Enum.GetValues(typeof(EnumQosLimitNumberType)))
+            {
+                Assert.Equal(type, ObjectSerializer.bqt(ObjectSerializer.bqt(type), ObjectSerializer.guc(type)));
+            }
+            Assert.Equal(EnumQosPolicyType.Limit, ObjectSerializer.bqt(EnumQosLimitNumberType.Value));
+            Assert.Equal(EnumQosPriorityType.High, ObjectSerializer.guc(EnumQosLimitNumberType.Priority));
+        }
+
+        [Fact]
+        public void LanguagesMapToShippedCultures()
+        {
+            Assert.Equal(new[] { "zh-CN", "en" }, CultureCodes.Shipped.Select(c => c.Name));
+            Assert.Same(CultureInfo.GetCultureInfo("zh-CN"), CultureCodes.gjb(CultureInfo.GetCultureInfo("zh-TW")));
+            Assert.Same(CultureInfo.GetCultureInfo("en"), CultureCodes.gjb(CultureInfo.GetCultureInfo("en-GB")));
+            Assert.Same(CultureInfo.GetCultureInfo("en"), CultureCodes.gjb(CultureInfo.GetCultureInfo("de-DE")));
+            Assert.Null(CultureCodes.gjb(null));
+        }
+    }
+}
