@@ -38,9 +38,12 @@ namespace App.Controls
             return System.Windows.Application.Current?.Properties[key] is T value ? value : default;
         }
 
+        /// <summary>
+        /// The application resource named by the image path (App.xaml).
+        /// </summary>
         public static T bru<T>(string path)
         {
-            throw new NotImplementedException();
+            return (T)System.Windows.Application.Current.FindResource(path);
         }
 
         public static object bru(string key)
@@ -58,9 +61,13 @@ namespace App.Controls
             Logger.E($"{message} ({code}): {exception}", source, exception.GetType().Name);
         }
 
+        /// <summary>
+        /// Restarts the program with the given arguments.
+        /// </summary>
         public static void brv(string arguments)
         {
-            throw new NotImplementedException();
+            System.Diagnostics.Process.Start(Environment.ProcessPath, arguments);
+            System.Windows.Application.Current.Shutdown();
         }
     }
 }
