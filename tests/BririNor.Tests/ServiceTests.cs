@@ -11,6 +11,9 @@ using GTB.Hermes.Util;
 using Stubs;
 using Xunit;
 
+// The test classes share ConfigHolder.gpk and the files under AppDataPath, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace BririNor.Tests
 {
     /// <summary>
