@@ -54,7 +54,7 @@ namespace App.Controls
             // is hidden; save_Button_Click writes it back inverted the same way.
             this.showPanelCheck.IsChecked = !ConfigHolder.gpk.gpr;
             // A visible panel forces the first radio on regardless of the saved close mode; only a
-            // hidden panel with a mode other than MinimodeAuto selects the second.
+            // hidden panel with a mode other than MINMIZE selects the second.
             if(this.showPanelCheck.IsChecked || ConfigHolder.gpk.gps == MainWindowCloseMode.MINMIZE)
             {
                 firstModeRadio.IsChecked = true;
@@ -81,7 +81,7 @@ namespace App.Controls
             ConfigHolder.gpk.gqe = this.startupCheck.IsChecked;
             ConfigHolder.gpk.gpr = !this.showPanelCheck.IsChecked;
             // Anything but an explicit check on the second radio, including null, saves
-            // MinimodeAuto.
+            // MINMIZE.
             ConfigHolder.gpk.gps = this.secondModeRadio.IsChecked == true ? MainWindowCloseMode.Ask : MainWindowCloseMode.MINMIZE;
             ConfigHolder.gpk.gpt = CultureCodes.gjb(this.languageSelector.SelectedItem);
             ConfigHolder.gpk.bsu();
