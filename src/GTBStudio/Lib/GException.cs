@@ -3,15 +3,14 @@ using System;
 namespace GTBStudio.Lib
 {
     /// <summary>
-    /// An error of the program with a numeric code and, where known, the place it was raised.
+    /// An error of the program with a numeric code (HResult) or the place it was raised.
     /// </summary>
     public class GException : Exception
     {
         public GException(int code, Exception innerException, string caption)
             : base(caption, innerException)
         {
-            Code = code;
-            Caption = caption;
+            HResult = code;
         }
 
         public GException(string message, int lineNumber, string memberName, string filePath)
@@ -22,8 +21,6 @@ namespace GTBStudio.Lib
             FilePath = filePath;
         }
 
-        public int Code { get; }
-        public string Caption { get; }
         public int LineNumber { get; }
         public string MemberName { get; }
         public string FilePath { get; }
