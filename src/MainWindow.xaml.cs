@@ -11,7 +11,9 @@ namespace App.Controls
     public partial class MainWindow : Window
     {
         /// <summary>
-        /// One instance per view, so a view's own frame keeps the page it already hosts.
+        /// Every view is created anew on each visit, except ViewSwitcherPage: its inner frame hosts
+        /// the pages that ea caches, so it is kept and shown again rather than handing them to a
+        /// second frame.
         /// </summary>
         private readonly Dictionary<string, object> views = new Dictionary<string, object>();
 
@@ -25,7 +27,9 @@ namespace App.Controls
             string tag = (string)((Button)sender).Tag;
             if (!views.TryGetValue(tag, out object view))
             {
-                views[tag] = view = Application.LoadComponent(new Uri(tag, UriKind.Relative));
+                view = Application.LoadComponent(new Uri(tag, UriKind.Relative));
+                if (view is ViewSwitcherPage)
+                    views[tag] = view;
             }
             contentFrame.Navigate(view);
         }
