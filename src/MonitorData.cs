@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading;
 using BririNor;
 using GTBStudio.Lib;
@@ -8,11 +7,11 @@ using GTBStudio.Lib;
 namespace App.Controls
 {
     /// <summary>
-    /// Records the MonitorService samples into the database, one per second. A session lasts
-    /// as long as the program: its first SESSIONTIME row ("LAST") spans all of it and each
-    /// recording run adds a row named after its start. STARTTIME and TIME are Unix seconds
-    /// (TIME is the end, exclusive), ENDTIME the seconds per sample and UNIXTIMESTAMP the TIME
-    /// of the first sample in LAST.
+    /// Records the MonitorService samples into the database, one per second, the first as
+    /// recording starts. Each recording run is a session of its own: its SESSIONTIME rows "LAST"
+    /// and one named after its start both span it, and its sample i is stored at TIME
+    /// STARTTIME + i. STARTTIME and TIME are Unix seconds (TIME is the end, exclusive), ENDTIME
+    /// the seconds per sample and UNIXTIMESTAMP the TIME of the first sample in LAST.
     /// </summary>
     public class MonitorData
     {
@@ -47,7 +46,7 @@ namespace App.Controls
                     return;
                 GHelper<MonitorService>.Instance.Start();
                 Open(Now);
-                timer = new Timer(_ => Sample(), null, 1000, 1000);
+                timer = new Timer(_ => Sample(), null, 0, 1000);
             }
         }
 
@@ -81,12 +80,11 @@ namespace App.Controls
 
         private void Open(long now)
         {
-            bool first = session == 0;
-            if (first)
-                session = now;
+            // A run started in the same second as the one before gets the next session number.
+            session = Math.Max(now, session + 1);
+            lastSample = now - 1;
             range = GTime.UnixTimeToDate(now).ToString("yyyy-MM-dd HH:mm:ss");
-            var rows = new[] { new object[] { session, "LAST", now }, new object[] { session, range, now } };
-            JWTDatabase.Default.Execute(InsertRange, first ? rows : rows.Skip(1).ToArray());
+            JWTDatabase.Default.Execute(InsertRange, new object[] { session, "LAST", now }, new object[] { session, range, now });
         }
 
         private void Sample()
@@ -95,7 +93,7 @@ namespace App.Controls
             {
                 if (timer == null)
                     return;
-                lastSample = Now;
+                lastSample++;
                 foreach (var type in Recorded)
                     pending.Add(new object[] { session, lastSample, (int)type, GHelper<MonitorService>.Instance.GetValue(type) });
                 if (Environment.TickCount64 - lastCommit >= CommitInterval)

@@ -9,7 +9,7 @@ using BririNor;
 namespace App.Controls
 {
     /// <summary>
-    /// Samples this machine's system status: memory and network through .NET, CPU and disk
+    /// Samples this machine's system status: network through .NET, CPU, memory and disk
     /// through the Windows performance counters (0 on other systems). Figures are per second
     /// for the byte counts, percent for usage, bytes in use for memory.
     /// </summary>
@@ -136,15 +136,14 @@ namespace App.Controls
                     lastTicks = ticks;
                     lastSent = sent;
                     lastReceived = received;
-                    values[SystemStatusType.MEM_USAGE] = GC.GetGCMemoryInfo().MemoryLoadBytes;
                     readCounters?.Invoke(values);
                 }
             }
         }
 
         /// <summary>
-        /// CPU and disk figures only the performance counters hold. Kept out of Sample so that
-        /// other systems never load the counter assembly.
+        /// CPU, memory and disk figures only the performance counters hold. Kept out of Sample so
+        /// that other systems never load the counter assembly.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static Action<Dictionary<SystemStatusType, double>> WindowsCounters()
@@ -153,12 +152,14 @@ namespace App.Controls
             var idle = new PerformanceCounter("PhysicalDisk", "% Idle Time", "_Total");
             var read = new PerformanceCounter("PhysicalDisk", "Disk Read Bytes/sec", "_Total");
             var write = new PerformanceCounter("PhysicalDisk", "Disk Write Bytes/sec", "_Total");
+            var available = new PerformanceCounter("Memory", "Available Bytes");
             return values =>
             {
                 values[SystemStatusType.CPU_USAGE] = cpu.NextValue();
                 values[SystemStatusType.DISK_USAGE] = Math.Max(0, 100 - idle.NextValue());
                 values[SystemStatusType.DISK_READ] = read.NextValue();
                 values[SystemStatusType.DISK_WRITE] = write.NextValue();
+                values[SystemStatusType.MEM_USAGE] = GC.GetGCMemoryInfo().TotalAvailableMemoryBytes - available.NextValue();
             };
         }
     }

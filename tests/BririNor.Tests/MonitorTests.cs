@@ -14,17 +14,18 @@ namespace BririNor.Tests
         [Fact]
         public void ServiceReadsMemoryInUseAndNetworkRates()
         {
-            // Memory in use is the machine's memory load at the last collection.
-            GC.Collect();
             var service = new MonitorService();
             service.Start();
             service.goz.atj(100);
             try
             {
-                Assert.True(SpinWait.SpinUntil(() => service.GetValue(SystemStatusType.MEM_USAGE) > 0, 5000));
-                Thread.Sleep(300);
+                Thread.Sleep(500);
+                // Memory in use comes from the performance counters: 0 where there are none.
                 double memory = service.GetValue(SystemStatusType.MEM_USAGE);
-                Assert.InRange(memory, 1 << 20, GC.GetGCMemoryInfo().TotalAvailableMemoryBytes);
+                if (OperatingSystem.IsWindows())
+                    Assert.InRange(memory, 1 << 20, GC.GetGCMemoryInfo().TotalAvailableMemoryBytes);
+                else
+                    Assert.Equal(0, memory);
                 foreach (var type in new[] { SystemStatusType.NETWORK_UPLOAD, SystemStatusType.NETWORK_DOWNLOAD })
                     Assert.InRange(service.bpy(type), 0, 1e11);
             }
@@ -34,45 +35,45 @@ namespace BririNor.Tests
             }
         }
 
+        /// <summary>
+        /// StatusChartPage2's selection: the newest session, the option's row and the session's
+        /// first row, then the LAST rows of the option's range.
+        /// </summary>
+        private static (Dictionary<string, dynamic> Option, List<Dictionary<string, dynamic>> Rows) PageRows(string text)
+        {
+            long sessionId = (long)JWTDatabase.Default.Select("SESSIONTIME", null, "*", "ROWID DESC")[0]["SESSION"];
+            Dictionary<string, dynamic> dictionary = JWTDatabase.Default.First("SESSIONTIME", $"SESSION = '{sessionId}' AND NAME = '{text}'", "*", "ROWID DESC");
+            Dictionary<string, dynamic> dictionary2 = JWTDatabase.Default.First("SESSIONTIME", $"SESSION = '{sessionId}'", "*", null);
+            if (text == "LAST")
+                dictionary = dictionary2;
+            long num = (long)dictionary2["ENDTIME"];
+            long num2 = (long)(dictionary2["UNIXTIMESTAMP"] + (dictionary["STARTTIME"] - dictionary2["STARTTIME"]) / num);
+            long num3 = (long)(dictionary2["UNIXTIMESTAMP"] + (dictionary["TIME"] - dictionary2["STARTTIME"]) / num - 1);
+            return (dictionary, JWTDatabase.Default.Select("LAST", $"SESSION = '{sessionId}' AND TIME >= '{num2}' AND TIME <= '{num3}'", "*", "TIME ASC"));
+        }
+
         [Fact]
-        public void RecordedSessionReadsBackThroughTheHistoryPageQueries()
+        public void EachRecordingRunReadsBackOneSamplePerSecondFromItsStart()
         {
             var data = GHelper<MonitorData>.Instance;
             data.CommitInterval = 0;
-            data.StartMonitoring();
-            List<Dictionary<string, dynamic>> samples = null;
-            long sessionId = 0;
-            try
+            for (int run = 0; run < 2; run++)
             {
-                // StatusChartPage2: newest session, its first row, then the LAST rows of its range.
-                Assert.True(SpinWait.SpinUntil(() =>
-                {
-                    Thread.Sleep(100);
-                    sessionId = (long)JWTDatabase.Default.Select("SESSIONTIME", null, "*", "ROWID DESC")[0]["SESSION"];
-                    Dictionary<string, dynamic> dictionary = JWTDatabase.Default.First("SESSIONTIME", $"SESSION = '{sessionId}' AND NAME = 'LAST'", "*", "ROWID DESC");
-                    Dictionary<string, dynamic> dictionary2 = JWTDatabase.Default.First("SESSIONTIME", $"SESSION = '{sessionId}'", "*", null);
-                    long num = (long)dictionary2["ENDTIME"];
-                    long num2 = (long)(dictionary2["UNIXTIMESTAMP"] + (dictionary["STARTTIME"] - dictionary2["STARTTIME"]) / num);
-                    long num3 = (long)(dictionary2["UNIXTIMESTAMP"] + (dictionary["TIME"] - dictionary2["STARTTIME"]) / num - 1);
-                    samples = JWTDatabase.Default.Select("LAST", $"SESSION = '{sessionId}' AND TIME >= '{num2}' AND TIME <= '{num3}'", "*", "TIME ASC");
-                    return samples.Count > 0;
-                }, 10000));
-            }
-            finally
-            {
+                // Record, leave History, wait, then record again.
+                data.StartMonitoring();
+                Thread.Sleep(3500);
                 data.StopMonitoring();
+                string name = JWTDatabase.Default.Select("SESSIONTIME", null, "*", "ROWID DESC")[0]["NAME"];
+                foreach (string option in new[] { "LAST", name })
+                {
+                    var (range, rows) = PageRows(option);
+                    var times = rows.Select(r => (long)r["TIME"]).Distinct().ToList();
+                    Assert.InRange(times.Count, 3, 5);
+                    Assert.Equal(Enumerable.Range(0, times.Count).Select(i => (long)range["STARTTIME"] + i), times);
+                    Assert.All(times, t => Assert.Equal(7, rows.Count(r => (long)r["TIME"] == t)));
+                }
+                Thread.Sleep(1500);
             }
-            Assert.All(samples, r => Assert.Equal(sessionId, (long)r["SESSION"]));
-            Assert.Contains(samples, r => (SystemStatusType)r["SEQ"] == SystemStatusType.MEM_USAGE && (double)r["VALUE"] >= 0);
-            var names = JWTDatabase.Default.Select("SESSIONTIME", $"SESSION = '{sessionId}'", "NAME", null).Select(r => (string)r["NAME"]).ToList();
-            Assert.Equal("LAST", names[0]);
-            Assert.True(names.Count >= 2);
-
-            // A new recording run in the same session adds a named range.
-            data.StartMonitoring();
-            data.StopMonitoring();
-            Assert.Equal(sessionId, (long)JWTDatabase.Default.Select("SESSIONTIME", null, "*", "ROWID DESC")[0]["SESSION"]);
-            Assert.Equal(names.Count + 1, JWTDatabase.Default.Select("SESSIONTIME", $"SESSION = '{sessionId}'", "NAME", null).Count);
         }
 
         [Fact]
