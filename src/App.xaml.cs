@@ -8,7 +8,7 @@ namespace BririNor
     public partial class App : Application
     {
         /// <summary>
-        /// Set when the program restarts itself, so it starts minimised.
+        /// Set before a language change restarts the program.
         /// </summary>
         public bool ArgsMinimize { get; set; }
     }

@@ -12,7 +12,7 @@ namespace App.Controls
         public const string icon = "icon";
         public const string icon_select = "icon_select";
         public const string Item_is_already_registered = "Item is already registered";
-        public const string Program_2 = "{0}";
+        public const string Program_2 = BririNor.L.LevelTips;
         public const string qos_turbo_textcolor = "qos_turbo_textcolor";
         public const string nova_default = "nova_default";
         public const string g_lit = "g_lit";

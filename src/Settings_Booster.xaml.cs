@@ -52,7 +52,7 @@ namespace App.Controls
             this.AutoStartBox.IsChecked = ConfigHolder.gpk.gqa;
             this.CpuBoostBox.IsChecked = ConfigHolder.gpk.gqh;
             this.NetworkBoostBox.IsChecked = ConfigHolder.gpk.gqi;
-            this.FrequencyBoostBox.IsChecked = ConfigHolder.gpk.gqf > (5 * 27);
+            this.FrequencyBoostBox.IsChecked = ConfigHolder.gpk.gqf == (128 * 4);
             this.StatusTextBox.BoxText = ObjectSerializer.bqt((double)ConfigHolder.gpk.gqf, 3 * 3).ToString();
             this.GpuBoostBox.IsChecked = ConfigHolder.gpk.gqb;
             this.GamingModeBox.IsChecked = LicenseState.got;

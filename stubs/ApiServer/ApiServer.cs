@@ -31,7 +31,7 @@ namespace Stubs
         {
             version = args[1];
             options = args.Skip(2).Select(a => a.Split('=', 2)).ToDictionary(a => a[0], a => a[1].Trim('/'));
-            options.TryAdd("pool", "pool.ntp.org");
+            options.TryAdd("pool", "127.0.0.1");
             routes = options.Where(o => o.Key != "field" && o.Key != "pool").ToDictionary(o => o.Value, o => o.Key);
             listener.Prefixes.Add($"http://127.0.0.1:{int.Parse(args[0])}/");
             listener.Start();
