@@ -241,21 +241,21 @@ namespace App.Controls
                 double point1Y = (num2 / 2) * Math.Sin(start * Math.PI / 180);
                 double point2X = (length / 2) * Math.Cos(point * Math.PI / 180);
                 double point2Y = (num2 / 2) * Math.Sin(point * Math.PI / 180);
-                // endPoint is offset from the centre in maths orientation (Y up), not in screen
-                // coordinates.
+                // endPoint is offset from the centre in screen orientation (Y down), so angles
+                // grow clockwise as they do for the ArcTo sweep.
                 endPoint.X = point2X;
                 endPoint.Y = point2Y;
 
                 StreamGeometry sg = new StreamGeometry();
                 using (StreamGeometryContext context = sg.Open())
                 {
-                    // Y is subtracted because screen Y grows downward, so angles run
-                    // counterclockwise on screen as in maths convention.
-                    context.BeginFigure(new Point(RenderSize.Width / 2 + point1X, RenderSize.Height / 2 - point1Y), false, false);
+                    // Y is added because screen Y grows downward, so a growing angle runs
+                    // clockwise on screen, the way GetAngleEnd and the sweep direction count.
+                    context.BeginFigure(new Point(RenderSize.Width / 2 + point1X, RenderSize.Height / 2 + point1Y), false, false);
                     // The large-arc flag is needed when the span exceeds 180 degrees; without it a
                     // 270-degree arc would be drawn as the short 90-degree arc. With start and end
                     // equal, the arc is zero length and nothing is drawn.
-                    context.ArcTo(new Point(RenderSize.Width / 2 + point2X, RenderSize.Height / 2 - point2Y), new Size(length / 2, num2 / 2), 0, (Math.Abs(point - start) > 180), direction, true, true);
+                    context.ArcTo(new Point(RenderSize.Width / 2 + point2X, RenderSize.Height / 2 + point2Y), new Size(length / 2, num2 / 2), 0, (Math.Abs(point - start) > 180), direction, true, true);
                 }
                 return sg;
             }

@@ -83,18 +83,20 @@ namespace App.Controls
                             str += string.Format("{0} {1}GHz", CultureUtil.GetString("FREQ"), lst[1].Y);
                             break;
                         case SystemStatusType.GPU_USAGE:
-                            str = string.Format("{0} {1}%{2}", CultureUtil.GetString("CPU"), lst[0].Y, Environment.NewLine);
+                            str = string.Format("{0} {1}%{2}", CultureUtil.GetString("GPU"), lst[0].Y, Environment.NewLine);
                             break;
                         case SystemStatusType.MEM_USAGE:
-                            str = string.Format("{0} {1}%{2}", CultureUtil.GetString("CPU"), lst[0].Y, Environment.NewLine);
+                            // Memory in use is recorded in bytes.
+                            str = string.Format("{0} {1}B{2}", CultureUtil.GetString("MEMORY"), lst[0].Y, Environment.NewLine);
                             break;
                         case SystemStatusType.NETWORK_UPLOAD:
-                            str += string.Format("{0} {1}%{2}", CultureUtil.GetString("UPLOAD"), lst[0].Y, Environment.NewLine);
-                            str += string.Format("{0} {1}GHz", CultureUtil.GetString("DOWNLOAD"), lst[1].Y);
+                            // Network and disk rates are recorded in bytes per second.
+                            str += string.Format("{0} {1}B/S{2}", CultureUtil.GetString("UPLOAD"), lst[0].Y, Environment.NewLine);
+                            str += string.Format("{0} {1}B/S", CultureUtil.GetString("DOWNLOAD"), lst[1].Y);
                             break;
                         case SystemStatusType.DISK_READ:
-                            str += string.Format("{0} {1}%{2}", CultureUtil.GetString("READ"), lst[0].Y, Environment.NewLine);
-                            str += string.Format("{0} {1}GHz", CultureUtil.GetString("WRITE"), lst[1].Y);
+                            str += string.Format("{0} {1}B/S{2}", CultureUtil.GetString("READ"), lst[0].Y, Environment.NewLine);
+                            str += string.Format("{0} {1}B/S", CultureUtil.GetString("WRITE"), lst[1].Y);
                             break;
                         default:
                             break;

@@ -44,6 +44,8 @@ namespace App.Controls
                 ["SPEED"] = "Speed",
                 ["RUNNING_TIME"] = "Running time",
                 ["CPU"] = "CPU",
+                ["GPU"] = "GPU",
+                ["MEMORY"] = "Memory",
                 ["FREQ"] = "Frequency",
                 ["UPLOAD"] = "Upload",
                 ["DOWNLOAD"] = "Download",

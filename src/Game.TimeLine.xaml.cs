@@ -175,7 +175,7 @@ namespace App.Controls
             long seconds_c = ticks_seg["TimeRange"];
             long seconds = ticks_seg["TimeStart"];
             long overTime = seconds + seconds_c - 1;
-            var cdt = $"Time >= {LiveTime} AND Time <= {seconds}";
+            var cdt = $"Time >= {LiveTime} AND Time <= {overTime}";
             var objs = DB.Sqlite.Select("Select", cdt, "OrderByDesc:Start", "OrderByAsc:Systime");
             foreach (var item in allStatusChart.Values)
             {

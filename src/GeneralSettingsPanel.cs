@@ -53,9 +53,8 @@ namespace App.Controls
             // The checkbox shows the inverse of the stored flag, so a true setting means the panel
             // is hidden; save_Button_Click writes it back inverted the same way.
             this.showPanelCheck.IsChecked = !ConfigHolder.gpk.gpr;
-            // A visible panel forces the first radio on regardless of the saved close mode; only a
-            // hidden panel with a mode other than MINMIZE selects the second.
-            if(this.showPanelCheck.IsChecked || ConfigHolder.gpk.gps == MainWindowCloseMode.MINMIZE)
+            // The saved close mode picks the radio: MINMIZE the first, any other mode the second.
+            if(ConfigHolder.gpk.gps == MainWindowCloseMode.MINMIZE)
             {
                 firstModeRadio.IsChecked = true;
             }

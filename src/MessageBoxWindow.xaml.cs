@@ -173,6 +173,7 @@ public partial class MessageBoxWindow
             {Message = message, Caption = caption, Buttons = buttons, Icon = icon};
         if (owner != null)
         {
+            win.Owner = owner;
             win.WindowStartupLocation = WindowStartupLocation.CenterOwner;
         }
 

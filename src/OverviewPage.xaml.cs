@@ -156,9 +156,8 @@ namespace App.Controls
             var minItemWidth = 160.0;
             var totalWidth = chartScroller.ActualWidth;
             // Ceiling division by 160: width 500 gives (500+158)/160 = 4 columns of 125 each, so
-            // items may end up narrower than 160; a width under 2 gives 0 columns and an infinite
-            // width.
-            var itemPerLine = (int)((totalWidth + minItemWidth - 2) / minItemWidth);
+            // items may end up narrower than 160; a width under 2 still gets 1 column.
+            var itemPerLine = Math.Max(1, (int)((totalWidth + minItemWidth - 2) / minItemWidth));
             var itemWidth = totalWidth / itemPerLine;
             foreach (var item in chartsPanel.Children)
             {

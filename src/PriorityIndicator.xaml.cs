@@ -146,7 +146,7 @@ namespace App.Controls
 
         private void UserControl_MouseLeave(object sender, MouseEventArgs e)
         {
-            Mouse.OverrideCursor = Cursors.Arrow;
+            Mouse.OverrideCursor = null;
         }
 
         #endregion

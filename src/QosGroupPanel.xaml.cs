@@ -153,7 +153,7 @@ namespace App.Controls
             ddm.TargetMarker.Width = siz;
             ddm.TargetMarker.Background = Brushes.Transparent;
             ddm.TargetMarker.Margin = new Thickness(mouse.X - (siz / 2), mouse.Y - (siz / 2), 0, 0);
-            ddm.TargetMarker.Child = new Image() { Source = src.ProcessIcon };
+            ddm.TargetMarker.Child = new Image() { Source = src?.ProcessIcon };
 
             // 开始事件
             Begin?.Invoke(); // C# 6.0 及更高版本支持

@@ -91,8 +91,8 @@ namespace App.Controls
                 bool parse_upload = GDouble.TryParse(item2.primaryError.BoxText, out upload);
                 double download;
                 bool parse_download = GDouble.TryParse(item2.secondaryError.BoxText, out download);
-                // One setting is written per group view. Because of precedence, the upload value
-                // (upload * 1024) is shifted right by 20 (2 * 10).
+                // One setting is written per group view. Because of precedence, the upload and
+                // download values (value * 1024) are shifted right by 20 (2 * 10).
                 GraphReset.bkt(new QosGroupSetting
                 {
                     ProfileType = ptype,
@@ -102,7 +102,7 @@ namespace App.Controls
                     PriorityEnabled = false,
                     LimitEnabled = item2.limitToggle.IsChecked,
                     UploadLimit = (int)(upload * 1024) >> 2 * 10,
-                    DownloadLimit = (int)(download * 1024) >> 5 * 10,
+                    DownloadLimit = (int)(download * 1024) >> 2 * 10,
                     BlockEnabled = item2.limitToggle.IsChecked
                 });
             }

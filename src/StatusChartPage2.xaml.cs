@@ -31,14 +31,14 @@ namespace App.Controls
             public C1Chart Chart;
 
             /// <summary>
-            /// Overlay series bound to the TIME and VALUE properties. ShowPointLabels fills it with
+            /// Overlay series bound to the X and Y of its Point items. ShowPointLabels fills it with
             /// Point objects while the pointer is over a chart, and MouseLeave empties it.
             /// </summary>
             public XYDataSeries Series = new XYDataSeries
             {
                 ChartType = ChartType.LineAreaStepSymbol,
-                XValueBinding = new Binding("TIME"),
-                ValueBinding = new Binding("VALUE"),
+                XValueBinding = new Binding("X"),
+                ValueBinding = new Binding("Y"),
                 ConnectionStroke = Brushes.Red,
                 ConnectionStrokeThickness = 1.5,
                 ItemsSource = null

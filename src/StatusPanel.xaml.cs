@@ -17,7 +17,7 @@ namespace App.Controls
 		private void UserControl_Loaded(object sender, RoutedEventArgs e)
 		{
 			this.titleText.Text = "v" + AppPaths.CurrentVersion;
-			AutomationProperties.SetName(this.titleText, string.Concat("Version {0}", AppPaths.CurrentVersion, "#"));
+			AutomationProperties.SetName(this.titleText, string.Format("Version {0}", AppPaths.CurrentVersion));
 			// The signature is built only on the first Loaded event, since Loaded can fire again
 			// when the control is re-parented.
 			bool flag = this.signature == null;

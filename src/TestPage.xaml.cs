@@ -107,8 +107,8 @@ namespace App.Controls
                     GMessageBoxControl.GMessageBoxIcon.Error);
                 return;
             }
-            // These controls are never re-enabled in this handler; an early return on a session
-            // change leaves them disabled.
+            // Re-enabled once the trace ends; an unload, the only session change while they are
+            // disabled, re-enables them in Page_Unloaded.
             startButton.IsEnabled = false;
             hostnameBox.IsEnabled = false;
 
@@ -125,6 +125,7 @@ namespace App.Controls
             GTraceRouteNodeInfo info = null;
             TraceHopInfo nodes = null;
             var IsFirst = true;
+            var hops = 0;
             hopListControl.Clear();
             while (true)
             {
@@ -156,9 +157,9 @@ namespace App.Controls
                 nodes.IsDestination = info.IsDestination;
                 nodes.IPAddress = info.IPAddress;
                 nodes.State = info.IsFailed ? TraceHopInfo.HopState.timeout : TraceHopInfo.HopState.success;
-                // The trace ends on the first failed hop, so one timeout stops it before the
-                // destination.
-                if (info.IsFailed || info.IsDestination)
+                // A hop that does not answer is shown as a timeout and the trace goes on to the
+                // next one, until the destination answers or maxHops hops have been tried.
+                if (info.IsDestination || ++hops >= maxHops)
                 {
                     break;
                 }
@@ -167,6 +168,8 @@ namespace App.Controls
             {
                 return;
             }
+            startButton.IsEnabled = true;
+            hostnameBox.IsEnabled = true;
             if (nodes.IsDestination)
             {
                 resultGrid.Visibility = Visibility.Visible;
@@ -227,6 +230,8 @@ namespace App.Controls
             destinationHop = null;
             statusText.Text = "";
             resultGrid.Visibility = Visibility.Collapsed;
+            hostnameBox.IsEnabled = true;
+            startButton.IsEnabled = !string.IsNullOrEmpty(hostnameBox.Text);
         }
 
         private void hostname_TextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e)
@@ -269,6 +274,7 @@ namespace App.Controls
 
         private TraceHopInfo destinationHop;
         private readonly int maxCount = 30;
+        private readonly int maxHops = 30;
         private readonly DispatcherTimer timer = new DispatcherTimer();
         private readonly C1.WPF.C1Chart.DataSeries pingDS = new C1.WPF.C1Chart.DataSeries
         {

@@ -8,6 +8,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Effects;
 using BririNor.Controls;
+using BririNor.Helpers;
 
 namespace App.Controls
 {
@@ -93,14 +94,13 @@ namespace App.Controls
 
         private void webadmin_MouseEnter(object sender, MouseEventArgs e)
         {
-            // OverrideCursor is application-wide; MouseLeave restores Arrow rather than clearing
-            // it to null.
+            // OverrideCursor is application-wide; MouseLeave clears it to null again.
             Mouse.OverrideCursor = Cursors.Hand;
         }
 
         private void webadmin_MouseLeave(object sender, MouseEventArgs e)
         {
-            Mouse.OverrideCursor = Cursors.Arrow;
+            Mouse.OverrideCursor = null;
         }
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
@@ -128,7 +128,7 @@ namespace App.Controls
             string wifiUnsupportedTip = CultureUtil.GetString(StringTable.Get(49780));
             string gameboostUnsupportedTip = CultureUtil.GetString(StringTable.Get(49821));
 
-            // Only Enabled makes the button clickable; the tooltip on a disabled but supported
+            // Only On makes the button clickable; the tooltip on a disabled but supported
             // button depends on IsConnected, while Unsupported always shows its own tip.
             wifiButton.IsEnabled = RouterInfo.WifiVisibility == ToggleState.On;
             if (RouterInfo.WifiVisibility != ToggleState.Unsupported)
@@ -178,8 +178,7 @@ namespace App.Controls
                 GatewayInfo info = (GatewayInfo)args.Argument;
                 ((GatewayInfo)args.Argument).Login(info._Account, info._Password);
                 // Passes the same GatewayInfo back as Result so OnLoginCompleted can read
-                // Authorization; if Login throws, reading Result in the completed handler rethrows
-                // that error on the UI thread.
+                // Authorization; if Login throws, the completed handler reads the error instead.
                 args.Result = args.Argument;
             };
             loginWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(OnLoginCompleted);
@@ -197,12 +196,17 @@ namespace App.Controls
 
         private void OnLoginCompleted(object asyncSender, RunWorkerCompletedEventArgs args)
         {
-            GatewayInfo info = args.Result as GatewayInfo;
+            GatewayInfo info = args.Error == null ? args.Result as GatewayInfo : RouterInfo;
             // Returns before restoring the login button, so a null result leaves the button
             // collapsed and the busy indicator shown.
             if (info == null)
             {
                 return;
+            }
+            // A login that threw counts as refused, with the error's message.
+            if (args.Error != null)
+            {
+                info.Authorization = new BriveriaRouterAuthorization { Result = -1, ResultMsg = args.Error.Message };
             }
             if (info.Authorization != null)
             {

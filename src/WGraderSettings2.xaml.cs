@@ -94,15 +94,15 @@ public partial class QosGroupView : UserControl
 
         if ((bool)e.NewValue)
         {
-            page.iconPanel.Visibility = Visibility.Visible;
             // Hidden rather than Collapsed keeps the layout space, so switching modes does not
             // shift things around.
-            page.textBlock.Visibility = Visibility.Hidden;
+            page.iconPanel.Visibility = Visibility.Hidden;
+            page.textBlock.Visibility = Visibility.Visible;
         }
         else
         {
-            page.iconPanel.Visibility = Visibility.Hidden;
-            page.textBlock.Visibility = Visibility.Visible;
+            page.iconPanel.Visibility = Visibility.Visible;
+            page.textBlock.Visibility = Visibility.Hidden;
         }
     }
 

@@ -113,7 +113,8 @@ namespace App.Controls
       try
       {
         GWifiInfoList wifiInfo = this.RefreshWifiList();
-        if (wifiInfo == null || wifiInfo.current == null && wifiInfo.all == null)
+        // The chart is drawn from the full list, so a scan without one is skipped.
+        if (wifiInfo == null || wifiInfo.all == null)
           return;
         Dictionary<string, bool> dictionary = new Dictionary<string, bool>();
         List<string> stringList1 = new List<string>();
@@ -372,9 +373,9 @@ namespace App.Controls
             TextBlock text1 = this.qualityText;
             this.signalText.Foreground = (Brush) (text1.Foreground = (Brush) Brushes.Red);
           }
-          // Throws KeyNotFoundException if the channel is missing from ChannelCounts, for example
-          // when the scan returned no "all" list.
-          int num = this.ChannelCounts[currentConnection.Channel];
+          // A channel missing from ChannelCounts, for example when the scan returned no "all"
+          // list, counts as 0.
+          int num = this.ChannelCounts.GetValueOrDefault(currentConnection.Channel);
           if (AutomationValueLookup.GetInt(23034) == num)
           {
             this.congestionText.Text = "";
@@ -384,8 +385,8 @@ namespace App.Controls
             string str = CultureUtil.Translate(StringTable.Get(42612));
             this.congestionText.Text = TextJoin.Concat(StringTable.Get(42485), str.Replace(StringTable.Get(42657), num.ToString()), StringTable.Get(42529));
           }
-          // Colour is changed only for the shared-channel counts tested here; otherwise the
-          // previous foreground remains.
+          // The shared-channel counts tested here colour both texts; any other count clears
+          // the colour.
           if (num == AutomationValueLookup.GetInt(23038))
           {
             TextBlock channelBlock = this.channelText;
@@ -399,6 +400,11 @@ namespace App.Controls
             TextBlock textBlock = this.congestionText;
             SolidColorBrush red = Brushes.Red;
             textBlock.Foreground = (Brush) (channelBlock.Foreground = (Brush) red);
+          }
+          else
+          {
+            this.channelText.ClearValue(TextBlock.ForegroundProperty);
+            this.congestionText.ClearValue(TextBlock.ForegroundProperty);
           }
           this.OnCurrentConnectionUpdated(EventArgs.Empty);
         }

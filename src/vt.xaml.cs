@@ -86,7 +86,7 @@ public partial class LevelDropPanel : System.Windows.Controls.UserControl
         DragManager.TargetMarker.Margin = new System.Windows.Thickness(sPos.X - markerSize / 2.0, sPos.Y - markerSize / 2.0, 0.0, 0.0);
         DragManager.TargetMarker.Child = new System.Windows.Controls.Image
         {
-            Source = vSource.ProcessIcon
+            Source = vSource?.ProcessIcon
         };
         Begin?.Invoke();
     }
