@@ -231,7 +231,7 @@ namespace App.Controls
             statusText.Text = "";
             resultGrid.Visibility = Visibility.Collapsed;
             hostnameBox.IsEnabled = true;
-            startButton.IsEnabled = !string.IsNullOrEmpty(hostnameBox.Text);
+            hostname_TextChanged(hostnameBox, null);
         }
 
         private void hostname_TextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e)
