@@ -17,7 +17,7 @@ namespace App.Controls
     /// </summary>
     public static class ConfigHolder
     {
-        public static Config gpk { get; } = Config.Load();
+        public static Config Current { get; } = Config.Load();
     }
 
     /// <summary>
@@ -30,28 +30,38 @@ namespace App.Controls
         /// <summary>
         /// Raised when the settings cannot be saved, with the error and the file.
         /// </summary>
-        public event ConfigMessageHandler gqk;
+        public event ConfigMessageHandler SaveFailed;
 
-        public bool gqa { get; set; }
-        public bool gqh { get; set; }
-        public bool gqi { get; set; }
-        public int gqf { get; set; } = 384;
-        public bool gqb { get; set; }
+        [JsonProperty("gqa")]
+        public bool AutoStart { get; set; }
+        [JsonProperty("gqh")]
+        public bool CpuBoost { get; set; }
+        [JsonProperty("gqi")]
+        public bool NetworkBoost { get; set; }
+        [JsonProperty("gqf")]
+        public int FrequencyBoost { get; set; } = 384;
+        [JsonProperty("gqb")]
+        public bool GpuBoost { get; set; }
         public int gqg { get; set; }
-        public int gqj { get; set; }
-        [JsonIgnore]
-        public ProfileType RunningProfile => gpu;
-        public ProfileType gpu { get; set; }
-        public bool gqe { get; set; }
-        public bool gpr { get; set; }
-        public MainWindowCloseMode gps { get; set; }
-        public bool gpw { get; set; }
+        [JsonProperty("gqj")]
+        public int ViewIndex { get; set; }
+        [JsonProperty("gpu")]
+        public ProfileType RunningProfile { get; set; }
+        [JsonProperty("gqe")]
+        public bool RunAtStartup { get; set; }
+        [JsonProperty("gpr")]
+        public bool HidePanel { get; set; }
+        [JsonProperty("gps")]
+        public MainWindowCloseMode CloseMode { get; set; }
+        [JsonProperty("gpw")]
+        public bool ShowDetails { get; set; }
         private CultureInfo language = CultureCodes.gjb(CultureInfo.CurrentUICulture);
 
         /// <summary>
         /// The program's language, always the shipped culture's shared instance (see CultureCodes.gjb).
         /// </summary>
-        public CultureInfo gpt
+        [JsonProperty("gpt")]
+        public CultureInfo Language
         {
             get { return language; }
             set { language = CultureCodes.gjb(value); }
@@ -78,7 +88,7 @@ namespace App.Controls
             return File.Exists(FilePath) ? JsonConvert.DeserializeObject<Config>(File.ReadAllText(FilePath)) : new Config();
         }
 
-        public void bsu()
+        public void Save()
         {
             try
             {
@@ -87,14 +97,14 @@ namespace App.Controls
             }
             catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
             {
-                gqk?.Invoke(this, e.Message, FilePath);
+                SaveFailed?.Invoke(this, e.Message, FilePath);
             }
         }
 
         /// <summary>
-        /// Resets every setting but the service addresses to its default; bsu stores the result.
+        /// Resets every setting but the service addresses to its default; Save stores the result.
         /// </summary>
-        public void bsv()
+        public void Reset()
         {
             Config defaults = new Config { ServerUrl = ServerUrl, RouterAddress = RouterAddress };
             foreach (var property in typeof(Config).GetProperties())

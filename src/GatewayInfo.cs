@@ -98,12 +98,12 @@ namespace App.Controls
         /// </summary>
         public static List<GatewayInfo> FindRouters()
         {
-            IEnumerable<string> addresses = string.IsNullOrEmpty(ConfigHolder.gpk.RouterAddress)
+            IEnumerable<string> addresses = string.IsNullOrEmpty(ConfigHolder.Current.RouterAddress)
                 ? new NetworkInterfaceList(ConnectionMode.WithGateway)
                     .SelectMany(i => i.Interface.GetIPProperties().GatewayAddresses)
                     .Where(g => g.Address.AddressFamily == AddressFamily.InterNetwork)
                     .Select(g => g.Address.ToString()).Distinct()
-                : new[] { ConfigHolder.gpk.RouterAddress };
+                : new[] { ConfigHolder.Current.RouterAddress };
             return addresses.SelectMany(Discover).Cast<GatewayInfo>().ToList();
         }
 

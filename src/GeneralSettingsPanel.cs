@@ -48,13 +48,13 @@ namespace App.Controls
         #region UserControl_Loaded
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            this.profileSelector.SelectedType = ConfigHolder.gpk.gpu;
-            this.startupCheck.IsChecked = ConfigHolder.gpk.gqe;
+            this.profileSelector.SelectedType = ConfigHolder.Current.RunningProfile;
+            this.startupCheck.IsChecked = ConfigHolder.Current.RunAtStartup;
             // The checkbox shows the inverse of the stored flag, so a true setting means the panel
             // is hidden; save_Button_Click writes it back inverted the same way.
-            this.showPanelCheck.IsChecked = !ConfigHolder.gpk.gpr;
+            this.showPanelCheck.IsChecked = !ConfigHolder.Current.HidePanel;
             // The saved close mode picks the radio: MINMIZE the first, any other mode the second.
-            if(ConfigHolder.gpk.gps == MainWindowCloseMode.MINMIZE)
+            if(ConfigHolder.Current.CloseMode == MainWindowCloseMode.MINMIZE)
             {
                 firstModeRadio.IsChecked = true;
             }
@@ -62,7 +62,7 @@ namespace App.Controls
             {
                 secondModeRadio.IsChecked = true;
             }
-            this.detailsCheck.IsChecked = ConfigHolder.gpk.gpw;
+            this.detailsCheck.IsChecked = ConfigHolder.Current.ShowDetails;
 
             this.LanguageChange();
             this.languageSelector.SelectedItem = CultureUtil.CurrentCulture;
@@ -74,20 +74,20 @@ namespace App.Controls
 
             // Compared before the new language is stored, because afterwards the two values would
             // always match and the restart branch would never run.
-            bool a = ConfigHolder.gpk.gpt != CultureCodes.gjb(this.languageSelector.SelectedItem);
-            ConfigHolder.gpk.gpw = this.detailsCheck.IsChecked;
-            ConfigHolder.gpk.gpu = this.profileSelector.SelectedType;
-            ConfigHolder.gpk.gqe = this.startupCheck.IsChecked;
-            ConfigHolder.gpk.gpr = !this.showPanelCheck.IsChecked;
+            bool a = ConfigHolder.Current.Language != CultureCodes.gjb(this.languageSelector.SelectedItem);
+            ConfigHolder.Current.ShowDetails = this.detailsCheck.IsChecked;
+            ConfigHolder.Current.RunningProfile = this.profileSelector.SelectedType;
+            ConfigHolder.Current.RunAtStartup = this.startupCheck.IsChecked;
+            ConfigHolder.Current.HidePanel = !this.showPanelCheck.IsChecked;
             // Anything but an explicit check on the second radio, including null, saves
             // MINMIZE.
-            ConfigHolder.gpk.gps = this.secondModeRadio.IsChecked == true ? MainWindowCloseMode.Ask : MainWindowCloseMode.MINMIZE;
-            ConfigHolder.gpk.gpt = CultureCodes.gjb(this.languageSelector.SelectedItem);
-            ConfigHolder.gpk.bsu();
+            ConfigHolder.Current.CloseMode = this.secondModeRadio.IsChecked == true ? MainWindowCloseMode.Ask : MainWindowCloseMode.MINMIZE;
+            ConfigHolder.Current.Language = CultureCodes.gjb(this.languageSelector.SelectedItem);
+            ConfigHolder.Current.Save();
              
             // Runs only when the startup option ends up enabled; turning it off launches nothing
             // here.
-            if(ConfigHolder.gpk.gqe) { 
+            if(ConfigHolder.Current.RunAtStartup) { 
                 var go = GTB.Studio.Lib.GProcess.Execute(Path.Combine(AppPaths.ExePath, "GTBAccelerator.exe"), StringTable.asb(28882));
             }
             // A changed language triggers the minimize flag and the brv call after every other
@@ -128,14 +128,14 @@ namespace App.Controls
 
             // Sets only these four values; language, close mode and the other stored fields keep
             // their current values.
-            ConfigHolder.gpk.gpw = false;
-            ConfigHolder.gpk.gpu = BririNor.ProfileType.ADAPTIVE_INTELLIGENCE;
-            ConfigHolder.gpk.gqe = false;
-            ConfigHolder.gpk.gpr = false;
-            profileSelector.SelectedType = ConfigHolder.gpk.gpu;
-            startupCheck.IsChecked = ConfigHolder.gpk.gqe;
-            showPanelCheck.IsChecked = !ConfigHolder.gpk.gpr;
-            detailsCheck.IsChecked = ConfigHolder.gpk.gpw;
+            ConfigHolder.Current.ShowDetails = false;
+            ConfigHolder.Current.RunningProfile = BririNor.ProfileType.ADAPTIVE_INTELLIGENCE;
+            ConfigHolder.Current.RunAtStartup = false;
+            ConfigHolder.Current.HidePanel = false;
+            profileSelector.SelectedType = ConfigHolder.Current.RunningProfile;
+            startupCheck.IsChecked = ConfigHolder.Current.RunAtStartup;
+            showPanelCheck.IsChecked = !ConfigHolder.Current.HidePanel;
+            detailsCheck.IsChecked = ConfigHolder.Current.ShowDetails;
             this.LanguageChange();
             // Reloading afterwards also reapplies the close-mode radios and the language selector,
             // which the assignments above do not touch.
@@ -145,27 +145,27 @@ namespace App.Controls
         private void default_Button_Click(object s, EventArgs e) {
             if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.asb(29341)), AccessRights.frx)) return;
 
-            // The language is saved before bsv and restored after it, so this reset keeps the
+            // The language is saved before Reset and restored after it, so this reset keeps the
             // current language.
-            System.Globalization.CultureInfo language = ConfigHolder.gpk.gpt;
-            ConfigHolder.gpk.bsv();
-            ConfigHolder.gpk.gpt = language;
-            ConfigHolder.gpk.gpw = false;
-            ConfigHolder.gpk.gpu = BririNor.ProfileType.ADAPTIVE_INTELLIGENCE;
-            ConfigHolder.gpk.gqe = false;
-            ConfigHolder.gpk.gpr = false;
-            ConfigHolder.gpk.gqa = ConfigHolder.gpk.gqa;
-            ConfigHolder.gpk.gqb = ConfigHolder.gpk.gqb;
-            ConfigHolder.gpk.gqf = ConfigHolder.gpk.gqf;
-            ConfigHolder.gpk.gqg = ConfigHolder.gpk.gqg;
-            profileSelector.SelectedType = ConfigHolder.gpk.gpu;
-            startupCheck.IsChecked = ConfigHolder.gpk.gqe;
-            showPanelCheck.IsChecked = !ConfigHolder.gpk.gpr;
-            detailsCheck.IsChecked = ConfigHolder.gpk.gpw;
+            System.Globalization.CultureInfo language = ConfigHolder.Current.Language;
+            ConfigHolder.Current.Reset();
+            ConfigHolder.Current.Language = language;
+            ConfigHolder.Current.ShowDetails = false;
+            ConfigHolder.Current.RunningProfile = BririNor.ProfileType.ADAPTIVE_INTELLIGENCE;
+            ConfigHolder.Current.RunAtStartup = false;
+            ConfigHolder.Current.HidePanel = false;
+            ConfigHolder.Current.AutoStart = ConfigHolder.Current.AutoStart;
+            ConfigHolder.Current.GpuBoost = ConfigHolder.Current.GpuBoost;
+            ConfigHolder.Current.FrequencyBoost = ConfigHolder.Current.FrequencyBoost;
+            ConfigHolder.Current.gqg = ConfigHolder.Current.gqg;
+            profileSelector.SelectedType = ConfigHolder.Current.RunningProfile;
+            startupCheck.IsChecked = ConfigHolder.Current.RunAtStartup;
+            showPanelCheck.IsChecked = !ConfigHolder.Current.HidePanel;
+            detailsCheck.IsChecked = ConfigHolder.Current.ShowDetails;
             this.LanguageChange();
 
             // Set before the three resets below so they run with gpm already true.
-            ConfigHolder.gpk.gpm = true;
+            ConfigHolder.Current.gpm = true;
             ProfileReset.bju();
             GraphReset.bku();
             GHelper<MonitorData>.Instance.bpb();
@@ -178,7 +178,7 @@ namespace App.Controls
         }
 
         private void ShowPanel_Change(object s, EventArgs e) {
-            // Driven by the same checkbox whose inverse is saved as gpr.
+            // Driven by the same checkbox whose inverse is saved as HidePanel.
             this.hoverPanel.Visibility = this.showPanelCheck.IsChecked ? Visibility.Visible : Visibility.Collapsed;
         }
 

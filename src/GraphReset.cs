@@ -23,7 +23,7 @@ namespace App.Controls
         /// </summary>
         public static IEnumerable<QosGroupSetting> gtj(ProfileType profile)
         {
-            return ActiveGroupTypes.Select(group => ConfigHolder.gpk.QosGroups.FirstOrDefault(s => s.ProfileType == profile && s.GroupType == group) ?? Default(profile, group)).ToList();
+            return ActiveGroupTypes.Select(group => ConfigHolder.Current.QosGroups.FirstOrDefault(s => s.ProfileType == profile && s.GroupType == group) ?? Default(profile, group)).ToList();
         }
 
         /// <summary>
@@ -48,9 +48,9 @@ namespace App.Controls
 
         public static void bkt(QosGroupSetting setting)
         {
-            ConfigHolder.gpk.QosGroups.RemoveAll(s => s.ProfileType == setting.ProfileType && s.GroupType == setting.GroupType);
-            ConfigHolder.gpk.QosGroups.Add(setting);
-            ConfigHolder.gpk.bsu();
+            ConfigHolder.Current.QosGroups.RemoveAll(s => s.ProfileType == setting.ProfileType && s.GroupType == setting.GroupType);
+            ConfigHolder.Current.QosGroups.Add(setting);
+            ConfigHolder.Current.Save();
         }
 
         /// <summary>
@@ -58,8 +58,8 @@ namespace App.Controls
         /// </summary>
         public static void bkt(ProfileType profile)
         {
-            ConfigHolder.gpk.QosGroups.RemoveAll(s => s.ProfileType == profile);
-            ConfigHolder.gpk.bsu();
+            ConfigHolder.Current.QosGroups.RemoveAll(s => s.ProfileType == profile);
+            ConfigHolder.Current.Save();
         }
 
         /// <summary>
@@ -75,8 +75,8 @@ namespace App.Controls
         /// </summary>
         public static void bku(ProfileType profile)
         {
-            ConfigHolder.gpk.gpu = profile;
-            ConfigHolder.gpk.bsu();
+            ConfigHolder.Current.RunningProfile = profile;
+            ConfigHolder.Current.Save();
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace App.Controls
         /// </summary>
         public static void bku()
         {
-            bku(ConfigHolder.gpk.RunningProfile);
+            bku(ConfigHolder.Current.RunningProfile);
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace App.Controls
         /// </summary>
         public static LevelType gti(GQosGroupType group)
         {
-            foreach (QosGroupSetting setting in gtj(ConfigHolder.gpk.RunningProfile))
+            foreach (QosGroupSetting setting in gtj(ConfigHolder.Current.RunningProfile))
             {
                 if (setting.GroupType != group)
                 {

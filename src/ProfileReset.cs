@@ -10,8 +10,8 @@ namespace App.Controls
         /// </summary>
         public static void bju()
         {
-            ConfigHolder.gpk.QosGroups.Clear();
-            ConfigHolder.gpk.bsu();
+            ConfigHolder.Current.QosGroups.Clear();
+            ConfigHolder.Current.Save();
         }
 
         public static void bju(GQosExe exe, GQosGroupType group)

@@ -24,7 +24,7 @@ namespace App.Controls
             }
             // Config messages arrive through this subscription; OnConfigMessage marshals them onto
             // the UI thread.
-            ConfigHolder.gpk.gqk += OnConfigMessage;
+            ConfigHolder.Current.SaveFailed += OnConfigMessage;
             this.StatusTextBox.ErrMsg = string.Format(CultureUtil.G("并发数最小值:{0} 最大值:{1}"), 25, 256);
         }
 
@@ -35,26 +35,26 @@ namespace App.Controls
             {
                 return;
             }
-            ConfigHolder.gpk.gqa = this.AutoStartBox.IsChecked;
-            ConfigHolder.gpk.gqh = this.CpuBoostBox.IsChecked;
-            ConfigHolder.gpk.gqi = this.NetworkBoostBox.IsChecked;
+            ConfigHolder.Current.AutoStart = this.AutoStartBox.IsChecked;
+            ConfigHolder.Current.CpuBoost = this.CpuBoostBox.IsChecked;
+            ConfigHolder.Current.NetworkBoost = this.NetworkBoostBox.IsChecked;
             // Frequency boost is stored as a number: checked gives 512 (128*4), unchecked gives
             // 384 (128*3).
-            ConfigHolder.gpk.gqf = (this.FrequencyBoostBox.IsChecked) ? (128 * 4) : (128 * 3);
-            ConfigHolder.gpk.gqb = this.GpuBoostBox.IsChecked;
+            ConfigHolder.Current.FrequencyBoost = (this.FrequencyBoostBox.IsChecked) ? (128 * 4) : (128 * 3);
+            ConfigHolder.Current.GpuBoost = this.GpuBoostBox.IsChecked;
             LicenseState.got = this.GamingModeBox.IsChecked;
-            // bsu runs only after every field above is assigned.
-            ConfigHolder.gpk.bsu();
+            // Save runs only after every field above is assigned.
+            ConfigHolder.Current.Save();
         }
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            this.AutoStartBox.IsChecked = ConfigHolder.gpk.gqa;
-            this.CpuBoostBox.IsChecked = ConfigHolder.gpk.gqh;
-            this.NetworkBoostBox.IsChecked = ConfigHolder.gpk.gqi;
-            this.FrequencyBoostBox.IsChecked = ConfigHolder.gpk.gqf == (128 * 4);
-            this.StatusTextBox.BoxText = ObjectSerializer.bqt((double)ConfigHolder.gpk.gqf, 3 * 3).ToString();
-            this.GpuBoostBox.IsChecked = ConfigHolder.gpk.gqb;
+            this.AutoStartBox.IsChecked = ConfigHolder.Current.AutoStart;
+            this.CpuBoostBox.IsChecked = ConfigHolder.Current.CpuBoost;
+            this.NetworkBoostBox.IsChecked = ConfigHolder.Current.NetworkBoost;
+            this.FrequencyBoostBox.IsChecked = ConfigHolder.Current.FrequencyBoost == (128 * 4);
+            this.StatusTextBox.BoxText = ObjectSerializer.bqt((double)ConfigHolder.Current.FrequencyBoost, 3 * 3).ToString();
+            this.GpuBoostBox.IsChecked = ConfigHolder.Current.GpuBoost;
             this.GamingModeBox.IsChecked = LicenseState.got;
         }
 

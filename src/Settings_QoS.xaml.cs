@@ -108,7 +108,7 @@ namespace App.Controls
             }
             // Settings are reapplied only when the edited profile is the running profile and is
             // not None.
-            if (ptype == ConfigHolder.gpk.RunningProfile && ptype != ProfileType.None)
+            if (ptype == ConfigHolder.Current.RunningProfile && ptype != ProfileType.None)
             {
                 GraphReset.bku(ptype);
             }

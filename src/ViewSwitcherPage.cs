@@ -15,11 +15,11 @@ namespace App.Controls
             this.InitializeComponent();
             // A stored value outside the ProfileType enum is treated as 0 so the first view is
             // shown.
-            if(!Enum.IsDefined(typeof(ProfileType), ConfigHolder.gpk.gqj))
+            if(!Enum.IsDefined(typeof(ProfileType), ConfigHolder.Current.ViewIndex))
             {
-                ConfigHolder.gpk.gqj = 0;
+                ConfigHolder.Current.ViewIndex = 0;
             }
-            if (ConfigHolder.gpk.gqj == 0)
+            if (ConfigHolder.Current.ViewIndex == 0)
             {
                 this.SoftwareEnvironment();
             }
@@ -32,12 +32,12 @@ namespace App.Controls
         void SoftwareEnvironment()
         {//软件环境
             // Each view method navigates, sets the active button white and the other gray, wires
-            // hover and click handlers only on the inactive button, and stores the choice in gqj.
+            // hover and click handlers only on the inactive button, and stores the choice in ViewIndex.
             var d = this.contentFrame.Navigate(GHelper<ea>.Instance.bux<SystemMonitorPage2>());
             this.firstViewButton.Foreground = Brushes.White;
             this.secondViewButton.Foreground = Brushes.Gray;
             this.Operation(this.secondViewButton);
-            ConfigHolder.gpk.gqj = 0;
+            ConfigHolder.Current.ViewIndex = 0;
         }
 
         void OperationHome()
@@ -46,7 +46,7 @@ namespace App.Controls
             this.firstViewButton.Foreground = Brushes.Gray;
             this.secondViewButton.Foreground = Brushes.White;
             this.Operation(this.firstViewButton);
-            ConfigHolder.gpk.gqj = 1;
+            ConfigHolder.Current.ViewIndex = 1;
         }
 
         void Operation(Button _this)

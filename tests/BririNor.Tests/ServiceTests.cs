@@ -11,7 +11,7 @@ using GTB.Hermes.Util;
 using Stubs;
 using Xunit;
 
-// The test classes share ConfigHolder.gpk and the files under AppDataPath, so they run one at a time.
+// The test classes share ConfigHolder.Current and the files under AppDataPath, so they run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace BririNor.Tests
@@ -29,7 +29,7 @@ namespace BririNor.Tests
             listener.Start();
             string port = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
             listener.Stop();
-            ConfigHolder.gpk.ServerUrl = "http://127.0.0.1:" + port + "/";
+            ConfigHolder.Current.ServerUrl = "http://127.0.0.1:" + port + "/";
             var args = new List<string> { port, version, "group=" + StringTable.asb(969), "field=" + StringTable.asb(10387), "upload=" + StringTable.asb(52476), "load=profile", "check=" + StringTable.asb(52461), "time=" + StringTable.asb(52447) };
             if (pool != null)
             {

@@ -35,34 +35,34 @@ namespace BririNor.Tests
         {
             KeepingSettingsFile(() =>
             {
-                var saved = new Config { gqa = true, gqf = 512, gpu = ProfileType.STREAM_FIRST, gps = MainWindowCloseMode.Ask, gpr = true, gpt = CultureInfo.GetCultureInfo("zh-CN"), ServerUrl = "http://localhost:8080/" };
+                var saved = new Config { AutoStart = true, FrequencyBoost = 512, RunningProfile = ProfileType.STREAM_FIRST, CloseMode = MainWindowCloseMode.Ask, HidePanel = true, Language = CultureInfo.GetCultureInfo("zh-CN"), ServerUrl = "http://localhost:8080/" };
                 saved.QosGroups.Add(new QosGroupSetting { ProfileType = ProfileType.GAME_FIRST, GroupType = GQosGroupType.Group2, PolicyType = EnumQosPolicyType.Limit, LimitEnabled = true, UploadLimit = 7 });
-                saved.bsu();
+                saved.Save();
 
                 var loaded = Config.Load();
                 Assert.Equal(JsonConvert.SerializeObject(saved), JsonConvert.SerializeObject(loaded));
                 // GeneralSettingsPanel compares languages by reference: a loaded one must be the shared instance.
-                Assert.Same(CultureInfo.GetCultureInfo("zh-CN"), loaded.gpt);
+                Assert.Same(CultureInfo.GetCultureInfo("zh-CN"), loaded.Language);
             });
         }
 
         [Fact]
         public void ResetRestoresDefaultsButKeepsServiceAddresses()
         {
-            var config = new Config { gqa = true, gqh = true, gqf = 512, gpu = ProfileType.GAME_FIRST, gpw = true, gps = MainWindowCloseMode.Ask, gpt = CultureInfo.GetCultureInfo("zh-CN"), ServerUrl = "http://localhost:8080/", RouterAddress = "router.local" };
+            var config = new Config { AutoStart = true, CpuBoost = true, FrequencyBoost = 512, RunningProfile = ProfileType.GAME_FIRST, ShowDetails = true, CloseMode = MainWindowCloseMode.Ask, Language = CultureInfo.GetCultureInfo("zh-CN"), ServerUrl = "http://localhost:8080/", RouterAddress = "router.local" };
             config.QosGroups.Add(new QosGroupSetting());
 
-            config.bsv();
+            config.Reset();
 
             Assert.Equal(JsonConvert.SerializeObject(new Config { ServerUrl = "http://localhost:8080/", RouterAddress = "router.local" }), JsonConvert.SerializeObject(config));
-            Assert.Equal(384, config.gqf);
+            Assert.Equal(384, config.FrequencyBoost);
             Assert.Empty(config.QosGroups);
         }
 
         [Fact]
         public void QosGroupSettingsAreStoredPerProfile()
         {
-            var kept = ConfigHolder.gpk.QosGroups.ToList();
+            var kept = ConfigHolder.Current.QosGroups.ToList();
             KeepingSettingsFile(() =>
             {
                 try
@@ -88,8 +88,8 @@ namespace BririNor.Tests
                 }
                 finally
                 {
-                    ConfigHolder.gpk.QosGroups.Clear();
-                    ConfigHolder.gpk.QosGroups.AddRange(kept);
+                    ConfigHolder.Current.QosGroups.Clear();
+                    ConfigHolder.Current.QosGroups.AddRange(kept);
                 }
             });
         }

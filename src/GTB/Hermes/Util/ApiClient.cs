@@ -42,7 +42,7 @@ namespace GTB.Hermes.Util
             return await Read<T>(response);
         }
 
-        private static Uri Address(string endpoint) => new Uri(new Uri(ConfigHolder.gpk.ServerUrl), endpoint);
+        private static Uri Address(string endpoint) => new Uri(new Uri(ConfigHolder.Current.ServerUrl), endpoint);
 
         private static async Task<T> Read<T>(HttpResponseMessage response)
         {
