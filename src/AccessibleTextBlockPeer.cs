@@ -28,12 +28,12 @@ namespace App.Controls
         /// </summary>
         protected override bool IsControlElementCore()
         {
-            return AutomationValueLookup.arw(24062) != 0;
+            return AutomationValueLookup.GetInt(24062) != 0;
         }
 
         protected override bool IsContentElementCore()
         {
-            return AutomationValueLookup.arw(24066) != 0;
+            return AutomationValueLookup.GetInt(24066) != 0;
         }
 
         protected override System.Collections.Generic.List<AutomationPeer> GetChildrenCore()

@@ -26,12 +26,12 @@ namespace App.Controls
         {
             // The array length and both slot indexes come from the lookup; an index at or past the
             // length throws IndexOutOfRangeException.
-            ulong[] thresholds = ani.gkj(AutomationValueLookup.arw(3672));
-            thresholds[AutomationValueLookup.arw(3676)] = (ulong)AutomationValueLookup.arw(3680);
-            thresholds[AutomationValueLookup.arw(3684)] = (ulong)AutomationValueLookup.arw(3688);
+            ulong[] thresholds = ani.gkj(AutomationValueLookup.GetInt(3672));
+            thresholds[AutomationValueLookup.GetInt(3676)] = (ulong)AutomationValueLookup.GetInt(3680);
+            thresholds[AutomationValueLookup.GetInt(3684)] = (ulong)AutomationValueLookup.GetInt(3688);
             trafficThreshold = thresholds;
             // The cooldown is set before LatestAlertTime below, because that step reads it.
-            cooldownSeconds = AutomationValueLookup.arw(3692);
+            cooldownSeconds = AutomationValueLookup.GetInt(3692);
             this.index = index;
             DateTime now = DateTime.Now;
             // Backdates the last alert by one cooldown so the first alert is not held back; with

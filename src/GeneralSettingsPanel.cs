@@ -27,7 +27,7 @@ namespace App.Controls
             this.resetTwoButton.Click += new EventHandler(recover_Click);
             this.presetButton.Click += new EventHandler(preset_Click);
             this.defaultButton.Click += (s, e) => {
-				if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.asb(53843)), AccessRights.frx)) return;
+				if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(53843)), AccessRights.frx)) return;
                 GHelper<MonitorData>.Instance.bpb();
             };
             this.applyButton.Click += new EventHandler(default_Button_Click);
@@ -88,7 +88,7 @@ namespace App.Controls
             // Runs only when the startup option ends up enabled; turning it off launches nothing
             // here.
             if(ConfigHolder.Current.RunAtStartup) { 
-                var go = GTB.Studio.Lib.GProcess.Execute(Path.Combine(AppPaths.ExePath, "GTBAccelerator.exe"), StringTable.asb(28882));
+                var go = GTB.Studio.Lib.GProcess.Execute(Path.Combine(AppPaths.ExePath, "GTBAccelerator.exe"), StringTable.Get(28882));
             }
             // A changed language triggers the minimize flag and the brv call after every other
             // setting has been stored.
@@ -110,7 +110,7 @@ namespace App.Controls
         #endregion
         #region 多配置响应事件
         private void backup_Click(object s, EventArgs e) {
-            if(!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.asb(29100)), AccessRights.frx)) return;
+            if(!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(29100)), AccessRights.frx)) return;
             ProfileReset.bju();
             // Called with null arguments to reload every control from the reset configuration; the
             // handler never reads its arguments.
@@ -118,13 +118,13 @@ namespace App.Controls
         }
 
         private void recover_Click(object s, EventArgs e) {
-            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.asb(29175)), AccessRights.frx)) return;
+            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(29175)), AccessRights.frx)) return;
             GraphReset.bku();
             UserControl_Loaded(null, null);
         }
 
         private void preset_Click(object s, EventArgs e) {
-            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.asb(29258)), AccessRights.frx)) return;
+            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(29258)), AccessRights.frx)) return;
 
             // Sets only these four values; language, close mode and the other stored fields keep
             // their current values.
@@ -143,7 +143,7 @@ namespace App.Controls
         }
 
         private void default_Button_Click(object s, EventArgs e) {
-            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.asb(29341)), AccessRights.frx)) return;
+            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(29341)), AccessRights.frx)) return;
 
             // The language is saved before Reset and restored after it, so this reset keeps the
             // current language.

@@ -24,17 +24,17 @@ namespace App.Controls
 
         protected override string GetNameCore()
         {
-            return StringTable.asb(45475);
+            return StringTable.Get(45475);
         }
 
         protected override string GetClassNameCore()
         {
-            return StringTable.asb(45484);
+            return StringTable.Get(45484);
         }
 
         protected override AutomationControlType GetAutomationControlTypeCore()
         {
-            return (AutomationControlType) AutomationValueLookup.arw(24058);
+            return (AutomationControlType) AutomationValueLookup.GetInt(24058);
         }
 
         /// <summary>

@@ -13,9 +13,9 @@ namespace App.Controls
         /// </summary>
         public List<BririNor.NetworkDoctor.MonitorObject> MonitorObjects = new List<BririNor.NetworkDoctor.MonitorObject>()
         {
-            (BririNor.NetworkDoctor.MonitorObject)AutomationValueLookup.arw(3560),
-            (BririNor.NetworkDoctor.MonitorObject)AutomationValueLookup.arw(3564),
-            (BririNor.NetworkDoctor.MonitorObject)AutomationValueLookup.arw(3568)
+            (BririNor.NetworkDoctor.MonitorObject)AutomationValueLookup.GetInt(3560),
+            (BririNor.NetworkDoctor.MonitorObject)AutomationValueLookup.GetInt(3564),
+            (BririNor.NetworkDoctor.MonitorObject)AutomationValueLookup.GetInt(3568)
         };
         private IEnumerable<BririNor.NetworkDoctor.MonitorObject> monitorObjectView;
 

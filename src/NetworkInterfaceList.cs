@@ -12,7 +12,7 @@ namespace App.Controls
             var v = NetworkInterface.GetAllNetworkInterfaces();
             foreach (var item in v.Where<NetworkInterface>(p => p != null))
             {
-                if (item.Description?.IndexOf(StringTable.asb(33937), StringComparison.OrdinalIgnoreCase) >= 0 == false)
+                if (item.Description?.IndexOf(StringTable.Get(33937), StringComparison.OrdinalIgnoreCase) >= 0 == false)
                 {
                     switch (mode)
                     {

@@ -62,7 +62,7 @@ namespace App.Controls
                 }
                 catch (Exception ex)
                 {
-                    AppPaths.bru(ex, MSG.Item_is_already_registered, "Border.Tag", AutomationValueLookup.arw(19537));
+                    AppPaths.bru(ex, MSG.Item_is_already_registered, "Border.Tag", AutomationValueLookup.GetInt(19537));
                     continue;
                 }
                 finally

@@ -14,7 +14,7 @@ namespace App.Controls
         /// Initial latency comes from the shared lookup, so Ping holds that preset until a caller
         /// assigns a measured value.
         /// </summary>
-        private int ping = AutomationValueLookup.arw(17781);
+        private int ping = AutomationValueLookup.GetInt(17781);
 
         public ServerInfo()
         {

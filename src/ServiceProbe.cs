@@ -22,8 +22,8 @@ namespace App.Controls
             // read.
             try
             {
-                var dic = new Dictionary<string, string> { { StringTable.asb(52518), AppPaths.gpe }, { StringTable.asb(57225), AppPaths.gph }, { StringTable.asb(57240), productCode }, { StringTable.asb(57255), channelCode } };
-                var response = await ApiClient.cdc<ApiResponse>(StringTable.asb(52328), dic, RequestOptions.fye);
+                var dic = new Dictionary<string, string> { { StringTable.Get(52518), AppPaths.gpe }, { StringTable.Get(57225), AppPaths.gph }, { StringTable.Get(57240), productCode }, { StringTable.Get(57255), channelCode } };
+                var response = await ApiClient.cdc<ApiResponse>(StringTable.Get(52328), dic, RequestOptions.fye);
             }
             catch (Exception)
             {
@@ -46,20 +46,20 @@ namespace App.Controls
             string packageName = package == null ? AccessRights.frx : package.DisplayName?.Trim() ?? AccessRights.frx;
 
             var dic = new Dictionary<string, string> { 
-                    { StringTable.asb(52411), AppPaths.gph }, 
-                    { StringTable.asb(52414), AppPaths.gpe }, 
-                    { StringTable.asb(52417), exe.FilePath }, 
-                    { StringTable.asb(52420), fileInfo.CompanyName?.Trim() }, 
-                    { StringTable.asb(52423), fileInfo.FileDescription?.Trim() }, 
-                    { StringTable.asb(52426), fileInfo.ProductName?.Trim() }, 
-                    { StringTable.asb(52429), string.IsNullOrEmpty(packageName) ? fileInfo.OriginalFilename?.Trim() : packageName }, 
-                    { StringTable.asb(10387), ((int)groupType).ToString() } 
+                    { StringTable.Get(52411), AppPaths.gph }, 
+                    { StringTable.Get(52414), AppPaths.gpe }, 
+                    { StringTable.Get(52417), exe.FilePath }, 
+                    { StringTable.Get(52420), fileInfo.CompanyName?.Trim() }, 
+                    { StringTable.Get(52423), fileInfo.FileDescription?.Trim() }, 
+                    { StringTable.Get(52426), fileInfo.ProductName?.Trim() }, 
+                    { StringTable.Get(52429), string.IsNullOrEmpty(packageName) ? fileInfo.OriginalFilename?.Trim() : packageName }, 
+                    { StringTable.Get(10387), ((int)groupType).ToString() } 
             };
-            var response = await ApiClient.cde<QosGroupResponse>(StringTable.asb(969), dic, RequestOptions.fye);
+            var response = await ApiClient.cde<QosGroupResponse>(StringTable.Get(969), dic, RequestOptions.fye);
             // A code below the lookup threshold means the server gave no usable classification.
             // That is a different failure from an unknown code, so it throws a different
             // exception.
-            if (response.T < AutomationValueLookup.arw(27294))
+            if (response.T < AutomationValueLookup.GetInt(27294))
             {
                 throw new ErrorCode10992Exception();
             }
@@ -74,7 +74,7 @@ namespace App.Controls
 
         public static async Task<ConfigResponse> FetchConfigAsync()
         {
-            return await ApiClient.cdd<ConfigResponse>(StringTable.asb(52432), null, RequestOptions.fye);
+            return await ApiClient.cdd<ConfigResponse>(StringTable.Get(52432), null, RequestOptions.fye);
         }
 
         public static async Task<ErrorInfo> LoadProfileAsync(AccountSource source)
@@ -87,7 +87,7 @@ namespace App.Controls
             {
                 // The endpoint comes from the source object itself. The whole source is sent as
                 // one serialized JSON field.
-                result = await ApiClient.cde<ErrorInfo>(source.__nca358758f6d27e6cf4527293(), new Dictionary<string, string> { { StringTable.asb(52013), jsonStr } }, RequestOptions.fye);
+                result = await ApiClient.cde<ErrorInfo>(source.__nca358758f6d27e6cf4527293(), new Dictionary<string, string> { { StringTable.Get(52013), jsonStr } }, RequestOptions.fye);
             }
             catch (Exception)
             {
@@ -101,7 +101,7 @@ namespace App.Controls
             ErrorInfo result = EmptyProfile.fyw;
             try
             {
-                result = await ApiClient.cde<ErrorInfo>(StringTable.asb(52476), new Dictionary<string, string> { { StringTable.asb(52013), jsonStr } }, RequestOptions.fye);
+                result = await ApiClient.cde<ErrorInfo>(StringTable.Get(52476), new Dictionary<string, string> { { StringTable.Get(52013), jsonStr } }, RequestOptions.fye);
             }
             catch (Exception)
             {
@@ -124,16 +124,16 @@ namespace App.Controls
             string packageName = package == null ? AccessRights.frx : package.DisplayName?.Trim() ?? AccessRights.frx;
 
             var dic = new Dictionary<string, string> {
-                    { StringTable.asb(52411), AppPaths.gph },
-                    { StringTable.asb(52414), AppPaths.gpe },
-                    { StringTable.asb(52417), exe.FilePath },
-                    { StringTable.asb(52420), fileInfo.CompanyName?.Trim() },
-                    { StringTable.asb(52423), fileInfo.FileDescription?.Trim() },
-                    { StringTable.asb(52426), fileInfo.ProductName?.Trim() },
-                    { StringTable.asb(52429), string.IsNullOrEmpty(packageName) ? fileInfo.OriginalFilename?.Trim() : packageName }
+                    { StringTable.Get(52411), AppPaths.gph },
+                    { StringTable.Get(52414), AppPaths.gpe },
+                    { StringTable.Get(52417), exe.FilePath },
+                    { StringTable.Get(52420), fileInfo.CompanyName?.Trim() },
+                    { StringTable.Get(52423), fileInfo.FileDescription?.Trim() },
+                    { StringTable.Get(52426), fileInfo.ProductName?.Trim() },
+                    { StringTable.Get(52429), string.IsNullOrEmpty(packageName) ? fileInfo.OriginalFilename?.Trim() : packageName }
             };
-            var response = await ApiClient.cdd<QosGroupResponse>(StringTable.asb(969), dic, RequestOptions.fye);
-            if (response.T < AutomationValueLookup.arw(27206))
+            var response = await ApiClient.cdd<QosGroupResponse>(StringTable.Get(969), dic, RequestOptions.fye);
+            if (response.T < AutomationValueLookup.GetInt(27206))
             {
                 throw new ErrorCode10992Exception();
             }
@@ -146,8 +146,8 @@ namespace App.Controls
 
         public static async Task<RouterProfile> CheckVersionAsync()
         {
-            var dic = new Dictionary<string, string> { { StringTable.asb(52454), AppPaths.gph } };
-            var profile = await ApiClient.cdd<RouterProfile>(StringTable.asb(52461), dic, RequestOptions.fye);
+            var dic = new Dictionary<string, string> { { StringTable.Get(52454), AppPaths.gph } };
+            var profile = await ApiClient.cdd<RouterProfile>(StringTable.Get(52461), dic, RequestOptions.fye);
             if (profile == null || profile.ver == null)
             {
                 throw new ErrorCode10992Exception();
@@ -165,7 +165,7 @@ namespace App.Controls
         {
             try
             {
-                var state = await ApiClient.cdf<ConnectionState>(StringTable.asb(52447));
+                var state = await ApiClient.cdf<ConnectionState>(StringTable.Get(52447));
                 // If the pool is absent or PointerHelper.fzz gives a zero handle, the stored
                 // connection state is returned and no NTP connection is attempted.
                 if (state.pool == null || PointerHelper.fzz(state.pool) == IntPtr.Zero)
@@ -176,7 +176,7 @@ namespace App.Controls
                 {
                     // The returned time is not used. This call only matters for its side effects
                     // on the NTP client.
-                    DateTime dm = new GNtpClient(state.pool).Connect(syncTime, AutomationValueLookup.arw(27242));
+                    DateTime dm = new GNtpClient(state.pool).Connect(syncTime, AutomationValueLookup.GetInt(27242));
                 }
                 return state;
             }

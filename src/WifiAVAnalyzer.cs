@@ -26,7 +26,7 @@ namespace App.Controls
         /// Read once when the object is built; later changes in the lookup do not reach this
         /// instance.
         /// </summary>
-        private double analysisThreshold = AutomationValueLookup.grh(3664);
+        private double analysisThreshold = AutomationValueLookup.GetDouble(3664);
 
         public WifiMonitorState()
         {

@@ -7,9 +7,5 @@ namespace App.Controls
         public static int GetInt(int id) => 0;
 
         public static double GetDouble(int id) => 0.0;
-
-        public static int arw(int id) => GetInt(id);
-
-        public static double grh(int id) => GetDouble(id);
     }
 }

@@ -5,7 +5,5 @@ namespace App.Controls
     public static class StringTable
     {
         public static string Get(int id) => id.ToString(System.Globalization.CultureInfo.InvariantCulture);
-
-        public static string asb(int id) => Get(id);
     }
 }

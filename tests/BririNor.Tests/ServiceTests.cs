@@ -30,7 +30,7 @@ namespace BririNor.Tests
             string port = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
             listener.Stop();
             ConfigHolder.Current.ServerUrl = "http://127.0.0.1:" + port + "/";
-            var args = new List<string> { port, version, "group=" + StringTable.asb(969), "field=" + StringTable.asb(10387), "upload=" + StringTable.asb(52476), "load=profile", "check=" + StringTable.asb(52461), "time=" + StringTable.asb(52447) };
+            var args = new List<string> { port, version, "group=" + StringTable.Get(969), "field=" + StringTable.Get(10387), "upload=" + StringTable.Get(52476), "load=profile", "check=" + StringTable.Get(52461), "time=" + StringTable.Get(52447) };
             if (pool != null)
             {
                 args.Add("pool=" + pool);
