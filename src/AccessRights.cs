@@ -2,6 +2,6 @@ namespace App.Controls
 {
     public static class AccessRights
     {
-        public static string frx => string.Empty;
+        public static string Empty => string.Empty;
     }
 }

@@ -24,11 +24,7 @@ namespace App.Controls
 
         public static bool IsWifiMonitorEnabled { get; set; } = true;
 
-        public static bool gpc { get; set; } = true;
-
-        public static string gpe => clsHost.HostSignature;
-
-        public static string gph => CurrentVersion;
+        public static bool IsSystemMonitorEnabled { get; set; } = true;
 
         /// <summary>
         /// A process-wide value kept in the application's Properties; default when unset.
@@ -41,19 +37,14 @@ namespace App.Controls
         /// <summary>
         /// The application resource named by the image path (App.xaml).
         /// </summary>
-        public static T bru<T>(string path)
+        public static T FindResource<T>(string path)
         {
             return (T)System.Windows.Application.Current.FindResource(path);
         }
 
-        public static object bru(string key)
+        public static object FindResource(string key)
         {
             return System.Windows.Application.Current.FindResource(key);
-        }
-
-        public static void bru(Exception exception, string message, string source, int code)
-        {
-            LogError(exception, message, source, code);
         }
 
         public static void LogError(Exception exception, string message, string source, int code)
@@ -64,7 +55,7 @@ namespace App.Controls
         /// <summary>
         /// Restarts the program with the given arguments.
         /// </summary>
-        public static void brv(string arguments)
+        public static void Restart(string arguments)
         {
             System.Diagnostics.Process.Start(Environment.ProcessPath, arguments);
             System.Windows.Application.Current.Shutdown();

@@ -13,7 +13,7 @@ namespace App.Controls
         /// The message is looked up by the same number as the class name, so changing one without
         /// the other makes the shown text disagree with the type.
         /// </summary>
-        public ErrorCode10984Exception() : base(AutomationValueLookup.GetInt(10984), null, AccessRights.frx)
+        public ErrorCode10984Exception() : base(AutomationValueLookup.GetInt(10984), null, AccessRights.Empty)
         {
         }
     }
@@ -23,7 +23,7 @@ namespace App.Controls
     /// </summary>
     public class ErrorCode10988Exception : GTBStudio.Lib.GException
     {
-        public ErrorCode10988Exception() : base(AutomationValueLookup.GetInt(10988), null, AccessRights.frx)
+        public ErrorCode10988Exception() : base(AutomationValueLookup.GetInt(10988), null, AccessRights.Empty)
         {
         }
     }
@@ -33,7 +33,7 @@ namespace App.Controls
     /// </summary>
     public class ErrorCode10992Exception : GTBStudio.Lib.GException
     {
-        public ErrorCode10992Exception() : base(AutomationValueLookup.GetInt(10992), null, AccessRights.frx)
+        public ErrorCode10992Exception() : base(AutomationValueLookup.GetInt(10992), null, AccessRights.Empty)
         {
         }
 
@@ -51,7 +51,7 @@ namespace App.Controls
     /// </summary>
     public class ErrorCode10996Exception : GTBStudio.Lib.GException
     {
-        public ErrorCode10996Exception() : base(AutomationValueLookup.GetInt(10996), null, AccessRights.frx)
+        public ErrorCode10996Exception() : base(AutomationValueLookup.GetInt(10996), null, AccessRights.Empty)
         {
         }
 
@@ -69,7 +69,7 @@ namespace App.Controls
     /// </summary>
     public class ErrorCode11000Exception : GTBStudio.Lib.GException
     {
-        public ErrorCode11000Exception() : base(AutomationValueLookup.GetInt(11000), null, AccessRights.frx)
+        public ErrorCode11000Exception() : base(AutomationValueLookup.GetInt(11000), null, AccessRights.Empty)
         {
         }
 
@@ -90,7 +90,7 @@ namespace App.Controls
         /// <summary>
         /// This type has no message overload, so it always shows the looked-up text.
         /// </summary>
-        public ErrorCode11004Exception() : base(AutomationValueLookup.GetInt(11004), null, AccessRights.frx)
+        public ErrorCode11004Exception() : base(AutomationValueLookup.GetInt(11004), null, AccessRights.Empty)
         {
         }
     }

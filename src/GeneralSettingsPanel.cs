@@ -27,7 +27,7 @@ namespace App.Controls
             this.resetTwoButton.Click += new EventHandler(recover_Click);
             this.presetButton.Click += new EventHandler(preset_Click);
             this.defaultButton.Click += (s, e) => {
-				if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(53843)), AccessRights.frx)) return;
+				if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(53843)), AccessRights.Empty)) return;
                 GHelper<MonitorData>.Instance.bpb();
             };
             this.applyButton.Click += new EventHandler(default_Button_Click);
@@ -37,7 +37,7 @@ namespace App.Controls
             this.showPanelCheck.Changed += new EventHandler(ShowPanel_Change);
             hoverPanel.MouseEnter += delegate//鼠标指针移入方法--start
             {
-                hoverPanel.Background = AppPaths.bru<SolidColorBrush>("Images/Nav/backg33.png");
+                hoverPanel.Background = AppPaths.FindResource<SolidColorBrush>("Images/Nav/backg33.png");
             };
             hoverPanel.MouseLeave += delegate//鼠标指针移出方法--start
             {
@@ -70,7 +70,7 @@ namespace App.Controls
         #endregion
         #region save_Button_Click
         private void save_Button_Click(object sender, RoutedEventArgs e) {
-            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G("是否要现在应用这些设置？"), AccessRights.frx)) return;
+            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G("是否要现在应用这些设置？"), AccessRights.Empty)) return;
 
             // Compared before the new language is stored, because afterwards the two values would
             // always match and the restart branch would never run.
@@ -90,27 +90,27 @@ namespace App.Controls
             if(ConfigHolder.Current.RunAtStartup) { 
                 var go = GTB.Studio.Lib.GProcess.Execute(Path.Combine(AppPaths.ExePath, "GTBAccelerator.exe"), StringTable.Get(28882));
             }
-            // A changed language triggers the minimize flag and the brv call after every other
+            // A changed language triggers the minimize flag and the Restart call after every other
             // setting has been stored.
             if(a) {
                 agg.gci(System.Windows.Application.Current).ArgsMinimize = true;
-                AppPaths.brv(AccessRights.frx);
+                AppPaths.Restart(AccessRights.Empty);
             }
         }
         #endregion
         #region reset_MouseEnter
         private void reset_MouseEnter(object sender, MouseEventArgs e) {
-            this.resetImage.Source = AppPaths.bru<ImageSource>("Images/Custom/enter-70.png");
+            this.resetImage.Source = AppPaths.FindResource<ImageSource>("Images/Custom/enter-70.png");
         }
         #endregion
         #region reset_MouseLeave
         private void reset_MouseLeave(object sender, MouseEventArgs e) {
-            this.resetImage.Source = AppPaths.bru<ImageSource>("Images/Custom/leave-70.png");
+            this.resetImage.Source = AppPaths.FindResource<ImageSource>("Images/Custom/leave-70.png");
         }
         #endregion
         #region 多配置响应事件
         private void backup_Click(object s, EventArgs e) {
-            if(!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(29100)), AccessRights.frx)) return;
+            if(!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(29100)), AccessRights.Empty)) return;
             ProfileReset.bju();
             // Called with null arguments to reload every control from the reset configuration; the
             // handler never reads its arguments.
@@ -118,13 +118,13 @@ namespace App.Controls
         }
 
         private void recover_Click(object s, EventArgs e) {
-            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(29175)), AccessRights.frx)) return;
+            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(29175)), AccessRights.Empty)) return;
             GraphReset.bku();
             UserControl_Loaded(null, null);
         }
 
         private void preset_Click(object s, EventArgs e) {
-            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(29258)), AccessRights.frx)) return;
+            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(29258)), AccessRights.Empty)) return;
 
             // Sets only these four values; language, close mode and the other stored fields keep
             // their current values.
@@ -143,7 +143,7 @@ namespace App.Controls
         }
 
         private void default_Button_Click(object s, EventArgs e) {
-            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(29341)), AccessRights.frx)) return;
+            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(29341)), AccessRights.Empty)) return;
 
             // The language is saved before Reset and restored after it, so this reset keeps the
             // current language.
@@ -190,7 +190,7 @@ namespace App.Controls
 
         //添加按钮效果
         private void CloudSettings_MouseEnter(object s, MouseEventArgs e) {
-            hoverPanel.Background = AppPaths.bru<SolidColorBrush>("Images/Nav/backg33.png");
+            hoverPanel.Background = AppPaths.FindResource<SolidColorBrush>("Images/Nav/backg33.png");
         }
 
         private void CloudSettings_MouseLeave(object s, MouseEventArgs e) {

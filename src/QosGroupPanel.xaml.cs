@@ -62,7 +62,7 @@ namespace App.Controls
                 }
                 catch (Exception ex)
                 {
-                    AppPaths.bru(ex, MSG.Item_is_already_registered, "Border.Tag", AutomationValueLookup.GetInt(19537));
+                    AppPaths.LogError(ex, MSG.Item_is_already_registered, "Border.Tag", AutomationValueLookup.GetInt(19537));
                     continue;
                 }
                 finally
@@ -97,7 +97,7 @@ namespace App.Controls
 
                 // 设置文字颜色
                 DropItem.border.ContentFontWeight = FontWeights.Normal;
-                DropItem.border.ContentBrush = (SolidColorBrush)AppPaths.bru(MSG.qos_turbo_textcolor);
+                DropItem.border.ContentBrush = (SolidColorBrush)AppPaths.FindResource(MSG.qos_turbo_textcolor);
                 switch (level)
                 {
                     case LevelType.EXTREME:
@@ -220,7 +220,7 @@ namespace App.Controls
             foreach (GQosGroupType type in DropItems.Keys)
             {
                 DropItems[type].border.IsChecked = false;
-                DropItems[type].border.Background = (SolidColorBrush)AppPaths.bru(MSG.nova_default);
+                DropItems[type].border.Background = (SolidColorBrush)AppPaths.FindResource(MSG.nova_default);
             }
             DropItems[src_type].border.IsChecked = true;
 
@@ -233,7 +233,7 @@ namespace App.Controls
         void RefreshBackground(GQosGroupType group_type)
         {
             RefreshBackgrounds();
-            DropItems[group_type].border.Background = (SolidColorBrush)AppPaths.bru(MSG.g_lit);
+            DropItems[group_type].border.Background = (SolidColorBrush)AppPaths.FindResource(MSG.g_lit);
         }
 
 

@@ -22,7 +22,7 @@ namespace App.Controls
             // read.
             try
             {
-                var dic = new Dictionary<string, string> { { StringTable.Get(52518), AppPaths.gpe }, { StringTable.Get(57225), AppPaths.gph }, { StringTable.Get(57240), productCode }, { StringTable.Get(57255), channelCode } };
+                var dic = new Dictionary<string, string> { { StringTable.Get(52518), clsHost.HostSignature }, { StringTable.Get(57225), AppPaths.CurrentVersion }, { StringTable.Get(57240), productCode }, { StringTable.Get(57255), channelCode } };
                 var response = await ApiClient.cdc<ApiResponse>(StringTable.Get(52328), dic, RequestOptions.fye);
             }
             catch (Exception)
@@ -41,13 +41,13 @@ namespace App.Controls
             }
             var package = exe.Package;
             // A missing package, or a package with no display name, falls back to
-            // AccessRights.frx. If that value is empty, the package key carries the file's
+            // AccessRights.Empty. If that value is empty, the package key carries the file's
             // original filename.
-            string packageName = package == null ? AccessRights.frx : package.DisplayName?.Trim() ?? AccessRights.frx;
+            string packageName = package == null ? AccessRights.Empty : package.DisplayName?.Trim() ?? AccessRights.Empty;
 
             var dic = new Dictionary<string, string> { 
-                    { StringTable.Get(52411), AppPaths.gph }, 
-                    { StringTable.Get(52414), AppPaths.gpe }, 
+                    { StringTable.Get(52411), AppPaths.CurrentVersion }, 
+                    { StringTable.Get(52414), clsHost.HostSignature }, 
                     { StringTable.Get(52417), exe.FilePath }, 
                     { StringTable.Get(52420), fileInfo.CompanyName?.Trim() }, 
                     { StringTable.Get(52423), fileInfo.FileDescription?.Trim() }, 
@@ -121,11 +121,11 @@ namespace App.Controls
                 throw new ErrorCode11000Exception();
             }
             var package = exe.Package;
-            string packageName = package == null ? AccessRights.frx : package.DisplayName?.Trim() ?? AccessRights.frx;
+            string packageName = package == null ? AccessRights.Empty : package.DisplayName?.Trim() ?? AccessRights.Empty;
 
             var dic = new Dictionary<string, string> {
-                    { StringTable.Get(52411), AppPaths.gph },
-                    { StringTable.Get(52414), AppPaths.gpe },
+                    { StringTable.Get(52411), AppPaths.CurrentVersion },
+                    { StringTable.Get(52414), clsHost.HostSignature },
                     { StringTable.Get(52417), exe.FilePath },
                     { StringTable.Get(52420), fileInfo.CompanyName?.Trim() },
                     { StringTable.Get(52423), fileInfo.FileDescription?.Trim() },
@@ -146,7 +146,7 @@ namespace App.Controls
 
         public static async Task<RouterProfile> CheckVersionAsync()
         {
-            var dic = new Dictionary<string, string> { { StringTable.Get(52454), AppPaths.gph } };
+            var dic = new Dictionary<string, string> { { StringTable.Get(52454), AppPaths.CurrentVersion } };
             var profile = await ApiClient.cdd<RouterProfile>(StringTable.Get(52461), dic, RequestOptions.fye);
             if (profile == null || profile.ver == null)
             {
@@ -154,7 +154,7 @@ namespace App.Controls
             }
             // Both sides go through cbx before comparing, so an equal or older server version
             // counts as "no update" and fails the same way as a missing one.
-            if (cbx(AppPaths.gph) >= cbx(profile.ver))
+            if (cbx(AppPaths.CurrentVersion) >= cbx(profile.ver))
             {
                 throw new ErrorCode10992Exception();
             }

@@ -72,7 +72,7 @@ namespace App.Controls
 
         private void save_Button_Click(object sender, RoutedEventArgs e)
         {
-            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G("此操作可能影响到正在使用的功能\n\n确认后需要重新启动所选Profile下的正在使用此功能的网络\n\n请保存你的工作后操作\n\n你确认吗?"), AccessRights.frx))
+            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G("此操作可能影响到正在使用的功能\n\n确认后需要重新启动所选Profile下的正在使用此功能的网络\n\n请保存你的工作后操作\n\n你确认吗?"), AccessRights.Empty))
             {
                 return;
             }
@@ -116,7 +116,7 @@ namespace App.Controls
 
         private void reset_Button_Click(object sender, RoutedEventArgs e)
         {
-            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G("此操作可能影响到正在使用的功能\n\n确认后需要重新启动所选Profile下的正在使用此功能的网络\n\n请保存你的工作后操作\n\n你确认吗?"), AccessRights.frx))
+            if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G("此操作可能影响到正在使用的功能\n\n确认后需要重新启动所选Profile下的正在使用此功能的网络\n\n请保存你的工作后操作\n\n你确认吗?"), AccessRights.Empty))
             {
                 return;
             }

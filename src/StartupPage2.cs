@@ -33,7 +33,7 @@ namespace App.Controls
 				hidden.GButton_MouseLeave(null, MouseArgsHolder.LastMouseArgs);
 				// Once applied on a loaded page, the stored start item is replaced so it is not
 				// applied again.
-				_StartItem = AccessRights.frx;
+				_StartItem = AccessRights.Empty;
 			}
 		}
 

@@ -87,8 +87,8 @@ namespace App.Controls
 
         #region 实时刷新信息栏
         private void UpdateInfo(object sender, EventArgs e) {
-            // When gpc is false, atj is set to 10000 and no sample is added on this tick.
-            if (!AppPaths.gpc) {
+            // When IsSystemMonitorEnabled is false, atj is set to 10000 and no sample is added on this tick.
+            if (!AppPaths.IsSystemMonitorEnabled) {
                 GHelper<MonitorService>.Instance.goz.atj(10000);
                 return;
             }

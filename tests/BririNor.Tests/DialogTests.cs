@@ -22,7 +22,7 @@ namespace BririNor.Tests
             Assert.Contains("[Report] Caption: " + message, ReadLog());
 
             string detail = "failure " + Guid.NewGuid();
-            AppPaths.bru(new InvalidOperationException(detail), "Item is already registered", "Border.Tag", 7);
+            AppPaths.LogError(new InvalidOperationException(detail), "Item is already registered", "Border.Tag", 7);
             string log = ReadLog();
             Assert.Contains("[Border.Tag] InvalidOperationException: Item is already registered (7)", log);
             Assert.Contains(detail, log);

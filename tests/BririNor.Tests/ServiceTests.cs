@@ -87,7 +87,7 @@ namespace BririNor.Tests
         {
             Assert.True(ServiceProbe.cbx("1.10") > ServiceProbe.cbx("1.9.9"));
             Assert.Equal(ServiceProbe.cbx("2.0"), ServiceProbe.cbx("2.0.0"));
-            var current = Version.Parse(AppPaths.gph);
+            var current = Version.Parse(AppPaths.CurrentVersion);
             string newer = (current.Major + 1) + ".0";
             using (Start(newer))
             {
