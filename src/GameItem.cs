@@ -30,6 +30,6 @@ namespace App.Controls
             set => icon.Source = value;
         }
 
-        public UIElement cya => icon;
+        public UIElement IconElement => icon;
     }
 }

@@ -111,7 +111,7 @@ namespace App.Controls
         #region 多配置响应事件
         private void backup_Click(object s, EventArgs e) {
             if(!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(29100)), AccessRights.Empty)) return;
-            ProfileReset.bju();
+            ProfileReset.ResetAll();
             // Called with null arguments to reload every control from the reset configuration; the
             // handler never reads its arguments.
             UserControl_Loaded(null, null);
@@ -119,7 +119,7 @@ namespace App.Controls
 
         private void recover_Click(object s, EventArgs e) {
             if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(29175)), AccessRights.Empty)) return;
-            GraphReset.bku();
+            GraphReset.ApplyRunningProfile();
             UserControl_Loaded(null, null);
         }
 
@@ -166,8 +166,8 @@ namespace App.Controls
 
             // Set before the three resets below so they run with gpm already true.
             ConfigHolder.Current.gpm = true;
-            ProfileReset.bju();
-            GraphReset.bku();
+            ProfileReset.ResetAll();
+            GraphReset.ApplyRunningProfile();
             GHelper<MonitorData>.Instance.bpb();
             UserControl_Loaded(null, null);
         }

@@ -21,7 +21,7 @@ namespace App.Controls
         /// <summary>
         /// The profile's setting of each active group: the stored one, else its default.
         /// </summary>
-        public static IEnumerable<QosGroupSetting> gtj(ProfileType profile)
+        public static IEnumerable<QosGroupSetting> GetSettings(ProfileType profile)
         {
             return ActiveGroupTypes.Select(group => ConfigHolder.Current.QosGroups.FirstOrDefault(s => s.ProfileType == profile && s.GroupType == group) ?? Default(profile, group)).ToList();
         }
@@ -31,7 +31,7 @@ namespace App.Controls
         /// </summary>
         private static QosGroupSetting Default(ProfileType profile, GQosGroupType group)
         {
-            bool first = PolicyLookup.bml(profile) == group;
+            bool first = PolicyLookup.FirstGroup(profile) == group;
             return new QosGroupSetting
             {
                 ProfileType = profile,
@@ -41,12 +41,12 @@ namespace App.Controls
             };
         }
 
-        public static bool gth(GQosGroupType group)
+        public static bool IsActive(GQosGroupType group)
         {
             return ActiveGroupTypes.Contains(group);
         }
 
-        public static void bkt(QosGroupSetting setting)
+        public static void SaveSetting(QosGroupSetting setting)
         {
             ConfigHolder.Current.QosGroups.RemoveAll(s => s.ProfileType == setting.ProfileType && s.GroupType == setting.GroupType);
             ConfigHolder.Current.QosGroups.Add(setting);
@@ -56,7 +56,7 @@ namespace App.Controls
         /// <summary>
         /// Restores the profile's defaults.
         /// </summary>
-        public static void bkt(ProfileType profile)
+        public static void ResetProfile(ProfileType profile)
         {
             ConfigHolder.Current.QosGroups.RemoveAll(s => s.ProfileType == profile);
             ConfigHolder.Current.Save();
@@ -65,7 +65,7 @@ namespace App.Controls
         /// <summary>
         /// The group's icon of the given kind (MSG.icon, MSG.icon_select), Images/Qos/&lt;group&gt;_&lt;kind&gt;.png.
         /// </summary>
-        public static ImageSource bkt(GQosGroupType group, string kind)
+        public static ImageSource GroupIcon(GQosGroupType group, string kind)
         {
             return new System.Windows.Media.Imaging.BitmapImage(new Uri($"pack://application:,,,/Images/Qos/{group}_{kind}.png"));
         }
@@ -73,7 +73,7 @@ namespace App.Controls
         /// <summary>
         /// Applies the profile: it becomes the running one, whose group settings rule the groups.
         /// </summary>
-        public static void bku(ProfileType profile)
+        public static void ApplyProfile(ProfileType profile)
         {
             ConfigHolder.Current.RunningProfile = profile;
             ConfigHolder.Current.Save();
@@ -82,17 +82,17 @@ namespace App.Controls
         /// <summary>
         /// Re-applies the running profile.
         /// </summary>
-        public static void bku()
+        public static void ApplyRunningProfile()
         {
-            bku(ConfigHolder.Current.RunningProfile);
+            ApplyProfile(ConfigHolder.Current.RunningProfile);
         }
 
         /// <summary>
         /// The group's level follows its policy in the running profile; a group without a policy has none.
         /// </summary>
-        public static LevelType gti(GQosGroupType group)
+        public static LevelType GetLevel(GQosGroupType group)
         {
-            foreach (QosGroupSetting setting in gtj(ConfigHolder.Current.RunningProfile))
+            foreach (QosGroupSetting setting in GetSettings(ConfigHolder.Current.RunningProfile))
             {
                 if (setting.GroupType != group)
                 {

@@ -37,9 +37,9 @@ namespace App.Controls
             foreach (GroupMenuItem item in itemPanel.Children.OfType<GroupMenuItem>())
             {
 
-                GQosGroupType type = GroupTagParser.gaz(item.Tag);
-                item.IconSource = GraphReset.bkt(type, MSG.icon);
-                item.Icon_Hover = GraphReset.bkt(type, MSG.icon_select);
+                GQosGroupType type = GroupTagParser.Parse(item.Tag);
+                item.IconSource = GraphReset.GroupIcon(type, MSG.icon);
+                item.Icon_Hover = GraphReset.GroupIcon(type, MSG.icon_select);
                 item.ContentOrientation = Orientation.Horizontal;//素材按钮横向
                 item.TextFontWeight_Hover = FontWeights.Bold;//字体粗体
                 item.TextFontWeight_Unchecked = FontWeights.Normal;//文字正常宽度
@@ -79,13 +79,13 @@ namespace App.Controls
 
         #endregion
 
-        protected override void R()
+        protected override void FocusCurrentGroup()
         {
-            GQosGroupType groupType = czd.GroupType;//临时保存当前素材的分组
+            GQosGroupType groupType = CurrentItem.GroupType;//临时保存当前素材的分组
 
             foreach (GroupMenuItem item in ((StackPanel)borderHost.Child).Children.OfType<GroupMenuItem>())
             {
-                if (GroupTagParser.gaz(item.Tag) == groupType)
+                if (GroupTagParser.Parse(item.Tag) == groupType)
                 {
                     item.Focus();
                     break;
@@ -97,7 +97,7 @@ namespace App.Controls
         protected override void FollowIcon(object sender, EventArgs e)
         {
 
-            GameItem current = czd;//临时保存当前素材
+            GameItem current = CurrentItem;//临时保存当前素材
             if (current == null)
             {
                 return;//防空
@@ -114,7 +114,7 @@ namespace App.Controls
             int yy = 30;
             foreach (GroupMenuItem item in ((StackPanel)borderHost.Child).Children.OfType<GroupMenuItem>())
             {
-                if (GroupTagParser.gaz(item.Tag) == current.Exe.GroupType)
+                if (GroupTagParser.Parse(item.Tag) == current.Exe.GroupType)
                 {
                     break;
                 }
@@ -122,7 +122,7 @@ namespace App.Controls
             }
 
             // 设置位置 =======================================
-            System.Windows.Point rp = current.cya.TranslatePoint(new Point(0.5, 0.5), this);
+            System.Windows.Point rp = current.IconElement.TranslatePoint(new Point(0.5, 0.5), this);
             Thickness thick = Margin;
             thick.Left += rp.X * 2 - 20;  // 由于 Pin 本身是没有边距的，所以在父窗口中不用 + 21
             thick.Top += (rp.Y - 20) * 2 - yy * 1;
@@ -177,16 +177,16 @@ namespace App.Controls
             itemPanel.Width = max_item_len;
         }
         #region 将初始化组件的操作提取到一个新方法中
-        private bool TongDao = false;
+        private bool _contentLoaded = false;
         [System.Diagnostics.DebuggerNonUserCode]
         [System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
         public void InitializeComponent()
         {
-            if (TongDao)
+            if (_contentLoaded)
             {
                 return;
             }
-            TongDao = true;
+            _contentLoaded = true;
             System.Uri resourceLocater = new System.Uri("dialogues/Draggable/DT.xaml", System.UriKind.Relative);
             System.Windows.Application.LoadComponent(this, resourceLocater);
         }
@@ -211,7 +211,7 @@ namespace App.Controls
                     this.itemPanel = ((System.Windows.Controls.StackPanel)(target));
                     return;
                 default:
-                    this.TongDao = true;
+                    this._contentLoaded = true;
                     return;
             }
         }
@@ -219,8 +219,8 @@ namespace App.Controls
         //在这里添加子菜单按钮点击事件
         void Menu_SelectionChanged(object s, EventArgs e)//EventArgs e 事件参数（这里是空事件）
         {
-            GQosExe exe = czd.Exe;
-            GQosGroupType group_type = GroupTagParser.gaz(((GroupMenuItem)s).Tag);  // s是素材类型
+            GQosExe exe = CurrentItem.Exe;
+            GQosGroupType group_type = GroupTagParser.Parse(((GroupMenuItem)s).Tag);  // s是素材类型
 
             // 判断：与原来的 GroupType 相同，则直接退出
             if (exe.GroupType == group_type)//如果先前模式与当前相同则会直接退出
@@ -234,8 +234,8 @@ namespace App.Controls
                 await ServiceProbe.ReportGroupTypeAsync(exe, group_type);
             });
             // 再改变 内部模式
-            ProfileReset.bju(exe, group_type);
-            GTBStudio.Lib.GHelper<cv>.Instance.bix(exe);
+            ProfileReset.SetGroup(exe, group_type);
+            GTBStudio.Lib.GHelper<ExeGroupApplier>.Instance.Apply(exe);
 
             MenuMouseLeave(null, MouseArgsHolder.LastMouseArgs);  // 收起图标窗口
         }

@@ -9,7 +9,7 @@ namespace App.Controls
     /// </summary>
     public static class GroupTagParser
     {
-        public static GQosGroupType gaz(object tag)
+        public static GQosGroupType Parse(object tag)
         {
             if (tag is string text)
             {

@@ -9,19 +9,19 @@ public class GroupTypeSelector : UserControl
 {
     public GroupTypeSelector()
     {
-        dgc.ItemsSource = Enum.GetValues(typeof(EnumQosLimitNumberType));
-        dgc.SelectedIndex = 0;
-        dgc.SelectionChanged += (s, e) => Changed?.Invoke(this, EventArgs.Empty);
-        Content = dgc;
+        TypeBox.ItemsSource = Enum.GetValues(typeof(EnumQosLimitNumberType));
+        TypeBox.SelectedIndex = 0;
+        TypeBox.SelectionChanged += (s, e) => Changed?.Invoke(this, EventArgs.Empty);
+        Content = TypeBox;
     }
 
     public EnumQosLimitNumberType SelectedType
     {
-        get { return (EnumQosLimitNumberType)dgc.SelectedItem; }
-        set { dgc.SelectedItem = value; }
+        get { return (EnumQosLimitNumberType)TypeBox.SelectedItem; }
+        set { TypeBox.SelectedItem = value; }
     }
 
     public event EventHandler Changed;
 
-    public ComboBox dgc { get; } = new ComboBox();
+    public ComboBox TypeBox { get; } = new ComboBox();
 }

@@ -6,7 +6,7 @@ using System.Windows.Input;
 namespace App.Controls
 {
     /// <summary>
-    /// A menu that follows the hovered GameItem (czd).
+    /// A menu that follows the hovered GameItem (CurrentItem).
     /// </summary>
     public class MenuBase : UserControl
     {
@@ -16,20 +16,20 @@ namespace App.Controls
             MouseLeave += MenuMouseLeave;
         }
 
-        protected GameItem czd { get; set; }
+        protected GameItem CurrentItem { get; set; }
 
         /// <summary>
         /// Shows the menu at the hovered item.
         /// </summary>
         public void Open(GameItem item)
         {
-            czd = item;
+            CurrentItem = item;
             Visibility = Visibility.Visible;
             FollowIcon(item, EventArgs.Empty);
-            R();
+            FocusCurrentGroup();
         }
 
-        protected virtual void R()
+        protected virtual void FocusCurrentGroup()
         {
         }
 

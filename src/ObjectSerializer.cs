@@ -5,7 +5,7 @@ namespace App.Controls
 {
     public static class ObjectSerializer
     {
-        public static double bqt(double value, int digits)
+        public static double Round(double value, int digits)
         {
             return Math.Round(value, digits);
         }
@@ -14,22 +14,22 @@ namespace App.Controls
         /// The selector's type of a group's policy (the two enums share their order); a chosen
         /// priority is always high, so the priority type adds nothing.
         /// </summary>
-        public static EnumQosLimitNumberType bqt(EnumQosPolicyType policyType, EnumQosPriorityType priorityType)
+        public static EnumQosLimitNumberType ToSelectorType(EnumQosPolicyType policyType, EnumQosPriorityType priorityType)
         {
             return (EnumQosLimitNumberType)policyType;
         }
 
-        public static EnumQosPolicyType bqt(EnumQosLimitNumberType selectedType)
+        public static EnumQosPolicyType ToPolicyType(EnumQosLimitNumberType selectedType)
         {
             return (EnumQosPolicyType)selectedType;
         }
 
-        public static EnumQosPriorityType guc(EnumQosLimitNumberType selectedType)
+        public static EnumQosPriorityType ToPriorityType(EnumQosLimitNumberType selectedType)
         {
             return selectedType == EnumQosLimitNumberType.Priority ? EnumQosPriorityType.High : EnumQosPriorityType.Normal;
         }
 
-        public static string bqt(object source)
+        public static string Serialize(object source)
         {
             return Newtonsoft.Json.JsonConvert.SerializeObject(source);
         }

@@ -9,7 +9,7 @@ namespace App.Controls
         /// The group a profile puts first, whose policy the user may choose: each "first" profile has
         /// its own level; the adaptive profile chooses by itself.
         /// </summary>
-        public static GQosGroupType? bml(ProfileType profile)
+        public static GQosGroupType? FirstGroup(ProfileType profile)
         {
             switch (profile)
             {

@@ -8,13 +8,13 @@ namespace App.Controls
         /// <summary>
         /// Restores every profile's QoS group settings to their defaults.
         /// </summary>
-        public static void bju()
+        public static void ResetAll()
         {
             ConfigHolder.Current.QosGroups.Clear();
             ConfigHolder.Current.Save();
         }
 
-        public static void bju(GQosExe exe, GQosGroupType group)
+        public static void SetGroup(GQosExe exe, GQosGroupType group)
         {
             ExeGroupStore.Default.Set(exe.FilePath, group);
         }

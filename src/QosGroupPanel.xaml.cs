@@ -50,7 +50,7 @@ namespace App.Controls
             {
 
                 // 创建一个 GroupEntry 实例
-                GQosGroupType type = GroupTagParser.gaz(Border.Tag);
+                GQosGroupType type = GroupTagParser.Parse(Border.Tag);
                 GroupEntry DropItem = new GroupEntry();
                 DropItem.GroupType = type;
                 DropItem.border = Border;
@@ -92,7 +92,7 @@ namespace App.Controls
             {
 
                 // 修改说明
-                LevelType level = GraphReset.gti(DropItem.GroupType);
+                LevelType level = GraphReset.GetLevel(DropItem.GroupType);
                 DropItem.border.Info = CultureUtil.R(MSG.Program_2, (int)level);
 
                 // 设置文字颜色
@@ -174,7 +174,7 @@ namespace App.Controls
             }
 
             // 改变背景颜色
-            RefreshBackground(GroupTagParser.gaz(border.Tag));
+            RefreshBackground(GroupTagParser.Parse(border.Tag));
 
         }
         void DdmDragLeave(object source, DragDropEventArgs e)
@@ -202,7 +202,7 @@ namespace App.Controls
             }
 
             // 改变模式
-            DropTarget?.Invoke(src, GroupTagParser.gaz(border.Tag));
+            DropTarget?.Invoke(src, GroupTagParser.Parse(border.Tag));
         }
 
 

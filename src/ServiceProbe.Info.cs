@@ -18,7 +18,7 @@ namespace App.Controls
         /// Turns a version text ("1.2.3") into a number that orders versions: four parts of 16 bits,
         /// missing or non-numeric parts counting as 0.
         /// </summary>
-        public static long cbx(string version)
+        public static long VersionNumber(string version)
         {
             string[] parts = version.Split('.');
             long number = 0;

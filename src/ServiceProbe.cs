@@ -79,7 +79,7 @@ namespace App.Controls
 
         public static async Task<ErrorInfo> LoadProfileAsync(AccountSource source)
         {
-            string jsonStr = ObjectSerializer.bqt(source);
+            string jsonStr = ObjectSerializer.Serialize(source);
             // A failed request or bad response is swallowed, and callers get EmptyProfile.fyw
             // instead of an exception.
             ErrorInfo result = EmptyProfile.fyw;
@@ -97,7 +97,7 @@ namespace App.Controls
 
         public static async Task<ErrorInfo> UploadProfileAsync(ProfileSource source)
         {
-            string jsonStr = ObjectSerializer.bqt(source);
+            string jsonStr = ObjectSerializer.Serialize(source);
             ErrorInfo result = EmptyProfile.fyw;
             try
             {
@@ -152,9 +152,9 @@ namespace App.Controls
             {
                 throw new ErrorCode10992Exception();
             }
-            // Both sides go through cbx before comparing, so an equal or older server version
+            // Both sides go through VersionNumber before comparing, so an equal or older server version
             // counts as "no update" and fails the same way as a missing one.
-            if (cbx(AppPaths.CurrentVersion) >= cbx(profile.ver))
+            if (VersionNumber(AppPaths.CurrentVersion) >= VersionNumber(profile.ver))
             {
                 throw new ErrorCode10992Exception();
             }

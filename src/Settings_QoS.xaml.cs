@@ -42,28 +42,28 @@ namespace App.Controls
             }
             // The item's Tag must hold a ProfileType, or this cast throws.
             BririNor.ProfileType ptype = (BririNor.ProfileType)item.Tag;
-            foreach (var item2 in GraphReset.gtj(ptype))
+            foreach (var item2 in GraphReset.GetSettings(ptype))
             {
                 GTB.Hermes.Qos.GQosGroupType gtype = item2.GroupType;
-                // Only groups accepted by gth are filled in. Each one needs a cached view, or the
+                // Only groups accepted by IsActive are filled in. Each one needs a cached view, or the
                 // dictionary indexer throws KeyNotFoundException.
-                if (GraphReset.gth(gtype))
+                if (GraphReset.IsActive(gtype))
                 {
-                    QosGroupView ugc = this.groupViews[gtype];
-                    ugc.typeSelector.SelectedType = ObjectSerializer.bqt(item2.PolicyType, item2.PriorityType);
-                    ugc.limitToggle.IsChecked = item2.LimitEnabled;
+                    QosGroupView view = this.groupViews[gtype];
+                    view.typeSelector.SelectedType = ObjectSerializer.ToSelectorType(item2.PolicyType, item2.PriorityType);
+                    view.limitToggle.IsChecked = item2.LimitEnabled;
                     // Because of precedence, << 5 - 2 shifts by 3, and << (1 - 1) + 2 shifts by 2.
-                    ugc.primaryError.BoxText = (ObjectSerializer.ToMega(item2.UploadLimit << 5 - 2, 3 * 2)).ToString();
-                    ugc.secondaryError.BoxText = (ObjectSerializer.ToMega(item2.DownloadLimit << (1 - 1) + 2, 49 - 36)).ToString();
+                    view.primaryError.BoxText = (ObjectSerializer.ToMega(item2.UploadLimit << 5 - 2, 3 * 2)).ToString();
+                    view.secondaryError.BoxText = (ObjectSerializer.ToMega(item2.DownloadLimit << (1 - 1) + 2, 49 - 36)).ToString();
                 }
             }
-            var setting = PolicyLookup.bml(ptype);
+            var setting = PolicyLookup.FirstGroup(ptype);
             GTB.Hermes.Qos.GQosGroupType xml_set = default(GTB.Hermes.Qos.GQosGroupType);
             foreach (var item3 in this.GroupPanel.Children.OfType<QosGroupView>())
             {
                 // Only the group matching the profile's setting is enabled. When the setting is
                 // null, no group is enabled.
-                item3.typeSelector.dgc.IsEnabled = item3.GroupType == setting.GetValueOrDefault() && setting != null;
+                item3.typeSelector.TypeBox.IsEnabled = item3.GroupType == setting.GetValueOrDefault() && setting != null;
                 // Groups other than the default group type always show text. The default group
                 // shows text only for profile value 2.
                 item3.IsText = (item3.GroupType != xml_set) ? true : ((int)ptype == 2);
@@ -93,12 +93,12 @@ namespace App.Controls
                 bool parse_download = GDouble.TryParse(item2.secondaryError.BoxText, out download);
                 // One setting is written per group view. Because of precedence, the upload and
                 // download values (value * 1024) are shifted right by 20 (2 * 10).
-                GraphReset.bkt(new QosGroupSetting
+                GraphReset.SaveSetting(new QosGroupSetting
                 {
                     ProfileType = ptype,
                     GroupType = gtype,
-                    PolicyType = ObjectSerializer.bqt(item2.typeSelector.SelectedType),
-                    PriorityType = ObjectSerializer.guc(item2.typeSelector.SelectedType),
+                    PolicyType = ObjectSerializer.ToPolicyType(item2.typeSelector.SelectedType),
+                    PriorityType = ObjectSerializer.ToPriorityType(item2.typeSelector.SelectedType),
                     PriorityEnabled = false,
                     LimitEnabled = item2.limitToggle.IsChecked,
                     UploadLimit = (int)(upload * 1024) >> 2 * 10,
@@ -110,7 +110,7 @@ namespace App.Controls
             // not None.
             if (ptype == ConfigHolder.Current.RunningProfile && ptype != ProfileType.None)
             {
-                GraphReset.bku(ptype);
+                GraphReset.ApplyProfile(ptype);
             }
         }
 
@@ -127,7 +127,7 @@ namespace App.Controls
                 return;
             }
             // After the reset, the view is reloaded from the stored settings.
-            GraphReset.bkt((BririNor.ProfileType)item.Tag);
+            GraphReset.ResetProfile((BririNor.ProfileType)item.Tag);
             this.profiles_SelectionChanged(combobox, new EventArgs());
         }
 

@@ -144,6 +144,6 @@ public partial class QosGroupView : UserControl
     private void UserControl_Loaded(object sender, RoutedEventArgs e)
     {
         // The icon is read only once at load; a later GroupType change does not update it.
-        groupImage.Source = GraphReset.bkt(GroupType, "icon");
+        groupImage.Source = GraphReset.GroupIcon(GroupType, "icon");
     }
 }

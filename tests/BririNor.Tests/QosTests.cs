@@ -14,12 +14,12 @@ namespace BririNor.Tests
             // The group views' Tags are group names; code and pt.xaml hold the group itself.
             foreach (GQosGroupType group in Enum.GetValues(typeof(GQosGroupType)))
             {
-                Assert.Equal(group, GroupTagParser.gaz(group.ToString()));
-                Assert.Equal(group, GroupTagParser.gaz(group));
+                Assert.Equal(group, GroupTagParser.Parse(group.ToString()));
+                Assert.Equal(group, GroupTagParser.Parse(group));
             }
-            Assert.Equal(GQosGroupType.Group4, GroupTagParser.gaz("4"));
-            Assert.Equal(GQosGroupType.Default, GroupTagParser.gaz(null));
-            Assert.Throws<ArgumentException>(() => GroupTagParser.gaz("Turbo"));
+            Assert.Equal(GQosGroupType.Group4, GroupTagParser.Parse("4"));
+            Assert.Equal(GQosGroupType.Default, GroupTagParser.Parse(null));
+            Assert.Throws<ArgumentException>(() => GroupTagParser.Parse("Turbo"));
         }
 
         [Fact]

@@ -77,7 +77,7 @@ namespace BririNor.Tests
             {
                 Assert.Same(EmptyProfile.fyw, await ServiceProbe.LoadProfileAsync(account));
                 await ServiceProbe.UploadProfileAsync(profile);
-                Assert.Equal(ObjectSerializer.bqt(profile), (await ServiceProbe.LoadProfileAsync(account)).detail);
+                Assert.Equal(ObjectSerializer.Serialize(profile), (await ServiceProbe.LoadProfileAsync(account)).detail);
             }
             Assert.Same(EmptyProfile.fyw, await ServiceProbe.UploadProfileAsync(profile));
         }
@@ -85,8 +85,8 @@ namespace BririNor.Tests
         [Fact]
         public async Task VersionCheckPassesOnlyForANewerServerVersion()
         {
-            Assert.True(ServiceProbe.cbx("1.10") > ServiceProbe.cbx("1.9.9"));
-            Assert.Equal(ServiceProbe.cbx("2.0"), ServiceProbe.cbx("2.0.0"));
+            Assert.True(ServiceProbe.VersionNumber("1.10") > ServiceProbe.VersionNumber("1.9.9"));
+            Assert.Equal(ServiceProbe.VersionNumber("2.0"), ServiceProbe.VersionNumber("2.0.0"));
             var current = Version.Parse(AppPaths.CurrentVersion);
             string newer = (current.Major + 1) + ".0";
             using (Start(newer))

@@ -67,24 +67,24 @@ namespace BririNor.Tests
             {
                 try
                 {
-                    GraphReset.bkt(ProfileType.GAME_FIRST);
-                    GraphReset.bkt(ProfileType.STREAM_FIRST);
-                    var defaults = GraphReset.gtj(ProfileType.GAME_FIRST).ToList();
+                    GraphReset.ResetProfile(ProfileType.GAME_FIRST);
+                    GraphReset.ResetProfile(ProfileType.STREAM_FIRST);
+                    var defaults = GraphReset.GetSettings(ProfileType.GAME_FIRST).ToList();
                     Assert.Equal(GraphReset.ActiveGroupTypes, defaults.Select(s => s.GroupType));
-                    Assert.All(defaults, s => Assert.True(GraphReset.gth(s.GroupType)));
-                    Assert.False(GraphReset.gth(GQosGroupType.Default));
-                    Assert.Equal(EnumQosPolicyType.Priority, defaults.Single(s => s.GroupType == PolicyLookup.bml(ProfileType.GAME_FIRST)).PolicyType);
+                    Assert.All(defaults, s => Assert.True(GraphReset.IsActive(s.GroupType)));
+                    Assert.False(GraphReset.IsActive(GQosGroupType.Default));
+                    Assert.Equal(EnumQosPolicyType.Priority, defaults.Single(s => s.GroupType == PolicyLookup.FirstGroup(ProfileType.GAME_FIRST)).PolicyType);
                     Assert.Equal(EnumQosPolicyType.None, defaults.Single(s => s.GroupType == GQosGroupType.Group2).PolicyType);
 
-                    GraphReset.bkt(new QosGroupSetting { ProfileType = ProfileType.GAME_FIRST, GroupType = GQosGroupType.Group2, PolicyType = EnumQosPolicyType.Limit, UploadLimit = 3 });
-                    GraphReset.bkt(new QosGroupSetting { ProfileType = ProfileType.GAME_FIRST, GroupType = GQosGroupType.Group2, PolicyType = EnumQosPolicyType.Block });
+                    GraphReset.SaveSetting(new QosGroupSetting { ProfileType = ProfileType.GAME_FIRST, GroupType = GQosGroupType.Group2, PolicyType = EnumQosPolicyType.Limit, UploadLimit = 3 });
+                    GraphReset.SaveSetting(new QosGroupSetting { ProfileType = ProfileType.GAME_FIRST, GroupType = GQosGroupType.Group2, PolicyType = EnumQosPolicyType.Block });
 
-                    Assert.Equal(EnumQosPolicyType.Block, GraphReset.gtj(ProfileType.GAME_FIRST).Single(s => s.GroupType == GQosGroupType.Group2).PolicyType);
-                    Assert.Equal(EnumQosPolicyType.None, GraphReset.gtj(ProfileType.STREAM_FIRST).Single(s => s.GroupType == GQosGroupType.Group2).PolicyType);
+                    Assert.Equal(EnumQosPolicyType.Block, GraphReset.GetSettings(ProfileType.GAME_FIRST).Single(s => s.GroupType == GQosGroupType.Group2).PolicyType);
+                    Assert.Equal(EnumQosPolicyType.None, GraphReset.GetSettings(ProfileType.STREAM_FIRST).Single(s => s.GroupType == GQosGroupType.Group2).PolicyType);
                     Assert.Single(Config.Load().QosGroups, s => s.ProfileType == ProfileType.GAME_FIRST);
 
-                    GraphReset.bkt(ProfileType.GAME_FIRST);
-                    Assert.Equal(EnumQosPolicyType.None, GraphReset.gtj(ProfileType.GAME_FIRST).Single(s => s.GroupType == GQosGroupType.Group2).PolicyType);
+                    GraphReset.ResetProfile(ProfileType.GAME_FIRST);
+                    Assert.Equal(EnumQosPolicyType.None, GraphReset.GetSettings(ProfileType.GAME_FIRST).Single(s => s.GroupType == GQosGroupType.Group2).PolicyType);
                 }
                 finally
                 {
@@ -99,10 +99,10 @@ namespace BririNor.Tests
         {
             foreach (EnumQosLimitNumberType type in Enum.GetValues(typeof(EnumQosLimitNumberType)))
             {
-                Assert.Equal(type, ObjectSerializer.bqt(ObjectSerializer.bqt(type), ObjectSerializer.guc(type)));
+                Assert.Equal(type, ObjectSerializer.ToSelectorType(ObjectSerializer.ToPolicyType(type), ObjectSerializer.ToPriorityType(type)));
             }
-            Assert.Equal(EnumQosPolicyType.Limit, ObjectSerializer.bqt(EnumQosLimitNumberType.Value));
-            Assert.Equal(EnumQosPriorityType.High, ObjectSerializer.guc(EnumQosLimitNumberType.Priority));
+            Assert.Equal(EnumQosPolicyType.Limit, ObjectSerializer.ToPolicyType(EnumQosLimitNumberType.Value));
+            Assert.Equal(EnumQosPriorityType.High, ObjectSerializer.ToPriorityType(EnumQosLimitNumberType.Priority));
         }
 
         [Fact]

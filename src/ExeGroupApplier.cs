@@ -5,9 +5,9 @@ namespace App.Controls
     /// <summary>
     /// Re-applies a program's stored QoS group.
     /// </summary>
-    public class cv
+    public class ExeGroupApplier
     {
-        public void bix(GQosExe exe)
+        public void Apply(GQosExe exe)
         {
             if (ExeGroupStore.Default.TryGet(exe.FilePath, out GQosGroupType group))
             {
