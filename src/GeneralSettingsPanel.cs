@@ -28,7 +28,7 @@ namespace App.Controls
             this.presetButton.Click += new EventHandler(preset_Click);
             this.defaultButton.Click += (s, e) => {
 				if (!MessageBoxWindow.ConfirmMessage(CultureUtil.G(StringTable.Get(53843)), AccessRights.Empty)) return;
-                GHelper<MonitorData>.Instance.bpb();
+                GHelper<MonitorData>.Instance.ClearHistory();
             };
             this.applyButton.Click += new EventHandler(default_Button_Click);
             this.detailsCheck.Changed += (s, e) => { 
@@ -168,7 +168,7 @@ namespace App.Controls
             ConfigHolder.Current.gpm = true;
             ProfileReset.ResetAll();
             GraphReset.ApplyRunningProfile();
-            GHelper<MonitorData>.Instance.bpb();
+            GHelper<MonitorData>.Instance.ClearHistory();
             UserControl_Loaded(null, null);
         }
         #endregion

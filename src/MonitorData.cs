@@ -66,7 +66,7 @@ namespace App.Controls
         /// <summary>
         /// Deletes everything recorded; a running recording goes on in a new session.
         /// </summary>
-        public void bpb()
+        public void ClearHistory()
         {
             lock (sync)
             {

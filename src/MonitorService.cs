@@ -32,8 +32,6 @@ namespace App.Controls
             timer = new Timer(_ => Sample());
         }
 
-        public MonitorService goz => this;
-
         public HardwareInfo Current { get; } = new HardwareInfo();
 
         public HardwareInfo Hardware => Current;
@@ -70,7 +68,7 @@ namespace App.Controls
         /// Samples every interval ms from now on; asking again for the running pace changes
         /// nothing, so a page may call it on every tick.
         /// </summary>
-        public void atj(int interval)
+        public void SetInterval(int interval)
         {
             lock (sync)
             {
@@ -90,8 +88,6 @@ namespace App.Controls
             lock (sync)
                 return values.TryGetValue(type, out var value) ? value : 0;
         }
-
-        public double bpy(SystemStatusType type) => GetValue(type);
 
         private void Arm(int due)
         {

@@ -6,11 +6,11 @@ namespace App.Controls
     /// <summary>
     /// Reads the SystemStatusType a chart or toggle carries in its Tag.
     /// </summary>
-    public static class amy
+    public static class StatusTagParser
     {
-        public static SystemStatusType gjy(object tag) => Converter.strToIntEnum<SystemStatusType>(tag);
+        public static SystemStatusType Parse(object tag) => Converter.strToIntEnum<SystemStatusType>(tag);
 
-        public static SystemStatusType GetStatus(this object tag) => gjy(tag);
+        public static SystemStatusType GetStatus(this object tag) => Parse(tag);
     }
 
     public static class Converter

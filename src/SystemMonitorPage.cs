@@ -53,7 +53,7 @@ namespace App.Controls
                 	ConnectionStrokeThickness = 0.50d,
                 };
                 // Each button's Tag must map to a distinct key, or Add throws on a duplicate.
-                this.SystemStausTypeDS.Add(amy.gjy(child.Tag), ds);
+                this.SystemStausTypeDS.Add(StatusTagParser.Parse(child.Tag), ds);
                 // Checking each button fires GButton_Changed, which adds its series to the chart,
                 // so every series starts visible.
                 child.IsChecked = true;
@@ -79,25 +79,25 @@ namespace App.Controls
         #region 页面卸载
         private void Page_Unloaded(object sender, RoutedEventArgs e)
         {
-            // Leaving the page sets atj to 1200, differing from the 1000 used while sampling.
-            GHelper<MonitorService>.Instance.goz.atj(1200); 
+            // Leaving the page sets the interval to 1200 ms, differing from the 1000 used while sampling.
+            GHelper<MonitorService>.Instance.SetInterval(1200); 
             Timer.Stop(); 
         }
         #endregion
 
         #region 实时刷新信息栏
         private void UpdateInfo(object sender, EventArgs e) {
-            // When IsSystemMonitorEnabled is false, atj is set to 10000 and no sample is added on this tick.
+            // When IsSystemMonitorEnabled is false, the interval is set to 10000 ms and no sample is added on this tick.
             if (!AppPaths.IsSystemMonitorEnabled) {
-                GHelper<MonitorService>.Instance.goz.atj(10000);
+                GHelper<MonitorService>.Instance.SetInterval(10000);
                 return;
             }
-            GHelper<MonitorService>.Instance.goz.atj(1000);
+            GHelper<MonitorService>.Instance.SetInterval(1000);
             foreach(var indicator in this.SystemStausTypeDS) {
                 var values = indicator.Value;
                 // New value goes to the front; once the count exceeds 60, the oldest at the end is
                 // dropped, keeping at most 60 points.
-                values.Values.Insert(0, GHelper<MonitorService>.Instance.bpy(indicator.Key));
+                values.Values.Insert(0, GHelper<MonitorService>.Instance.GetValue(indicator.Key));
                 if(values.Values.Count > COUNT) { 
                     values.Values.RemoveAt(values.Values.Count - 1);
                 }
@@ -109,8 +109,8 @@ namespace App.Controls
         {
             var button = sender as CloseLink; if(button == null) return;
             if(button.IsChecked)
-                this.statusChart.Data.Children.Add(this.SystemStausTypeDS[amy.gjy(button.Tag)]);
-            else this.statusChart.Data.Children.Remove(this.SystemStausTypeDS[amy.gjy(button.Tag)]);
+                this.statusChart.Data.Children.Add(this.SystemStausTypeDS[StatusTagParser.Parse(button.Tag)]);
+            else this.statusChart.Data.Children.Remove(this.SystemStausTypeDS[StatusTagParser.Parse(button.Tag)]);
         }
         #endregion
         #endregion

@@ -10,17 +10,17 @@ using GTBStudio.Network.Modules;
 namespace App.Controls {
   /// <summary>
   /// Keeps traffic history per group, per application name, per adapter index and overall, each in
-  /// its own aw instance.
+  /// its own TrafficCounters instance.
   /// </summary>
   internal class TrafficHistory : GHelper<TrafficHistory> {
     /// <summary>
     /// A plain Dictionary, filled once in the constructor; only the app and adapter maps are
     /// concurrent.
     /// </summary>
-    private readonly Dictionary<GQosGroupType, aw> groupHistory = new Dictionary<GQosGroupType, aw>();
-    private readonly ConcurrentDictionary<string, aw> appHistory = new ConcurrentDictionary<string, aw>();
-    private readonly ConcurrentDictionary<int, aw> nicHistory = new ConcurrentDictionary<int, aw>();
-    private readonly aw globalHistory = new aw();
+    private readonly Dictionary<GQosGroupType, TrafficCounters> groupHistory = new Dictionary<GQosGroupType, TrafficCounters>();
+    private readonly ConcurrentDictionary<string, TrafficCounters> appHistory = new ConcurrentDictionary<string, TrafficCounters>();
+    private readonly ConcurrentDictionary<int, TrafficCounters> nicHistory = new ConcurrentDictionary<int, TrafficCounters>();
+    private readonly TrafficCounters globalHistory = new TrafficCounters();
 
     private readonly GNetGlobal netGlobal = GNetModule.Get<GNetInterface>().Global;
 
@@ -28,22 +28,22 @@ namespace App.Controls {
       // Only the group types in GraphReset.ActiveGroupTypes get an entry, so a lookup by any other
       // type finds no key.
       foreach (var tmpType in GraphReset.ActiveGroupTypes) {
-        GroupHistory.Add(tmpType, new aw());
+        GroupHistory.Add(tmpType, new TrafficCounters());
       }
     }
 
-    private Dictionary<GQosGroupType, aw> GroupHistory {
+    private Dictionary<GQosGroupType, TrafficCounters> GroupHistory {
       get => groupHistory;
     }
-    private ConcurrentDictionary<string, aw> AppHistory {
+    private ConcurrentDictionary<string, TrafficCounters> AppHistory {
       get => appHistory;
     }
 
-    private ConcurrentDictionary<int, aw> NicHistory {
+    private ConcurrentDictionary<int, TrafficCounters> NicHistory {
       get => nicHistory;
     }
 
-    private aw GlobalHistory {
+    private TrafficCounters GlobalHistory {
       get => globalHistory;
     }
     private GNetGlobal Global {

@@ -16,7 +16,7 @@ namespace GTBStudio.Network.Global
     /// <summary>
     /// Traffic counters of one group, application, adapter or the whole machine.
     /// </summary>
-    public class aw
+    public class TrafficCounters
     {
     }
 }

@@ -16,7 +16,7 @@ namespace BririNor.Tests
         {
             var service = new MonitorService();
             service.Start();
-            service.goz.atj(100);
+            service.SetInterval(100);
             try
             {
                 Thread.Sleep(500);
@@ -27,7 +27,7 @@ namespace BririNor.Tests
                 else
                     Assert.Equal(0, memory);
                 foreach (var type in new[] { SystemStatusType.NETWORK_UPLOAD, SystemStatusType.NETWORK_DOWNLOAD })
-                    Assert.InRange(service.bpy(type), 0, 1e11);
+                    Assert.InRange(service.GetValue(type), 0, 1e11);
             }
             finally
             {
@@ -120,10 +120,10 @@ namespace BririNor.Tests
         [Fact]
         public void StatusTagsParseByNameValueOrNumber()
         {
-            Assert.Equal(SystemStatusType.DISK_USAGE, amy.gjy("DISK_USAGE"));
+            Assert.Equal(SystemStatusType.DISK_USAGE, StatusTagParser.Parse("DISK_USAGE"));
             Assert.Equal(SystemStatusType.GPU_CLOCK, ((object)SystemStatusType.GPU_CLOCK).GetStatus());
             Assert.Equal(SystemStatusType.MEM_USAGE, Converter.strToIntEnum<SystemStatusType>("4"));
-            Assert.Throws<ArgumentException>(() => amy.gjy("NO_SUCH_STATUS"));
+            Assert.Throws<ArgumentException>(() => StatusTagParser.Parse("NO_SUCH_STATUS"));
         }
     }
 }
