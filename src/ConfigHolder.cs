@@ -55,16 +55,16 @@ namespace App.Controls
         public MainWindowCloseMode CloseMode { get; set; }
         [JsonProperty("gpw")]
         public bool ShowDetails { get; set; }
-        private CultureInfo language = CultureCodes.gjb(CultureInfo.CurrentUICulture);
+        private CultureInfo language = CultureCodes.ShippedCulture(CultureInfo.CurrentUICulture);
 
         /// <summary>
-        /// The program's language, always the shipped culture's shared instance (see CultureCodes.gjb).
+        /// The program's language, always the shipped culture's shared instance (see CultureCodes.ShippedCulture).
         /// </summary>
         [JsonProperty("gpt")]
         public CultureInfo Language
         {
             get { return language; }
-            set { language = CultureCodes.gjb(value); }
+            set { language = CultureCodes.ShippedCulture(value); }
         }
         public bool gpm { get; set; }
 

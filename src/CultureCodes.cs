@@ -14,7 +14,7 @@ namespace App.Controls
         /// <summary>
         /// The shipped culture of the item's language; English for any other language, null for no culture.
         /// </summary>
-        public static CultureInfo gjb(object item)
+        public static CultureInfo ShippedCulture(object item)
         {
             if (item is not CultureInfo culture) return null;
             return Shipped.FirstOrDefault(c => c.TwoLetterISOLanguageName == culture.TwoLetterISOLanguageName) ?? CultureInfo.GetCultureInfo("en");

@@ -61,7 +61,7 @@ namespace App.Controls
         /// Chosen once from the stored language (or the system's) among the shipped cultures; a
         /// changed language takes effect when the program restarts.
         /// </summary>
-        public static CultureInfo CurrentCulture => CultureHolder.CurrentCulture ??= CultureCodes.gjb(ConfigHolder.Current.Language ?? CultureInfo.CurrentUICulture);
+        public static CultureInfo CurrentCulture => CultureHolder.CurrentCulture ??= CultureCodes.ShippedCulture(ConfigHolder.Current.Language ?? CultureInfo.CurrentUICulture);
 
         public static string G(string text)
         {

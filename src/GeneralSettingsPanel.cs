@@ -74,7 +74,7 @@ namespace App.Controls
 
             // Compared before the new language is stored, because afterwards the two values would
             // always match and the restart branch would never run.
-            bool a = ConfigHolder.Current.Language != CultureCodes.gjb(this.languageSelector.SelectedItem);
+            bool a = ConfigHolder.Current.Language != CultureCodes.ShippedCulture(this.languageSelector.SelectedItem);
             ConfigHolder.Current.ShowDetails = this.detailsCheck.IsChecked;
             ConfigHolder.Current.RunningProfile = this.profileSelector.SelectedType;
             ConfigHolder.Current.RunAtStartup = this.startupCheck.IsChecked;
@@ -82,7 +82,7 @@ namespace App.Controls
             // Anything but an explicit check on the second radio, including null, saves
             // MINMIZE.
             ConfigHolder.Current.CloseMode = this.secondModeRadio.IsChecked == true ? MainWindowCloseMode.Ask : MainWindowCloseMode.MINMIZE;
-            ConfigHolder.Current.Language = CultureCodes.gjb(this.languageSelector.SelectedItem);
+            ConfigHolder.Current.Language = CultureCodes.ShippedCulture(this.languageSelector.SelectedItem);
             ConfigHolder.Current.Save();
              
             // Runs only when the startup option ends up enabled; turning it off launches nothing

@@ -23,7 +23,7 @@ namespace App.Controls
             try
             {
                 var dic = new Dictionary<string, string> { { StringTable.Get(52518), clsHost.HostSignature }, { StringTable.Get(57225), AppPaths.CurrentVersion }, { StringTable.Get(57240), productCode }, { StringTable.Get(57255), channelCode } };
-                var response = await ApiClient.cdc<ApiResponse>(StringTable.Get(52328), dic, RequestOptions.fye);
+                await ApiClient.PostAsync<ApiResponse>(StringTable.Get(52328), dic, RequestOptions.fye);
             }
             catch (Exception)
             {
@@ -55,7 +55,7 @@ namespace App.Controls
                     { StringTable.Get(52429), string.IsNullOrEmpty(packageName) ? fileInfo.OriginalFilename?.Trim() : packageName }, 
                     { StringTable.Get(10387), ((int)groupType).ToString() } 
             };
-            var response = await ApiClient.cde<QosGroupResponse>(StringTable.Get(969), dic, RequestOptions.fye);
+            var response = await ApiClient.PostAsync<QosGroupResponse>(StringTable.Get(969), dic, RequestOptions.fye);
             // A code below the lookup threshold means the server gave no usable classification.
             // That is a different failure from an unknown code, so it throws a different
             // exception.
@@ -74,20 +74,20 @@ namespace App.Controls
 
         public static async Task<ConfigResponse> FetchConfigAsync()
         {
-            return await ApiClient.cdd<ConfigResponse>(StringTable.Get(52432), null, RequestOptions.fye);
+            return await ApiClient.PostAsync<ConfigResponse>(StringTable.Get(52432), null, RequestOptions.fye);
         }
 
         public static async Task<ErrorInfo> LoadProfileAsync(AccountSource source)
         {
             string jsonStr = ObjectSerializer.Serialize(source);
-            // A failed request or bad response is swallowed, and callers get EmptyProfile.fyw
+            // A failed request or bad response is swallowed, and callers get EmptyProfile.Instance
             // instead of an exception.
-            ErrorInfo result = EmptyProfile.fyw;
+            ErrorInfo result = EmptyProfile.Instance;
             try
             {
                 // The endpoint comes from the source object itself. The whole source is sent as
                 // one serialized JSON field.
-                result = await ApiClient.cde<ErrorInfo>(source.__nca358758f6d27e6cf4527293(), new Dictionary<string, string> { { StringTable.Get(52013), jsonStr } }, RequestOptions.fye);
+                result = await ApiClient.PostAsync<ErrorInfo>(source.GetEndpoint(), new Dictionary<string, string> { { StringTable.Get(52013), jsonStr } }, RequestOptions.fye);
             }
             catch (Exception)
             {
@@ -98,10 +98,10 @@ namespace App.Controls
         public static async Task<ErrorInfo> UploadProfileAsync(ProfileSource source)
         {
             string jsonStr = ObjectSerializer.Serialize(source);
-            ErrorInfo result = EmptyProfile.fyw;
+            ErrorInfo result = EmptyProfile.Instance;
             try
             {
-                result = await ApiClient.cde<ErrorInfo>(StringTable.Get(52476), new Dictionary<string, string> { { StringTable.Get(52013), jsonStr } }, RequestOptions.fye);
+                result = await ApiClient.PostAsync<ErrorInfo>(StringTable.Get(52476), new Dictionary<string, string> { { StringTable.Get(52013), jsonStr } }, RequestOptions.fye);
             }
             catch (Exception)
             {
@@ -110,8 +110,8 @@ namespace App.Controls
         }
 
         /// <summary>
-        /// This builds the same fields as ReportGroupTypeAsync but leaves out the group type. It
-        /// sends through cdd rather than cde and uses a different threshold.
+        /// This builds the same fields as ReportGroupTypeAsync but leaves out the group type and uses
+        /// a different threshold.
         /// </summary>
         public static async Task<GQosGroupType> LookupGroupTypeAsync(GQosExe exe)
         {
@@ -132,7 +132,7 @@ namespace App.Controls
                     { StringTable.Get(52426), fileInfo.ProductName?.Trim() },
                     { StringTable.Get(52429), string.IsNullOrEmpty(packageName) ? fileInfo.OriginalFilename?.Trim() : packageName }
             };
-            var response = await ApiClient.cdd<QosGroupResponse>(StringTable.Get(969), dic, RequestOptions.fye);
+            var response = await ApiClient.PostAsync<QosGroupResponse>(StringTable.Get(969), dic, RequestOptions.fye);
             if (response.T < AutomationValueLookup.GetInt(27206))
             {
                 throw new ErrorCode10992Exception();
@@ -147,7 +147,7 @@ namespace App.Controls
         public static async Task<RouterProfile> CheckVersionAsync()
         {
             var dic = new Dictionary<string, string> { { StringTable.Get(52454), AppPaths.CurrentVersion } };
-            var profile = await ApiClient.cdd<RouterProfile>(StringTable.Get(52461), dic, RequestOptions.fye);
+            var profile = await ApiClient.PostAsync<RouterProfile>(StringTable.Get(52461), dic, RequestOptions.fye);
             if (profile == null || profile.ver == null)
             {
                 throw new ErrorCode10992Exception();
@@ -165,10 +165,10 @@ namespace App.Controls
         {
             try
             {
-                var state = await ApiClient.cdf<ConnectionState>(StringTable.Get(52447));
-                // If the pool is absent or PointerHelper.fzz gives a zero handle, the stored
+                var state = await ApiClient.GetAsync<ConnectionState>(StringTable.Get(52447));
+                // If the pool is absent or PointerHelper.Resolve gives a zero handle, the stored
                 // connection state is returned and no NTP connection is attempted.
-                if (state.pool == null || PointerHelper.fzz(state.pool) == IntPtr.Zero)
+                if (state.pool == null || PointerHelper.Resolve(state.pool) == IntPtr.Zero)
                 {
                     return ConnectionStateStore.CurrentConnectionState;
                 }
@@ -176,7 +176,7 @@ namespace App.Controls
                 {
                     // The returned time is not used. This call only matters for its side effects
                     // on the NTP client.
-                    DateTime dm = new GNtpClient(state.pool).Connect(syncTime, AutomationValueLookup.GetInt(27242));
+                    new GNtpClient(state.pool).Connect(syncTime, AutomationValueLookup.GetInt(27242));
                 }
                 return state;
             }

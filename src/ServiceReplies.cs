@@ -24,7 +24,7 @@ namespace App.Controls
 
     public static class EmptyProfile
     {
-        public static readonly ErrorInfo fyw = new ErrorInfo();
+        public static readonly ErrorInfo Instance = new ErrorInfo();
     }
 
     /// <summary>
@@ -39,7 +39,7 @@ namespace App.Controls
             this.endpoint = endpoint;
         }
 
-        public string __nca358758f6d27e6cf4527293()
+        public string GetEndpoint()
         {
             return this.endpoint;
         }

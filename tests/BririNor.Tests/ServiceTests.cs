@@ -75,11 +75,11 @@ namespace BririNor.Tests
             var profile = new NamedProfile { name = "evening" };
             using (Start())
             {
-                Assert.Same(EmptyProfile.fyw, await ServiceProbe.LoadProfileAsync(account));
+                Assert.Same(EmptyProfile.Instance, await ServiceProbe.LoadProfileAsync(account));
                 await ServiceProbe.UploadProfileAsync(profile);
                 Assert.Equal(ObjectSerializer.Serialize(profile), (await ServiceProbe.LoadProfileAsync(account)).detail);
             }
-            Assert.Same(EmptyProfile.fyw, await ServiceProbe.UploadProfileAsync(profile));
+            Assert.Same(EmptyProfile.Instance, await ServiceProbe.UploadProfileAsync(profile));
         }
 
         [Fact]

@@ -109,10 +109,10 @@ namespace BririNor.Tests
         public void LanguagesMapToShippedCultures()
         {
             Assert.Equal(new[] { "zh-CN", "en" }, CultureCodes.Shipped.Select(c => c.Name));
-            Assert.Same(CultureInfo.GetCultureInfo("zh-CN"), CultureCodes.gjb(CultureInfo.GetCultureInfo("zh-TW")));
-            Assert.Same(CultureInfo.GetCultureInfo("en"), CultureCodes.gjb(CultureInfo.GetCultureInfo("en-GB")));
-            Assert.Same(CultureInfo.GetCultureInfo("en"), CultureCodes.gjb(CultureInfo.GetCultureInfo("de-DE")));
-            Assert.Null(CultureCodes.gjb(null));
+            Assert.Same(CultureInfo.GetCultureInfo("zh-CN"), CultureCodes.ShippedCulture(CultureInfo.GetCultureInfo("zh-TW")));
+            Assert.Same(CultureInfo.GetCultureInfo("en"), CultureCodes.ShippedCulture(CultureInfo.GetCultureInfo("en-GB")));
+            Assert.Same(CultureInfo.GetCultureInfo("en"), CultureCodes.ShippedCulture(CultureInfo.GetCultureInfo("de-DE")));
+            Assert.Null(CultureCodes.ShippedCulture(null));
         }
     }
 }

@@ -17,25 +17,19 @@ namespace GTB.Hermes.Util
 
     /// <summary>
     /// Sends requests to the program's web service (the ServerUrl setting) and reads its JSON replies.
-    /// cdc, cdd and cde post the form fields; cdf gets. A refused request throws HttpRequestException.
+    /// PostAsync posts the form fields; GetAsync gets. A refused request throws HttpRequestException.
     /// </summary>
     public static class ApiClient
     {
         private static readonly HttpClient http = new HttpClient();
 
-        public static Task<T> cdc<T>(string endpoint, Dictionary<string, string> args, RequestOptions options) => Post<T>(endpoint, args);
-
-        public static Task<T> cdd<T>(string endpoint, Dictionary<string, string> args, RequestOptions options) => Post<T>(endpoint, args);
-
-        public static Task<T> cde<T>(string endpoint, Dictionary<string, string> args, RequestOptions options) => Post<T>(endpoint, args);
-
-        public static async Task<T> cdf<T>(string endpoint)
+        public static async Task<T> GetAsync<T>(string endpoint)
         {
             using HttpResponseMessage response = await http.GetAsync(Address(endpoint));
             return await Read<T>(response);
         }
 
-        private static async Task<T> Post<T>(string endpoint, Dictionary<string, string> args)
+        public static async Task<T> PostAsync<T>(string endpoint, Dictionary<string, string> args, RequestOptions options)
         {
             using var content = new FormUrlEncodedContent(args ?? new Dictionary<string, string>());
             using HttpResponseMessage response = await http.PostAsync(Address(endpoint), content);

@@ -46,7 +46,7 @@ namespace GTB.Hermes.Util
         /// <summary>
         /// Resolves the pool's host: the number of its addresses, IntPtr.Zero when it does not resolve.
         /// </summary>
-        public static IntPtr fzz(string pool)
+        public static IntPtr Resolve(string pool)
         {
             try
             {
