@@ -26,7 +26,7 @@ namespace App.Controls
         {
             // The array length and both slot indexes come from the lookup; an index at or past the
             // length throws IndexOutOfRangeException.
-            ulong[] thresholds = ani.gkj(AutomationValueLookup.GetInt(3672));
+            ulong[] thresholds = new ulong[AutomationValueLookup.GetInt(3672)];
             thresholds[AutomationValueLookup.GetInt(3676)] = (ulong)AutomationValueLookup.GetInt(3680);
             thresholds[AutomationValueLookup.GetInt(3684)] = (ulong)AutomationValueLookup.GetInt(3688);
             trafficThreshold = thresholds;

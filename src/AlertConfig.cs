@@ -7,9 +7,9 @@ namespace App.Controls
         /// <summary>
         /// Created once and never replaced, so callers always get the same instance.
         /// </summary>
-        private readonly bg alertSettings = new bg();
+        private readonly AlertSettings alertSettings = new AlertSettings();
 
-        public bg AlertSettings
+        public AlertSettings AlertSettings
         {
             get { return alertSettings; }
         }

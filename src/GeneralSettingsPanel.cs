@@ -93,7 +93,7 @@ namespace App.Controls
             // A changed language triggers the minimize flag and the Restart call after every other
             // setting has been stored.
             if(a) {
-                agg.gci(System.Windows.Application.Current).ArgsMinimize = true;
+                ((BririNor.App)System.Windows.Application.Current).ArgsMinimize = true;
                 AppPaths.Restart(AccessRights.Empty);
             }
         }

@@ -32,7 +32,7 @@ namespace App.Controls
         /// <summary>
         /// Loads an image shipped as a resource of the program, e.g. images/warning.png.
         /// </summary>
-        public static ImageSource StaticYImageSources(string path)
+        public static ImageSource Load(string path)
         {
             return new BitmapImage(new Uri("pack://application:,,,/" + path.Replace('\\', '/')));
         }

@@ -12,7 +12,7 @@ namespace App.Controls
     {
         /// <summary>
         /// Every view is created anew on each visit, except ViewSwitcherPage: its inner frame hosts
-        /// the pages that ea caches, so it is kept and shown again rather than handing them to a
+        /// the pages that PageCache caches, so it is kept and shown again rather than handing them to a
         /// second frame.
         /// </summary>
         private readonly Dictionary<string, object> views = new Dictionary<string, object>();

@@ -224,7 +224,7 @@ public partial class MessageBoxWindow
         {
             // The icon file name comes from the enum name, e.g. Warning becomes
             // images/warning.png.
-            IconImage.Source = ImageSources.StaticYImageSources(Path.Combine("images",
+            IconImage.Source = ImageSources.Load(Path.Combine("images",
                  Icon.ToString().ToLowerInvariant() +  ".png"));
         }
     }

@@ -32,13 +32,13 @@ namespace App.Controls
                 // The await resumes on the WPF dispatcher context, so the panel's children can be
                 // changed afterwards.
                 var info = await ServiceProbe.cbx();
-                var prod_name = this.ItemsPanel.Children.Add(new KeyValuePanel { Key = PropertyRowFactory.ggf(CultureUtil.G("产品名称"), ":"), Val = info.prod_name });
-                var prod_model = this.ItemsPanel.Children.Add(new KeyValuePanel { Key = PropertyRowFactory.ggf(CultureUtil.G("产品型号"), ":"), Val = info.prod_model });
-                var prod_desc = this.ItemsPanel.Children.Add(new KeyValuePanel { Key = PropertyRowFactory.ggf(CultureUtil.G("产品描述"), ":"), Val = info.prod_desc });
-                var lic_ac = this.ItemsPanel.Children.Add(new KeyValuePanel { Key = PropertyRowFactory.ggf(CultureUtil.G("账号"), ":"), Val = info.lic_ac });
+                this.ItemsPanel.Children.Add(new KeyValuePanel { Key = PropertyRowFactory.Concat(CultureUtil.G("产品名称"), ":"), Val = info.prod_name });
+                this.ItemsPanel.Children.Add(new KeyValuePanel { Key = PropertyRowFactory.Concat(CultureUtil.G("产品型号"), ":"), Val = info.prod_model });
+                this.ItemsPanel.Children.Add(new KeyValuePanel { Key = PropertyRowFactory.Concat(CultureUtil.G("产品描述"), ":"), Val = info.prod_desc });
+                this.ItemsPanel.Children.Add(new KeyValuePanel { Key = PropertyRowFactory.Concat(CultureUtil.G("账号"), ":"), Val = info.lic_ac });
                 // Registration and expiry are Unix times, shown as yyyy-MM-dd HH:mm:ss.
-                var lic_reg_date = this.ItemsPanel.Children.Add(new KeyValuePanel { Key = PropertyRowFactory.ggf(CultureUtil.G("注册日期"), ":"), Val = GTime.UnixTimeToDate((long)info.lic_reg_date).ToString("yyyy-MM-dd HH:mm:ss") });
-                var lic_exp_date = this.ItemsPanel.Children.Add(new KeyValuePanel { Key = PropertyRowFactory.ggf(CultureUtil.G("使用期限"), ":"), Val = GTime.UnixTimeToDate((long)info.lic_exp_date).ToString("yyyy-MM-dd HH:mm:ss") });
+                this.ItemsPanel.Children.Add(new KeyValuePanel { Key = PropertyRowFactory.Concat(CultureUtil.G("注册日期"), ":"), Val = GTime.UnixTimeToDate(info.lic_reg_date).ToString("yyyy-MM-dd HH:mm:ss") });
+                this.ItemsPanel.Children.Add(new KeyValuePanel { Key = PropertyRowFactory.Concat(CultureUtil.G("使用期限"), ":"), Val = GTime.UnixTimeToDate(info.lic_exp_date).ToString("yyyy-MM-dd HH:mm:ss") });
             }
             catch (Exception)
             {

@@ -67,7 +67,7 @@ namespace App.Controls
 			if (_this == null) return;
 			// The view to show is chosen from the checked button's Tag and replaces whatever the
 			// content host held.
-			UIElement view = akn.ghf(_this.Tag);
+			UIElement view = SettingsViews.Create(_this.Tag);
 			this.contentHost.Child = view;
 		}
 	}

@@ -38,8 +38,8 @@ namespace App.Controls
             // Alpha 0 makes the grid lines fully transparent.
             this.statusChart.View.AxisX.MajorGridStroke= new SolidColorBrush(Color.FromArgb(0,255,255,255));
             this.statusChart.View.AxisY.MajorGridStroke= new SolidColorBrush(Color.FromArgb(0, 255, 255, 255));
-            this.statusChart.View.AxisY.Title=PropertyRowFactory.ggf(CultureUtil.G("容量"), StringTable.Get(2643)); 
-            this.statusChart.View.AxisX.Title=PropertyRowFactory.ggf(StringTable.Get(2643), CultureUtil.G("频率")); 
+            this.statusChart.View.AxisY.Title=PropertyRowFactory.Concat(CultureUtil.G("容量"), StringTable.Get(2643)); 
+            this.statusChart.View.AxisX.Title=PropertyRowFactory.Concat(StringTable.Get(2643), CultureUtil.G("频率")); 
             this.statusChart.EndUpdate();
             foreach(var child in this.toggleButtonPanel.Children.OfType<CloseLink>())
             {

@@ -13,7 +13,5 @@ namespace App.Controls
     public static class PropertyRowFactory
     {
         public static string Concat(string a, string b) => a + b;
-
-        public static string ggf(string a, string b) => Concat(a, b);
     }
 }

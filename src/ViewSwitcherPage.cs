@@ -33,7 +33,7 @@ namespace App.Controls
         {//软件环境
             // Each view method navigates, sets the active button white and the other gray, wires
             // hover and click handlers only on the inactive button, and stores the choice in ViewIndex.
-            var d = this.contentFrame.Navigate(GHelper<ea>.Instance.bux<SystemMonitorPage2>());
+            this.contentFrame.Navigate(GHelper<PageCache>.Instance.Get<SystemMonitorPage2>());
             this.firstViewButton.Foreground = Brushes.White;
             this.secondViewButton.Foreground = Brushes.Gray;
             this.Operation(this.secondViewButton);
@@ -42,7 +42,7 @@ namespace App.Controls
 
         void OperationHome()
         {//运行总览 
-            var d = this.contentFrame.Navigate(GHelper<ea>.Instance.bux<SystemMonitorPage>());
+            this.contentFrame.Navigate(GHelper<PageCache>.Instance.Get<SystemMonitorPage>());
             this.firstViewButton.Foreground = Brushes.Gray;
             this.secondViewButton.Foreground = Brushes.White;
             this.Operation(this.firstViewButton);

@@ -5,9 +5,9 @@ namespace App.Controls
     /// <summary>
     /// Makes the settings view a tab's Tag names.
     /// </summary>
-    public static class akn
+    public static class SettingsViews
     {
-        public static UIElement ghf(object tag)
+        public static UIElement Create(object tag)
         {
             switch (tag as string)
             {

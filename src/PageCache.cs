@@ -6,11 +6,11 @@ namespace App.Controls
     /// <summary>
     /// Hands out one page instance per page type.
     /// </summary>
-    public class ea
+    public class PageCache
     {
         private readonly ConcurrentDictionary<Type, object> pages = new ConcurrentDictionary<Type, object>();
 
-        public T bux<T>() where T : new()
+        public T Get<T>() where T : new()
         {
             return (T)pages.GetOrAdd(typeof(T), _ => new T());
         }
