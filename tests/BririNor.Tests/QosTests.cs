@@ -11,7 +11,7 @@ namespace BririNor.Tests
         [Fact]
         public void GroupTagParserReadsEveryTagForm()
         {
-            // The group views' Tags are group names; code and pt.xaml hold the group itself.
+            // The group views' Tags are group names; code and SubjectPanel.xaml hold the group itself.
             foreach (GQosGroupType group in Enum.GetValues(typeof(GQosGroupType)))
             {
                 Assert.Equal(group, GroupTagParser.Parse(group.ToString()));
