@@ -117,14 +117,11 @@ namespace App.Controls
     /// </summary>
     public class TooltipTextBrushConverter : IValueConverter
     {
-        readonly SolidColorBrush whiteBrush;
-        /// <summary>
-        /// Despite the field's name, the brush it returns is RGB 72,72,72, not white.
-        /// </summary>
-        private SolidColorBrush ColorText => whiteBrush;
+        readonly SolidColorBrush greyBrush;
+        private SolidColorBrush ColorText => greyBrush;
         public TooltipTextBrushConverter()
         {
-            whiteBrush = new SolidColorBrush(Color.FromRgb(72, 72, 72));
+            greyBrush = new SolidColorBrush(Color.FromRgb(72, 72, 72));
         }
         public object Convert(object value, Type targetType,
             object parameter, CultureInfo culture)

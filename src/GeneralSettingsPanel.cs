@@ -32,7 +32,7 @@ namespace App.Controls
             };
             this.applyButton.Click += new EventHandler(default_Button_Click);
             this.detailsCheck.Changed += (s, e) => { 
-                this.LanguageChange();
+                this.UpdateProfileSelector();
             };
             this.showPanelCheck.Changed += new EventHandler(ShowPanel_Change);
             hoverPanel.MouseEnter += delegate//鼠标指针移入方法--start
@@ -64,7 +64,7 @@ namespace App.Controls
             }
             this.detailsCheck.IsChecked = ConfigHolder.Current.ShowDetails;
 
-            this.LanguageChange();
+            this.UpdateProfileSelector();
             this.languageSelector.SelectedItem = CultureUtil.CurrentCulture;
         }
         #endregion
@@ -74,7 +74,7 @@ namespace App.Controls
 
             // Compared before the new language is stored, because afterwards the two values would
             // always match and the restart branch would never run.
-            bool a = ConfigHolder.Current.Language != CultureCodes.ShippedCulture(this.languageSelector.SelectedItem);
+            bool languageChanged = ConfigHolder.Current.Language != CultureCodes.ShippedCulture(this.languageSelector.SelectedItem);
             ConfigHolder.Current.ShowDetails = this.detailsCheck.IsChecked;
             ConfigHolder.Current.RunningProfile = this.profileSelector.SelectedType;
             ConfigHolder.Current.RunAtStartup = this.startupCheck.IsChecked;
@@ -92,7 +92,7 @@ namespace App.Controls
             }
             // A changed language triggers the minimize flag and the Restart call after every other
             // setting has been stored.
-            if(a) {
+            if(languageChanged) {
                 ((BririNor.App)System.Windows.Application.Current).ArgsMinimize = true;
                 AppPaths.Restart(AccessRights.Empty);
             }
@@ -136,7 +136,7 @@ namespace App.Controls
             startupCheck.IsChecked = ConfigHolder.Current.RunAtStartup;
             showPanelCheck.IsChecked = !ConfigHolder.Current.HidePanel;
             detailsCheck.IsChecked = ConfigHolder.Current.ShowDetails;
-            this.LanguageChange();
+            this.UpdateProfileSelector();
             // Reloading afterwards also reapplies the close-mode radios and the language selector,
             // which the assignments above do not touch.
             UserControl_Loaded(null, null);
@@ -162,7 +162,7 @@ namespace App.Controls
             startupCheck.IsChecked = ConfigHolder.Current.RunAtStartup;
             showPanelCheck.IsChecked = !ConfigHolder.Current.HidePanel;
             detailsCheck.IsChecked = ConfigHolder.Current.ShowDetails;
-            this.LanguageChange();
+            this.UpdateProfileSelector();
 
             // Set before the three resets below so they run with gpm already true.
             ConfigHolder.Current.gpm = true;
@@ -174,7 +174,7 @@ namespace App.Controls
         #endregion
         #region 选项事件
         private void Config_Change(object s, EventArgs e) {
-            this.LanguageChange();
+            this.UpdateProfileSelector();
         }
 
         private void ShowPanel_Change(object s, EventArgs e) {
@@ -182,9 +182,8 @@ namespace App.Controls
             this.hoverPanel.Visibility = this.showPanelCheck.IsChecked ? Visibility.Visible : Visibility.Collapsed;
         }
 
-        private void LanguageChange() {
-            // Despite its name, this only shows or hides the profile selector according to the
-            // details checkbox.
+        private void UpdateProfileSelector() {
+            // Shows or hides the profile selector according to the details checkbox.
             this.profileSelector.Visibility = this.detailsCheck.IsChecked ? Visibility.Visible : Visibility.Collapsed;
         }
 

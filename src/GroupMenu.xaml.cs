@@ -141,13 +141,13 @@ namespace App.Controls
                 item.Background_Unchecked = ItemBackgroundNormal;
                 item.Background_Hover = ItemBackgroundSelected;
                 item.Background = ItemBackgroundNormal;
-                item.dir.Foreground = ItemForegroundNormal;
+                item.TextLabel.Foreground = ItemForegroundNormal;
 
-                // 在这里定义 dir 的 ForeGround 可以解决样式不生效的问题
+                // 在这里定义 TextLabel 的 ForeGround 可以解决样式不生效的问题
 
 
                 // 计算每个 GroupMenuItem 的最大宽度
-                TextBlock label = item.dir;
+                TextBlock label = item.TextLabel;
                 var ft = new FormattedText(
                     label.Text, CultureUtil.CurrentCulture, FlowDirection.LeftToRight, new Typeface(
                         label.FontFamily, label.FontStyle, label.FontWeight, label.FontStretch),

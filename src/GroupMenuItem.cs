@@ -18,7 +18,7 @@ namespace App.Controls
         {
             Focusable = true;
             panel.Children.Add(icon);
-            panel.Children.Add(dir);
+            panel.Children.Add(TextLabel);
             Content = panel;
             Loaded += (s, e) => Refresh();
             MouseEnter += (s, e) => Refresh();
@@ -30,8 +30,8 @@ namespace App.Controls
 
         public string Text
         {
-            get => dir.Text;
-            set => dir.Text = value;
+            get => TextLabel.Text;
+            set => TextLabel.Text = value;
         }
         public ImageSource IconSource { get; set; }
         public ImageSource Icon_Hover { get; set; }
@@ -53,7 +53,7 @@ namespace App.Controls
         public Brush TextForeground_Hover { get; set; }
         public Brush Background_Unchecked { get; set; }
         public Brush Background_Hover { get; set; }
-        public TextBlock dir { get; } = new TextBlock { VerticalAlignment = VerticalAlignment.Center };
+        public TextBlock TextLabel { get; } = new TextBlock { VerticalAlignment = VerticalAlignment.Center };
 
         public event EventHandler GClick;
 
@@ -62,8 +62,8 @@ namespace App.Controls
             bool hover = CheckEnabled && IsMouseOver;
             bool check = CheckEnabled && IsFocused;
             icon.Source = hover || check ? Icon_Hover : IconSource;
-            dir.FontWeight = hover || check ? TextFontWeight_Hover : TextFontWeight_Unchecked;
-            dir.Foreground = hover ? TextForeground_Hover : check ? TextForeground_Checked : TextForeground_Unchecked;
+            TextLabel.FontWeight = hover || check ? TextFontWeight_Hover : TextFontWeight_Unchecked;
+            TextLabel.Foreground = hover ? TextForeground_Hover : check ? TextForeground_Checked : TextForeground_Unchecked;
             Background = hover || check ? Background_Hover : Background_Unchecked;
         }
     }

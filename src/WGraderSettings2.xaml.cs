@@ -41,18 +41,17 @@ public partial class QosGroupView : UserControl
         set { SetValue(IsTextProperty, value); }
     }
 
-    private DoubleAnimation FadeOut { get; set; }
-
     private DoubleAnimation FadeIn { get; set; }
+
+    private DoubleAnimation FadeOut { get; set; }
 
     public QosGroupView()
     {
         // Bindings in the markup, such as GroupName, resolve against this control itself.
         DataContext = this;
         // 初始化动画，动画持续0.2秒
-        FadeOut = new DoubleAnimation(0, 1, new Duration(TimeSpan.FromMilliseconds(200)));
-        // Despite the names, FadeOut raises opacity from 0 to 1 and FadeIn lowers it from 1 to 0.
-        FadeIn = new DoubleAnimation(1, 0, new Duration(TimeSpan.FromMilliseconds(200)));
+        FadeIn = new DoubleAnimation(0, 1, new Duration(TimeSpan.FromMilliseconds(200)));
+        FadeOut = new DoubleAnimation(1, 0, new Duration(TimeSpan.FromMilliseconds(200)));
 
         InitializeComponent();
 
@@ -71,7 +70,7 @@ public partial class QosGroupView : UserControl
         textBlock.Visibility = Visibility.Collapsed;
 
         // 完成后，设置可见性为隐藏
-        FadeIn.Completed += (s, a) => 
+        FadeOut.Completed += (s, a) => 
         { 
             // Collapsing after the fade lets the 200 ms animation play before the grid leaves the
             // layout.
@@ -129,12 +128,12 @@ public partial class QosGroupView : UserControl
             // 需要显示，先显示，再播放动画
             limitGrid.Visibility = Visibility.Visible;
             // Made visible first; otherwise the fade-in would run on a collapsed grid.
-            limitGrid.BeginAnimation(OpacityProperty, FadeOut);
+            limitGrid.BeginAnimation(OpacityProperty, FadeIn);
         }
         else
         {
             // 需要隐藏，先播放动画，再隐藏
-            limitGrid.BeginAnimation(OpacityProperty, FadeIn);
+            limitGrid.BeginAnimation(OpacityProperty, FadeOut);
         }
     }
 
