@@ -96,9 +96,9 @@ namespace App.Controls
         /// <summary>
         /// 设置图表渐变填充
         /// </summary>
-        /// <param name="R">颜色</param>
+        /// <param name="color">颜色</param>
         /// <returns></returns>
-        static LinearGradientBrush GetGradColor(System.Windows.Media.Color R)
+        static LinearGradientBrush GetGradColor(System.Windows.Media.Color color)
         {
             var LGB = new LinearGradientBrush
             {
@@ -107,10 +107,10 @@ namespace App.Controls
             };
             // Color is a struct, so changing A only alters the local copy and not the caller's
             // brush colour. The fill fades from alpha 80 at the top to 20 at the bottom.
-            R.A = 80;
-            LGB.GradientStops.Add(new GradientStop(R, 0));
-            R.A = 20;
-            LGB.GradientStops.Add(new GradientStop(R, 1));
+            color.A = 80;
+            LGB.GradientStops.Add(new GradientStop(color, 0));
+            color.A = 20;
+            LGB.GradientStops.Add(new GradientStop(color, 1));
 
             return LGB;
         }

@@ -133,11 +133,11 @@ public partial class LevelDropPanel : System.Windows.Controls.UserControl
         slots[(int)sourceLevel].border.IsChecked = true;
     }
 
-    private void NotifyDropTarget(BririNor.LevelType R)
+    private void NotifyDropTarget(BririNor.LevelType level)
     {
         NotifyDropTarget();
         // Resetting first keeps at most one tile purple, while the source tile stays checked.
-        slots[(int)R].border.Background = (System.Windows.Media.Brush)System.Windows.Media.Brushes.Purple;
+        slots[(int)level].border.Background = System.Windows.Media.Brushes.Purple;
     }
 
     private void Canvas_MouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)

@@ -104,23 +104,22 @@ public partial class ProgressGauge : UserControl
         // interrupted animation continues smoothly.
         DA.From = fromZero ? 0 : TargetValue;
         DA.To = value;
-        var num = value;
+        var scaled = value;
         if (IsNetwork)
         {
             // The input is taken as bytes per second and multiplied by 8 before scaling, while the
             // labels keep the byte-style unit strings.
-            num *= 8.0;
+            scaled *= 8.0;
             for (var i = 0; i < prefixArray.Length; i++)
             {
                 // Entries are checked from largest to smallest, so the first prefix not above the
                 // value wins; the last entry catches anything smaller, including zero and
                 // negatives. For example, 200000 * 8 = 1600000 gives 1600000 / 1048576 = 1.53
                 // MB/S.
-                if (!(num < prefixArray[i].UnitPrefix) || i == prefixArray.Length - 1)
+                if (!(scaled < prefixArray[i].UnitPrefix) || i == prefixArray.Length - 1)
                 {
-                    var rounded = Math.Round(num /= prefixArray[i].UnitPrefix, 2);
-                    num = rounded;
-                    valueText.Text = FormatValue(num);
+                    scaled = Math.Round(scaled / prefixArray[i].UnitPrefix, 2);
+                    valueText.Text = FormatValue(scaled);
                     Unit = prefixArray[i].UnitString;
                     break;
                 }
@@ -140,52 +139,51 @@ public partial class ProgressGauge : UserControl
         BeginAnimation(TargetValueProperty, AnimationHolder.CurrentAnimation);
     }
 
-    private Brush GetBrush(double R)
+    private Brush GetBrush(double percent)
     {
         // The integer cast truncates toward zero, so small negatives land in band 0; the clamps
         // below guard values outside 0-100.
-        var num = (int)R / brushInterval;
-        if (num < 0) num = 0;
-        if (num >= brushArray.Length) num = brushArray.Length - 1;
-        return brushArray[num];
+        var band = (int)percent / brushInterval;
+        if (band < 0) band = 0;
+        if (band >= brushArray.Length) band = brushArray.Length - 1;
+        return brushArray[band];
     }
 
-    private void UpdateArc(double R)
+    private void UpdateArc(double value)
     {
         // Auto limits widen the range before clamping, so a new extreme sits exactly at an end of
         // the arc.
         if (AutoMin)
-            if (R < MinValue)
-                MinValue = R;
+            if (value < MinValue)
+                MinValue = value;
         if (AutoMax)
-            if (R > MaxValue)
-                MaxValue = R;
-        R = Math.Max(R, MinValue);
-        R = Math.Min(R, MaxValue);
+            if (value > MaxValue)
+                MaxValue = value;
+        value = Math.Max(value, MinValue);
+        value = Math.Min(value, MaxValue);
         // Maps the clamped value to 0-100 of the current range. With Min 20 and Max 70, Size is
-        // 50, so R = 45 gives 50.
-        var num = (R - MinValue) / Size * 100.0;
-        arc.Value = num;
+        // 50, so value = 45 gives 50.
+        var percent = (value - MinValue) / Size * 100.0;
+        arc.Value = percent;
         // In network mode, AnimateTo has already written the scaled text, so the animated frames
         // must not overwrite it.
         if (!IsNetwork)
         {
             if (ShowPercent)
-                valueText.Text = Math.Round(num, Round).ToString();
+                valueText.Text = Math.Round(percent, Round).ToString();
             else
-                valueText.Text = Math.Round(R, Round).ToString();
+                valueText.Text = Math.Round(value, Round).ToString();
         }
 
-        var stroke = GetBrush(num);
-        arc.StrokeBrush = stroke;
+        arc.StrokeBrush = GetBrush(percent);
         TextColor = Brushes.WhiteSmoke;
     }
 
-    private string FormatValue(double R)
+    private string FormatValue(double value)
     {
         // Zero is shown as "N/A" rather than "0".
-        if (R == 0.0) return "N/A";
-        var text = R.ToString();
+        if (value == 0.0) return "N/A";
+        var text = value.ToString();
         // Trims long digit strings to 9 characters so the text fits inside the gauge; this can cut
         // off trailing digits.
         if (text.Length > 9) text = text.Substring(0, 9);

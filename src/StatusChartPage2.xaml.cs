@@ -102,69 +102,69 @@ namespace App.Controls
             // Tag gives both the axis style and the status it plots.
             foreach (Grid item in ChartsPanel.Children.OfType<Grid>())
             {
-                C1Chart val = item.Children.OfType<AccessibleControl>().First().Content as C1Chart;
-                if (val == null)
+                C1Chart chart = item.Children.OfType<AccessibleControl>().First().Content as C1Chart;
+                if (chart == null)
                 {
                     continue;
                 }
-                val.BeginUpdate();
-                val.Reset(false);
-                ((Control)val).Background = Brushes.Transparent;
-                val.ChartType = ChartType.LineAreaStepSymbol;
-                val.View.AxisX.Min = 0.0;
-                val.View.AxisX.Max = 0.0;
-                val.View.AxisX.AutoMin = true;
-                val.View.AxisX.AutoMax = true;
-                val.View.AxisX.Foreground = Brushes.Transparent;
-                val.View.AxisY.Min = 0.0;
-                val.View.AxisY.Max = 100.0;
-                val.View.AxisY.AutoMin = true;
-                val.View.AxisX.MajorGridStroke = new SolidColorBrush(Color.FromArgb(255, 255, 255, 255));
-                val.View.AxisY.MajorGridStroke = new SolidColorBrush(Color.FromArgb(255, 255, 255, 255));
-                val.View.Margin = new Thickness(0.0, 4.0, 8.0, 0.0);
+                chart.BeginUpdate();
+                chart.Reset(false);
+                ((Control)chart).Background = Brushes.Transparent;
+                chart.ChartType = ChartType.LineAreaStepSymbol;
+                chart.View.AxisX.Min = 0.0;
+                chart.View.AxisX.Max = 0.0;
+                chart.View.AxisX.AutoMin = true;
+                chart.View.AxisX.AutoMax = true;
+                chart.View.AxisX.Foreground = Brushes.Transparent;
+                chart.View.AxisY.Min = 0.0;
+                chart.View.AxisY.Max = 100.0;
+                chart.View.AxisY.AutoMin = true;
+                chart.View.AxisX.MajorGridStroke = new SolidColorBrush(Color.FromArgb(255, 255, 255, 255));
+                chart.View.AxisY.MajorGridStroke = new SolidColorBrush(Color.FromArgb(255, 255, 255, 255));
+                chart.View.Margin = new Thickness(0.0, 4.0, 8.0, 0.0);
                 // The Tag text picks the Y axis title. "MEMORY" is tested before "MB", so a tag
                 // containing both gets the MEMORY branch.
-                if (val.Tag.ToString().Contains("MEMORY"))
+                if (chart.Tag.ToString().Contains("MEMORY"))
                 {
-                    val.View.AxisY.Title = "PERCENT";
-                    val.View.AxisY.AutoMax = true;
+                    chart.View.AxisY.Title = "PERCENT";
+                    chart.View.AxisY.AutoMax = true;
                 }
-                else if (val.Tag.ToString().Contains("MB"))
+                else if (chart.Tag.ToString().Contains("MB"))
                 {
-                    val.View.AxisY.Title = "MEMORY";
-                    val.View.AxisY.AutoMax = true;
+                    chart.View.AxisY.Title = "MEMORY";
+                    chart.View.AxisY.AutoMax = true;
                 }
-                else if (val.Tag.ToString().Contains("MIX"))
+                else if (chart.Tag.ToString().Contains("MIX"))
                 {
-                    val.View.AxisY.Title = string.Format("{0}{1}{2}{1}", CultureUtil.G("FAN"), "/", CultureUtil.G("PERCENT"));
-                    val.View.AxisY.AutoMax = true;
+                    chart.View.AxisY.Title = string.Format("{0}{1}{2}{1}", CultureUtil.G("FAN"), "/", CultureUtil.G("PERCENT"));
+                    chart.View.AxisY.AutoMax = true;
                 }
                 else
                 {
-                    val.View.AxisY.Title = string.Concat(CultureUtil.G("PERCENT"), "/");
-                    val.View.AxisY.AutoMax = true;
+                    chart.View.AxisY.Title = string.Concat(CultureUtil.G("PERCENT"), "/");
+                    chart.View.AxisY.AutoMax = true;
                 }
-                val.EndUpdate();
+                chart.EndUpdate();
                 ChartEntry entry = new ChartEntry();
-                entry.Chart = val;
+                entry.Chart = chart;
                 SystemStatusType? pairedStatus = null;
-                SystemStatusType item2 = val.Tag.GetStatus();
+                SystemStatusType status = chart.Tag.GetStatus();
                 // Add throws if two charts resolve to the same status, or if a paired status is
                 // also some chart's own tag.
-                seriesByStatus.Add(item2, CreateSeries(item2));
-                val.Data.Children.Add(seriesByStatus[item2]);
+                seriesByStatus.Add(status, CreateSeries(status));
+                chart.Data.Children.Add(seriesByStatus[status]);
                 // A paired status shares the chart with its primary, so both lines are plotted
                 // together and both sit before the overlay.
-                if ((pairedStatus = GetPairedStatus(item2)).HasValue)
+                if ((pairedStatus = GetPairedStatus(status)).HasValue)
                 {
                     seriesByStatus.Add(pairedStatus.Value, CreateSeries(pairedStatus.Value));
-                    val.Data.Children.Add(seriesByStatus[pairedStatus.Value]);
+                    chart.Data.Children.Add(seriesByStatus[pairedStatus.Value]);
                 }
-                if (item2 == SystemStatusType.GPU_CLOCK)
+                if (status == SystemStatusType.GPU_CLOCK)
                 {
                     GpuGrid = item;
                 }
-                charts.Add(item2, entry);
+                charts.Add(status, entry);
             }
             // Overlays are added only after every sensor series exists, which makes each overlay
             // the last child of its chart.
@@ -173,22 +173,22 @@ namespace App.Controls
                 charts[key].Series.PointLabelTemplate = resource;
                 charts[key].Series.Label = key.ToString();
                 charts[key].Chart.Data.Children.Add(charts[key].Series);
-                ChartEntry entry2 = charts[key];
-                entry2.Chart.MouseMove += Chart_MouseMove;
-                ((UIElement)entry2.Chart.Content).MouseEnter += Chart_MouseEnter;
-                ((UIElement)entry2.Chart.Content).MouseLeave += Chart_MouseLeave;
+                ChartEntry entry = charts[key];
+                entry.Chart.MouseMove += Chart_MouseMove;
+                ((UIElement)entry.Chart.Content).MouseEnter += Chart_MouseEnter;
+                ((UIElement)entry.Chart.Content).MouseLeave += Chart_MouseLeave;
             }
             TimeComboBox.DisplayMemberPath = "Key";
             TimeComboBox.SelectedValuePath = "Value";
         }
 
         /// <summary>
-        /// Returns the second status drawn on the same chart as R, or null when R has no partner.
+        /// Returns the second status drawn on the same chart as the given one, or null when it has none.
         /// </summary>
-        private SystemStatusType? GetPairedStatus(SystemStatusType R)
+        private SystemStatusType? GetPairedStatus(SystemStatusType status)
         {
             SystemStatusType? result = null;
-            switch (R)
+            switch (status)
             {
                 case SystemStatusType.EXTERNAL_BATTERY_POWER:
                     result = SystemStatusType.INSTALLED_BATTERY_POWER;
@@ -225,34 +225,34 @@ namespace App.Controls
         /// AVERAGE, which maps to AVG, and the result is parsed as AVERAGE_TEMPERATURE_AVG. Names
         /// that strip to no alias key come back unchanged.
         /// </summary>
-        private SystemStatusType NormalizeStatus(SystemStatusType R)
+        private SystemStatusType NormalizeStatus(SystemStatusType status)
         {
-            string value = R.ToString();
-            string pattern = Regex.Replace(value, "\\_TEMPERATURE$", "");
-            string pattern2 = Regex.Replace(value, "\\_USE$", "");
-            if (statAliases.TryGetValue(pattern, out var value2))
+            string name = status.ToString();
+            string withoutTemperature = Regex.Replace(name, "\\_TEMPERATURE$", "");
+            string withoutUse = Regex.Replace(name, "\\_USE$", "");
+            if (statAliases.TryGetValue(withoutTemperature, out var alias))
             {
-                Enum.TryParse<SystemStatusType>(pattern2 + "_" + value2, out R);
-                return R;
+                Enum.TryParse<SystemStatusType>(withoutUse + "_" + alias, out status);
+                return status;
             }
-            return R;
+            return status;
         }
 
         /// <summary>
-        /// Color is a struct, so changing R.A only alters this local copy. The result runs from
+        /// Color is a struct, so changing color.A only alters this local copy. The result runs from
         /// opaque at the top to fully transparent at the bottom.
         /// </summary>
-        private static LinearGradientBrush CreateGradient(Color R)
+        private static LinearGradientBrush CreateGradient(Color color)
         {
             LinearGradientBrush linearGradientBrush = new LinearGradientBrush
             {
                 StartPoint = new Point(0.0, 0.0),
                 EndPoint = new Point(0.0, 1.0)
             };
-            R.A = byte.MaxValue;
-            linearGradientBrush.GradientStops.Add(new GradientStop(R, 0.0));
-            R.A = 0;
-            linearGradientBrush.GradientStops.Add(new GradientStop(R, 1.0));
+            color.A = byte.MaxValue;
+            linearGradientBrush.GradientStops.Add(new GradientStop(color, 0.0));
+            color.A = 0;
+            linearGradientBrush.GradientStops.Add(new GradientStop(color, 1.0));
             return linearGradientBrush;
         }
 
@@ -354,41 +354,41 @@ namespace App.Controls
             }
             string text = (string)comboBox.SelectedValue;
             // Single quotes are doubled so a name containing one stays inside the SQL literal.
-            Dictionary<string, dynamic> dictionary = JWTDatabase.Default.First("SESSIONTIME", $"SESSION = '{sessionId}' AND NAME = '{text.Replace("'", "''")}'", "*", "ROWID DESC");
+            Dictionary<string, dynamic> range = JWTDatabase.Default.First("SESSIONTIME", $"SESSION = '{sessionId}' AND NAME = '{text.Replace("'", "''")}'", "*", "ROWID DESC");
             // The first row of the session is the reference for converting start and end times
             // into TIME sample indexes.
-            Dictionary<string, dynamic> dictionary2 = JWTDatabase.Default.First("SESSIONTIME", $"SESSION = '{sessionId}'", "*", null);
+            Dictionary<string, dynamic> first = JWTDatabase.Default.First("SESSIONTIME", $"SESSION = '{sessionId}'", "*", null);
             if (text == "LAST")
             {
-                dictionary = dictionary2;
+                range = first;
             }
-            if (dictionary == null || dictionary2 == null)
+            if (range == null || first == null)
             {
                 return;
             }
-            Overview.BeginUnixTime = (long)dictionary["STARTTIME"];
-            SummaryText.Text = (string)(GTime.UnixTimeToDate((long)dictionary["STARTTIME"]).ToString("yyyy MM dd HH:mm:ss") + " ~ " + GTime.UnixTimeToDate((long)dictionary["TIME"]).ToString("yyyy MM dd HH:mm:ss"));
-            Overview.Interval = (long)dictionary2["ENDTIME"];
-            long num = (long)dictionary2["ENDTIME"];
+            Overview.BeginUnixTime = (long)range["STARTTIME"];
+            SummaryText.Text = GTime.UnixTimeToDate((long)range["STARTTIME"]).ToString("yyyy MM dd HH:mm:ss") + " ~ " + GTime.UnixTimeToDate((long)range["TIME"]).ToString("yyyy MM dd HH:mm:ss");
+            Overview.Interval = (long)first["ENDTIME"];
+            long secondsPerSample = (long)first["ENDTIME"];
             // Index = first UNIXTIMESTAMP + (time - first STARTTIME) / ENDTIME. For example, with
             // UNIXTIMESTAMP 1000, first STARTTIME 0, segment STARTTIME 5000 and ENDTIME 1250, this
             // gives 1004.
-            long num2 = (long)(dictionary2["UNIXTIMESTAMP"] + (dictionary["STARTTIME"] - dictionary2["STARTTIME"]) / num);
+            long firstIndex = (long)(first["UNIXTIMESTAMP"] + (range["STARTTIME"] - first["STARTTIME"]) / secondsPerSample);
             // The - 1 keeps the sample at the segment's end time out of the inclusive range.
-            long num3 = (long)(dictionary2["UNIXTIMESTAMP"] + (dictionary["TIME"] - dictionary2["STARTTIME"]) / num - 1);
-            string sql = $"SESSION = '{sessionId}' AND TIME >= '{num2}' AND TIME <= '{num3}'";
+            long lastIndex = (long)(first["UNIXTIMESTAMP"] + (range["TIME"] - first["STARTTIME"]) / secondsPerSample - 1);
+            string sql = $"SESSION = '{sessionId}' AND TIME >= '{firstIndex}' AND TIME <= '{lastIndex}'";
             List<Dictionary<string, dynamic>> list = JWTDatabase.Default.Select("LAST", sql, "*", "TIME ASC");
-            long num4 = num3 - num2;
+            long span = lastIndex - firstIndex;
             // An empty or inverted range widens the X axis to int.MaxValue instead of giving it
             // zero width.
-            num4 = ((num4 <= 0) ? 2147483647L : num4);
-            Overview.Count = num4 + 1;
-            foreach (ChartEntry value2 in charts.Values)
+            span = span <= 0 ? int.MaxValue : span;
+            Overview.Count = span + 1;
+            foreach (ChartEntry entry in charts.Values)
             {
-                value2.Chart.View.AxisX.Min = 0.0;
-                value2.Chart.View.AxisX.Max = num4;
+                entry.Chart.View.AxisX.Min = 0.0;
+                entry.Chart.View.AxisX.Max = span;
             }
-            Dictionary<SystemStatusType, DoubleCollection> dictionary3 = new Dictionary<SystemStatusType, DoubleCollection>();
+            Dictionary<SystemStatusType, DoubleCollection> valuesByStatus = new Dictionary<SystemStatusType, DoubleCollection>();
             foreach (Dictionary<string, dynamic> item in list)
             {
                 // SEQ holds the numeric status. Rows for statuses that have no series on this page
@@ -398,35 +398,35 @@ namespace App.Controls
                 {
                     continue;
                 }
-                if (!dictionary3.TryGetValue(status, out var value))
+                if (!valuesByStatus.TryGetValue(status, out var values))
                 {
-                    value = new DoubleCollection();
-                    dictionary3.Add(status, value);
+                    values = new DoubleCollection();
+                    valuesByStatus.Add(status, values);
                 }
-                double num5 = (double)item["VALUE"];
+                double sample = (double)item["VALUE"];
                 if (status.ToString().Contains("MEMORY"))
                 {
                     // The raw value is shifted left by 10 (multiplied by 1024) before conversion
                     // with ToMega.
-                    num5 = ObjectSerializer.ToMega((ulong)item["VALUE"] << 10, 20);
+                    sample = ObjectSerializer.ToMega((ulong)item["VALUE"] << 10, 20);
                 }
                 else if (status.ToString().Contains("MB"))
                 {
-                    num5 = (double)Convert.ToDouble(item["VALUE"]);
+                    sample = Convert.ToDouble(item["VALUE"]);
                 }
-                value.Add(num5);
+                values.Add(sample);
             }
             // Statuses with no rows get an empty collection, so data from the previous segment is
             // not left on screen.
             foreach (SystemStatusType key in seriesByStatus.Keys)
             {
-                if (!dictionary3.ContainsKey(key))
+                if (!valuesByStatus.ContainsKey(key))
                 {
                     seriesByStatus[key].Values = new DoubleCollection();
                 }
                 else
                 {
-                    seriesByStatus[key].Values = dictionary3[key];
+                    seriesByStatus[key].Values = valuesByStatus[key];
                 }
             }
         }
@@ -437,52 +437,52 @@ namespace App.Controls
         /// </summary>
         private void Chart_MouseMove(object sender, MouseEventArgs e)
         {
-            double num = 99999.0;
-            int num2 = 0;
-            C1Chart val = sender as C1Chart;
-            if (val == null)
+            double nearestDistance = 99999.0;
+            int nearestIndex = 0;
+            C1Chart chart = sender as C1Chart;
+            if (chart == null)
             {
                 return;
             }
-            for (int i = 0; i <= val.Data.Children.Count - 2; i += 1)
+            for (int i = 0; i <= chart.Data.Children.Count - 2; i += 1)
             {
-                int num3 = val.View.DataIndexFromPoint(e.GetPosition(val), i, MeasureOption.ConnectionRatio, out var distance);
-                if (distance < num)
+                int index = chart.View.DataIndexFromPoint(e.GetPosition(chart), i, MeasureOption.ConnectionRatio, out var distance);
+                if (distance < nearestDistance)
                 {
-                    num = distance;
-                    num2 = num3;
+                    nearestDistance = distance;
+                    nearestIndex = index;
                 }
             }
-            ShowPointLabels(num2);
+            ShowPointLabels(nearestIndex);
         }
 
         /// <summary>
         /// Draws the same index on every chart. A negative index means no point was found and
         /// nothing changes.
         /// </summary>
-        private void ShowPointLabels(int R)
+        private void ShowPointLabels(int index)
         {
-            if (R < 0)
+            if (index < 0)
             {
                 return;
             }
-            foreach (ChartEntry value in charts.Values)
+            foreach (ChartEntry entry in charts.Values)
             {
                 List<Point> list = new List<Point>();
                 // The points at 0 and at the axis maximum bracket the sensor values and make a
                 // vertical marker that spans the whole plot.
-                list.Add(new Point(R, 0.0));
-                for (int i = 0; i <= value.Chart.Data.Children.Count - 2; i += 1)
+                list.Add(new Point(index, 0.0));
+                for (int i = 0; i <= entry.Chart.Data.Children.Count - 2; i += 1)
                 {
-                    DataSeries series = value.Chart.Data.Children[i];
-                    // A series shorter than R gives no point at that index.
-                    if (series.Values != null && R < series.Values.Count)
+                    DataSeries series = entry.Chart.Data.Children[i];
+                    // A series too short for the index gives no point there.
+                    if (series.Values != null && index < series.Values.Count)
                     {
-                        list.Add(new Point(R, series.Values[R]));
+                        list.Add(new Point(index, series.Values[index]));
                     }
                 }
-                list.Add(new Point(R, value.Chart.View.AxisY.ActualMax));
-                value.Series.ItemsSource = list;
+                list.Add(new Point(index, entry.Chart.View.AxisY.ActualMax));
+                entry.Series.ItemsSource = list;
             }
         }
 

@@ -19,35 +19,35 @@ public partial class SubjectPanel : System.Windows.Controls.UserControl
         }
     }
 
-    public void MoveItemToGroup(GameItem R)
+    public void MoveItemToGroup(GameItem item)
     {
         // An item whose group has no panel stays where it is.
-        if (!groupPanels.TryGetValue(R.GroupType, out var target))
+        if (!groupPanels.TryGetValue(item.GroupType, out var target))
         {
             return;
         }
         // An item already in its group's panel keeps its place.
-        if (target == R.Parent)
+        if (target == item.Parent)
         {
             return;
         }
         // The item is re-added only if it was actually removed from a StackPanel.
-        if (!DetachItem(R))
+        if (!DetachItem(item))
         {
             return;
         }
-        this.AddItemToGroup(R);
+        this.AddItemToGroup(item);
     }
 
     /// <summary>
     /// The item must not already sit in a panel, since WPF rejects an element that already has a
     /// parent. Unknown groups are ignored.
     /// </summary>
-    public void AddItemToGroup(GameItem R)
+    public void AddItemToGroup(GameItem item)
     {
-        if (groupPanels.TryGetValue(R.GroupType, out var subject))
+        if (groupPanels.TryGetValue(item.GroupType, out var subject))
         {
-            subject.Children.Add(R);
+            subject.Children.Add(item);
         }
     }
 
@@ -78,14 +78,14 @@ public partial class SubjectPanel : System.Windows.Controls.UserControl
         }
     }
 
-    public bool DetachItem(GameItem R)
+    public bool DetachItem(GameItem item)
     {
         // Returns false, and leaves the item alone, when it has no StackPanel parent.
-        if (!(R.Parent is System.Windows.Controls.StackPanel subject))
+        if (!(item.Parent is System.Windows.Controls.StackPanel subject))
         {
             return false;
         }
-        subject.Children.Remove(R);
+        subject.Children.Remove(item);
         return true;
     }
 
@@ -144,7 +144,7 @@ public partial class SubjectPanel : System.Windows.Controls.UserControl
             return;
         }
         // Restores the resting colours: purple text and grey lines.
-        SubjectBrush = (System.Windows.Media.Brush)System.Windows.Media.Brushes.Purple;
+        SubjectBrush = System.Windows.Media.Brushes.Purple;
         LineBrush = new System.Windows.Media.SolidColorBrush((System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString("#FF4C4C4C"));
     }
 }
