@@ -92,7 +92,7 @@ namespace App.Controls
 
     protected virtual void OnCurrentConnectionUpdated(EventArgs e)
     {
-      this.CurrentConnectionUpdated?.Invoke((object) this, e);
+      this.CurrentConnectionUpdated?.Invoke(this, e);
     }
 
     /// <summary>
@@ -116,10 +116,10 @@ namespace App.Controls
         // The chart is drawn from the full list, so a scan without one is skipped.
         if (wifiInfo == null || wifiInfo.all == null)
           return;
-        Dictionary<string, bool> dictionary = new Dictionary<string, bool>();
-        List<string> stringList1 = new List<string>();
-        int num1 = AutomationValueLookup.GetInt(22734);
-        int num2 = AutomationValueLookup.GetInt(22738);
+        Dictionary<string, bool> seen = new Dictionary<string, bool>();
+        List<string> staleKeys = new List<string>();
+        int minChannel = AutomationValueLookup.GetInt(22734);
+        int maxChannel = AutomationValueLookup.GetInt(22738);
         // A band change, or the very first tick, rebuilds the chart from scratch: existing series
         // and cached entries are dropped before the axes and styling are applied again.
         if (this.wifi_filter != this.selectedBand)
@@ -128,37 +128,37 @@ namespace App.Controls
           this.seriesByBssid.Clear();
           this.wifi_filter = this.selectedBand;
           this.signalChart.Reset(AutomationValueLookup.GetInt(22742) != 0);
-          this.signalChart.Background = (Brush) Brushes.Transparent;
+          this.signalChart.Background = Brushes.Transparent;
           this.signalChart.ChartType = (ChartType) AutomationValueLookup.GetInt(22746);
           this.signalChart.View.Margin = new Thickness(AutomationValueLookup.GetDouble(22750), AutomationValueLookup.GetDouble(22758), AutomationValueLookup.GetDouble(22766), AutomationValueLookup.GetDouble(22774));
           this.signalChart.View.AxisY.AutoMin = AutomationValueLookup.GetInt(22782) != 0;
           this.signalChart.View.AxisY.AutoMax = AutomationValueLookup.GetInt(22786) != 0;
           this.signalChart.View.AxisY.Min = AutomationValueLookup.GetDouble(22790);
           this.signalChart.View.AxisY.Max = AutomationValueLookup.GetDouble(22798);
-          this.signalChart.View.AxisY.Title = (object) this.FindResource((object) StringTable.Get(42379)).ToString();
-          this.signalChart.View.AxisY.MajorGridStroke = (Brush) new SolidColorBrush(System.Windows.Media.Color.FromArgb((byte) AutomationValueLookup.GetInt(22806), (byte) AutomationValueLookup.GetInt(22810), (byte) AutomationValueLookup.GetInt(22814), (byte) AutomationValueLookup.GetInt(22818)));
-          this.signalChart.View.AxisX.Title = (object) this.FindResource((object) StringTable.Get(42426)).ToString();
-          this.signalChart.View.AxisX.MajorGridStroke = (Brush) new SolidColorBrush(System.Windows.Media.Color.FromArgb((byte) AutomationValueLookup.GetInt(22822), (byte) AutomationValueLookup.GetInt(22826), (byte) AutomationValueLookup.GetInt(22830), (byte) AutomationValueLookup.GetInt(22834)));
+          this.signalChart.View.AxisY.Title = this.FindResource(StringTable.Get(42379)).ToString();
+          this.signalChart.View.AxisY.MajorGridStroke = new SolidColorBrush(System.Windows.Media.Color.FromArgb((byte) AutomationValueLookup.GetInt(22806), (byte) AutomationValueLookup.GetInt(22810), (byte) AutomationValueLookup.GetInt(22814), (byte) AutomationValueLookup.GetInt(22818)));
+          this.signalChart.View.AxisX.Title = this.FindResource(StringTable.Get(42426)).ToString();
+          this.signalChart.View.AxisX.MajorGridStroke = new SolidColorBrush(System.Windows.Media.Color.FromArgb((byte) AutomationValueLookup.GetInt(22822), (byte) AutomationValueLookup.GetInt(22826), (byte) AutomationValueLookup.GetInt(22830), (byte) AutomationValueLookup.GetInt(22834)));
         }
         // Batches the series changes below into one redraw; the EndUpdate call is reached only on
         // the normal path.
         this.signalChart.BeginUpdate();
         if (this.wifi_filter == AutomationValueLookup.GetDouble(22838))
         {
-          num1 = AutomationValueLookup.GetInt(22846);
-          num2 = AutomationValueLookup.GetInt(22850);
+          minChannel = AutomationValueLookup.GetInt(22846);
+          maxChannel = AutomationValueLookup.GetInt(22850);
         }
         // Each nested condition lets an access point through when the filter is not that band, or
         // when its own band matches.
         foreach (GWifiInfo gwifiInfo in wifiInfo.all)
         {
-          if (this.wifi_filter != AutomationValueLookup.GetDouble(22854) || (double) gwifiInfo.Band == AutomationValueLookup.GetDouble(22862))
+          if (this.wifi_filter != AutomationValueLookup.GetDouble(22854) || gwifiInfo.Band == AutomationValueLookup.GetDouble(22862))
           {
-            if (this.wifi_filter != AutomationValueLookup.GetDouble(22870) || (double) gwifiInfo.Band == AutomationValueLookup.GetDouble(22878))
+            if (this.wifi_filter != AutomationValueLookup.GetDouble(22870) || gwifiInfo.Band == AutomationValueLookup.GetDouble(22878))
             {
-              if (this.wifi_filter != AutomationValueLookup.GetDouble(22886) || (double) gwifiInfo.Band == AutomationValueLookup.GetDouble(22894))
+              if (this.wifi_filter != AutomationValueLookup.GetDouble(22886) || gwifiInfo.Band == AutomationValueLookup.GetDouble(22894))
               {
-                if (this.wifi_filter != AutomationValueLookup.GetDouble(22902) || (double) gwifiInfo.Band == AutomationValueLookup.GetDouble(22910))
+                if (this.wifi_filter != AutomationValueLookup.GetDouble(22902) || gwifiInfo.Band == AutomationValueLookup.GetDouble(22910))
                 {
                   WifiSeriesEntry signalStrength = BindingHolder.CurrentBinding;
                   // An existing entry is removed and re-added below, so its series is re-appended
@@ -167,40 +167,39 @@ namespace App.Controls
                   {
                     signalStrength = this.seriesByBssid[gwifiInfo.BSSID];
                     signalStrength.Update(gwifiInfo.Channel, gwifiInfo.Signal, gwifiInfo.Current ? PropertyRowFactory.Concat(StringTable.Get(42473), gwifiInfo.SSID) : gwifiInfo.SSID);
-                    bool flag2 = this.signalChart.Data.Children.Remove((C1.WPF.C1Chart.DataSeries) signalStrength.Series);
+                    this.signalChart.Data.Children.Remove(signalStrength.Series);
                   }
                   else
                   {
                     signalStrength = new WifiSeriesEntry(gwifiInfo.Channel, gwifiInfo.Signal, gwifiInfo.Current ? PropertyRowFactory.Concat(StringTable.Get(42473), gwifiInfo.SSID) : gwifiInfo.SSID, gwifiInfo.BSSID);
                     this.seriesByBssid[gwifiInfo.BSSID] = signalStrength;
                   }
-                  ((FrameworkElement) signalStrength.Series).ToolTip = (object) (gwifiInfo.Current ? PropertyRowFactory.Concat(StringTable.Get(42473), gwifiInfo.SSID) : gwifiInfo.SSID);
+                  ((FrameworkElement) signalStrength.Series).ToolTip = gwifiInfo.Current ? PropertyRowFactory.Concat(StringTable.Get(42473), gwifiInfo.SSID) : gwifiInfo.SSID;
                   // Only the connected network gets the point-label template that draws its name
                   // on the chart.
                   if (gwifiInfo.Current)
                   {
-                    DataTemplate mx = (DataTemplate) this.Resources[(object) StringTable.Get(42478)];
-                    ((C1.WPF.C1Chart.DataSeries) signalStrength.Series).PointLabelTemplate = mx;
+                    signalStrength.Series.PointLabelTemplate = (DataTemplate) this.Resources[StringTable.Get(42478)];
                   }
-                  this.signalChart.Data.Children.Add((C1.WPF.C1Chart.DataSeries) signalStrength.Series);
+                  this.signalChart.Data.Children.Add(signalStrength.Series);
                   // The X range is widened around each plotted channel; the lower bound is clamped
                   // so it does not fall below a floor.
                   if (this.wifi_filter != AutomationValueLookup.GetDouble(22918))
                   {
-                    if (num1 == AutomationValueLookup.GetInt(22926))
+                    if (minChannel == AutomationValueLookup.GetInt(22926))
                     {
-                      num1 = gwifiInfo.Channel - AutomationValueLookup.GetInt(22930);
-                      num2 = gwifiInfo.Channel + AutomationValueLookup.GetInt(22934);
+                      minChannel = gwifiInfo.Channel - AutomationValueLookup.GetInt(22930);
+                      maxChannel = gwifiInfo.Channel + AutomationValueLookup.GetInt(22934);
                     }
                     else
                     {
-                      num1 = Math.Min(num1, Math.Max(AutomationValueLookup.GetInt(22938), gwifiInfo.Channel - AutomationValueLookup.GetInt(22942)));
-                      num2 = Math.Max(num2, gwifiInfo.Channel + AutomationValueLookup.GetInt(22946));
+                      minChannel = Math.Min(minChannel, Math.Max(AutomationValueLookup.GetInt(22938), gwifiInfo.Channel - AutomationValueLookup.GetInt(22942)));
+                      maxChannel = Math.Max(maxChannel, gwifiInfo.Channel + AutomationValueLookup.GetInt(22946));
                     }
                   }
                   // Marks this BSSID as seen in the current scan; series not marked here are
                   // pruned below.
-                  dictionary[gwifiInfo.BSSID] = AutomationValueLookup.GetInt(22950) != 0;
+                  seen[gwifiInfo.BSSID] = AutomationValueLookup.GetInt(22950) != 0;
                 }
               }
             }
@@ -214,36 +213,36 @@ namespace App.Controls
           // seriesByBssid while enumerating it would throw.
           foreach (KeyValuePair<string, WifiSeriesEntry> keyValuePair in this.seriesByBssid)
           {
-            if (!dictionary.ContainsKey(keyValuePair.Key))
+            if (!seen.ContainsKey(keyValuePair.Key))
             {
-              bool flag3 = this.signalChart.Data.Children.Remove((C1.WPF.C1Chart.DataSeries) this.seriesByBssid[keyValuePair.Key].Series);
-              stringList1.Add(keyValuePair.Key);
+              this.signalChart.Data.Children.Remove(this.seriesByBssid[keyValuePair.Key].Series);
+              staleKeys.Add(keyValuePair.Key);
             }
           }
-          foreach (string key in stringList1)
+          foreach (string key in staleKeys)
           {
-            bool flag4 = this.seriesByBssid.Remove(key);
+            this.seriesByBssid.Remove(key);
           }
         }
         // With few or no access points, the notice shows only when no adapter of the wanted
         // interface type is present.
         if (wifiInfo.all.Count <= AutomationValueLookup.GetInt(22958))
         {
-          bool flag5 = (byte) AutomationValueLookup.GetInt(22962) != 0;
+          bool showNotice = (byte) AutomationValueLookup.GetInt(22962) != 0;
           foreach (NetworkInterfaceInfo adapter in new NetworkInterfaceList((ConnectionMode) AutomationValueLookup.GetInt(22966)))
           {
             if ((int) adapter.Interface.NetworkInterfaceType == AutomationValueLookup.GetInt(22970))
             {
-              flag5 = (byte) AutomationValueLookup.GetInt(22974) != 0;
+              showNotice = (byte) AutomationValueLookup.GetInt(22974) != 0;
               break;
             }
           }
-          this.adapterNotice.Visibility = (Visibility) (flag5 ? AutomationValueLookup.GetInt(22982) : AutomationValueLookup.GetInt(22978));
+          this.adapterNotice.Visibility = (Visibility) (showNotice ? AutomationValueLookup.GetInt(22982) : AutomationValueLookup.GetInt(22978));
         }
         else
           this.adapterNotice.Visibility = (Visibility) AutomationValueLookup.GetInt(22986);
-        this.signalChart.View.AxisX.Min = (double) (num1 < AutomationValueLookup.GetInt(22990) ? AutomationValueLookup.GetInt(22994) : num1);
-        this.signalChart.View.AxisX.Max = (double) num2;
+        this.signalChart.View.AxisX.Min = minChannel < AutomationValueLookup.GetInt(22990) ? AutomationValueLookup.GetInt(22994) : minChannel;
+        this.signalChart.View.AxisX.Max = maxChannel;
         this.signalChart.EndUpdate();
         // A fresh scan is requested only on every Nth tick; other ticks redraw from the last
         // results.
@@ -323,15 +322,14 @@ namespace App.Controls
         }
         if (currentConnection == null)
         {
-          KeyValuePair<string, GWifiInfo> keyValuePair1 = this.currentConnections.First<KeyValuePair<string, GWifiInfo>>();
-          currentConnection = keyValuePair1.Value;
+          currentConnection = this.currentConnections.First().Value;
           if (currentConnection.Band != this.selectedBand)
           {
-            foreach (KeyValuePair<string, GWifiInfo> keyValuePair2 in this.currentConnections)
+            foreach (KeyValuePair<string, GWifiInfo> keyValuePair in this.currentConnections)
             {
-              if (keyValuePair2.Value.Band == this.selectedBand)
+              if (keyValuePair.Value.Band == this.selectedBand)
               {
-                currentConnection = keyValuePair2.Value;
+                currentConnection = keyValuePair.Value;
                 break;
               }
             }
@@ -358,20 +356,17 @@ namespace App.Controls
           if (signal >= (uint) AutomationValueLookup.GetInt(23026))
           {
             this.qualityText.Text = TextJoin.Concat(StringTable.Get(42485), CultureUtil.Translate(StringTable.Get(42490)), StringTable.Get(42529));
-            TextBlock text = this.qualityText;
-            this.signalText.Foreground = (Brush) (text.Foreground = (Brush) Brushes.Green);
+            this.signalText.Foreground = this.qualityText.Foreground = Brushes.Green;
           }
           else if (signal >= (uint) AutomationValueLookup.GetInt(23030))
           {
             this.qualityText.Text = TextJoin.Concat(StringTable.Get(42485), CultureUtil.Translate(StringTable.Get(42534)), StringTable.Get(42529));
-            TextBlock text = this.qualityText;
-            this.signalText.Foreground = (Brush) (text.Foreground = (Brush) Brushes.Orange);
+            this.signalText.Foreground = this.qualityText.Foreground = Brushes.Orange;
           }
           else
           {
             this.qualityText.Text = TextJoin.Concat(StringTable.Get(42485), CultureUtil.Translate(StringTable.Get(42573)), StringTable.Get(42529));
-            TextBlock text1 = this.qualityText;
-            this.signalText.Foreground = (Brush) (text1.Foreground = (Brush) Brushes.Red);
+            this.signalText.Foreground = this.qualityText.Foreground = Brushes.Red;
           }
           // A channel missing from ChannelCounts, for example when the scan returned no "all"
           // list, counts as 0.
@@ -389,17 +384,11 @@ namespace App.Controls
           // the colour.
           if (num == AutomationValueLookup.GetInt(23038))
           {
-            TextBlock channelBlock = this.channelText;
-            TextBlock textBlock = this.congestionText;
-            SolidColorBrush orange = Brushes.Orange;
-            textBlock.Foreground = (Brush) (channelBlock.Foreground = (Brush) orange);
+            this.congestionText.Foreground = this.channelText.Foreground = Brushes.Orange;
           }
           else if (num > AutomationValueLookup.GetInt(23042))
           {
-            TextBlock channelBlock = this.channelText;
-            TextBlock textBlock = this.congestionText;
-            SolidColorBrush red = Brushes.Red;
-            textBlock.Foreground = (Brush) (channelBlock.Foreground = (Brush) red);
+            this.congestionText.Foreground = this.channelText.Foreground = Brushes.Red;
           }
           else
           {
@@ -435,7 +424,7 @@ namespace App.Controls
       // the next one starts a full interval later.
       this.refreshTimer.Stop();
       WifiSeriesEntry.ResetColors();
-      this.UpdateWiFiAP((object) null, EventArgsHolder.LastEventArgs);
+      this.UpdateWiFiAP(null, EventArgsHolder.LastEventArgs);
       this.refreshTimer.Start();
     }
 
@@ -464,21 +453,20 @@ namespace App.Controls
       // allWifi itself is not checked, so a null scan result throws here.
       if (this.currentConnections.Count > AutomationValueLookup.GetInt(23070) && allWifi.current != null && allWifi.current.Count > AutomationValueLookup.GetInt(23074))
       {
-        KeyValuePair<string, GWifiInfo> keyValuePair = this.currentConnections.First<KeyValuePair<string, GWifiInfo>>();
-        double band = (double) keyValuePair.Value.Band;
+        double band = this.currentConnections.First().Value.Band;
         if (band == AutomationValueLookup.GetDouble(23078))
-          this.allBandsRadio.IsChecked = new bool?(AutomationValueLookup.GetInt(23102) != 0);
+          this.allBandsRadio.IsChecked = AutomationValueLookup.GetInt(23102) != 0;
         else if (band == AutomationValueLookup.GetDouble(23086))
-          this.band24Radio.IsChecked = new bool?(AutomationValueLookup.GetInt(23106) != 0);
+          this.band24Radio.IsChecked = AutomationValueLookup.GetInt(23106) != 0;
         else if (band == AutomationValueLookup.GetDouble(23094))
-          this.band6Radio.IsChecked = new bool?(AutomationValueLookup.GetInt(23110) != 0);
+          this.band6Radio.IsChecked = AutomationValueLookup.GetInt(23110) != 0;
       }
       // Only the scan request and first update are guarded; errors are logged instead of failing
       // the page load.
       try
       {
         WifiScanner.RequestScan();
-        this.UpdateWiFiAP((object) null, EventArgsHolder.LastEventArgs);
+        this.UpdateWiFiAP(null, EventArgsHolder.LastEventArgs);
         this.refreshTimer.Start();
       }
       catch (Exception ex)
@@ -493,7 +481,7 @@ namespace App.Controls
     public void ShowSettingsDialog()
     {
       this.refreshTimer?.Stop();
-      bool? nullable = new WifiChannelDialog()
+      new WifiChannelDialog()
       {
         Band = this.selectedBand,
         RouterInfo = this.RouterInfo,
