@@ -7,7 +7,7 @@ namespace App.Controls
     public class AccessibleTextBlockPeer : TextBlockAutomationPeer
     {
         private AccessibleTextBlock textBlockControl;
-        public AccessibleTextBlockPeer(AccessibleTextBlock control): base((TextBlock) control)
+        public AccessibleTextBlockPeer(AccessibleTextBlock control): base(control)
         {
             TextBlockControl = control;
         }

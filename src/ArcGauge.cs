@@ -1,14 +1,14 @@
 using System;
 using System.Windows;
 using System.Windows.Media;
-using wf = System.Windows.Shapes;
+using System.Windows.Shapes;
 
 namespace App.Controls
 {
     /// <summary>
     /// Progress indicator shape.
     /// </summary>
-    public class ArcGauge : wf.Shape
+    public class ArcGauge : Shape
     {
         private static FrameworkPropertyMetadata valueMetadata;
 
@@ -231,16 +231,16 @@ namespace App.Controls
             get
             {
                 double start = angleStart;
-                double point = GetAngleEnd();
+                double endAngle = GetAngleEnd();
                 // StrokeThickness is subtracted so the stroke, centred on the path, stays inside
                 // RenderSize. For example, width 100 and thickness 4 give a radius of 48. The
                 // result is clamped at 0 so a tiny size cannot give a negative radius.
-                double length = Math.Max(0.0, (RenderSize.Width - StrokeThickness));
-                double num2 = Math.Max(0.0, ((this.RenderSize.Height - this.StrokeThickness)));
-                double point1X = (length / 2) * Math.Cos(start * Math.PI / 180);
-                double point1Y = (num2 / 2) * Math.Sin(start * Math.PI / 180);
-                double point2X = (length / 2) * Math.Cos(point * Math.PI / 180);
-                double point2Y = (num2 / 2) * Math.Sin(point * Math.PI / 180);
+                double width = Math.Max(0.0, (RenderSize.Width - StrokeThickness));
+                double height = Math.Max(0.0, ((this.RenderSize.Height - this.StrokeThickness)));
+                double point1X = (width / 2) * Math.Cos(start * Math.PI / 180);
+                double point1Y = (height / 2) * Math.Sin(start * Math.PI / 180);
+                double point2X = (width / 2) * Math.Cos(endAngle * Math.PI / 180);
+                double point2Y = (height / 2) * Math.Sin(endAngle * Math.PI / 180);
                 // endPoint is offset from the centre in screen orientation (Y down), so angles
                 // grow clockwise as they do for the ArcTo sweep.
                 endPoint.X = point2X;
@@ -255,7 +255,7 @@ namespace App.Controls
                     // The large-arc flag is needed when the span exceeds 180 degrees; without it a
                     // 270-degree arc would be drawn as the short 90-degree arc. With start and end
                     // equal, the arc is zero length and nothing is drawn.
-                    context.ArcTo(new Point(RenderSize.Width / 2 + point2X, RenderSize.Height / 2 + point2Y), new Size(length / 2, num2 / 2), 0, (Math.Abs(point - start) > 180), direction, true, true);
+                    context.ArcTo(new Point(RenderSize.Width / 2 + point2X, RenderSize.Height / 2 + point2Y), new Size(width / 2, height / 2), 0, (Math.Abs(endAngle - start) > 180), direction, true, true);
                 }
                 return sg;
             }

@@ -68,7 +68,7 @@ namespace App.Controls
                 }
 
                 chart.EndUpdate();
-                SeriesPair ssc = new SeriesPair() { 
+                SeriesPair pair = new SeriesPair() { 
                     chart = chart,
                     ExeSeries = new DataSeries()
                     {
@@ -83,13 +83,13 @@ namespace App.Controls
                         ConnectionFill = sysGradBrush
                     }
                 };
-                ssc.ExeSeries.Values = new System.Windows.Media.DoubleCollection();
-                ssc.SysSeries.Values = new System.Windows.Media.DoubleCollection();
-                ssc.chart.Data.Children.Add(ssc.ExeSeries);
-                ssc.chart.Data.Children.Add(ssc.SysSeries);
+                pair.ExeSeries.Values = new System.Windows.Media.DoubleCollection();
+                pair.SysSeries.Values = new System.Windows.Media.DoubleCollection();
+                pair.chart.Data.Children.Add(pair.ExeSeries);
+                pair.chart.Data.Children.Add(pair.SysSeries);
                 // The chart Tag is parsed into the dictionary key. Two charts with the same Tag
                 // make Add throw, so each status type has at most one chart.
-                allStatusChart.Add(Converter.strToIntEnum<SystemStatusType>(chart.Tag), ssc);
+                allStatusChart.Add(Converter.strToIntEnum<SystemStatusType>(chart.Tag), pair);
             }
 
         }
@@ -175,8 +175,8 @@ namespace App.Controls
             long seconds_c = ticks_seg["TimeRange"];
             long seconds = ticks_seg["TimeStart"];
             long overTime = seconds + seconds_c - 1;
-            var cdt = $"Time >= {LiveTime} AND Time <= {overTime}";
-            var objs = DB.Sqlite.Select("Select", cdt, "OrderByDesc:Start", "OrderByAsc:Systime");
+            var timeRange = $"Time >= {LiveTime} AND Time <= {overTime}";
+            var objs = DB.Sqlite.Select("Select", timeRange, "OrderByDesc:Start", "OrderByAsc:Systime");
             foreach (var item in allStatusChart.Values)
             {
                 // Both series are cleared before refilling. Otherwise a newly picked session would
@@ -203,7 +203,7 @@ namespace App.Controls
                     statusChart.SysSeries.Values.Add(usageValue);
                 }
             }
-            var objs2 = DB.Sqlite.Select(sqliteGUID, cdt, "OrderByDesc:Start", "OrderByAsc:Systime");
+            var objs2 = DB.Sqlite.Select(sqliteGUID, timeRange, "OrderByDesc:Start", "OrderByAsc:Systime");
             //添加缺失的操作
             if (objs2.Count > 0)
             {

@@ -88,7 +88,7 @@ namespace App.Controls
             // Runs only when the startup option ends up enabled; turning it off launches nothing
             // here.
             if(ConfigHolder.Current.RunAtStartup) { 
-                var go = GTB.Studio.Lib.GProcess.Execute(Path.Combine(AppPaths.ExePath, "GTBAccelerator.exe"), StringTable.Get(28882));
+                GTB.Studio.Lib.GProcess.Execute(Path.Combine(AppPaths.ExePath, "GTBAccelerator.exe"), StringTable.Get(28882));
             }
             // A changed language triggers the minimize flag and the Restart call after every other
             // setting has been stored.

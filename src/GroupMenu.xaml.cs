@@ -111,21 +111,21 @@ namespace App.Controls
             }
 
             // 按 Item 的 Group_Type 计算纵向偏移
-            int yy = 30;
+            int offsetY = 30;
             foreach (GroupMenuItem item in ((StackPanel)borderHost.Child).Children.OfType<GroupMenuItem>())
             {
                 if (GroupTagParser.Parse(item.Tag) == current.Exe.GroupType)
                 {
                     break;
                 }
-                yy += 45;
+                offsetY += 45;
             }
 
             // 设置位置 =======================================
-            System.Windows.Point rp = current.IconElement.TranslatePoint(new Point(0.5, 0.5), this);
+            System.Windows.Point iconCenter = current.IconElement.TranslatePoint(new Point(0.5, 0.5), this);
             Thickness thick = Margin;
-            thick.Left += rp.X * 2 - 20;  // 由于 Pin 本身是没有边距的，所以在父窗口中不用 + 21
-            thick.Top += (rp.Y - 20) * 2 - yy * 1;
+            thick.Left += iconCenter.X * 2 - 20;  // 由于 Pin 本身是没有边距的，所以在父窗口中不用 + 21
+            thick.Top += (iconCenter.Y - 20) * 2 - offsetY;
             Margin = thick;
 
         }

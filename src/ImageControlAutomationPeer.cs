@@ -11,7 +11,7 @@ namespace App.Controls
     public class ImageControlAutomationPeer : UserControlAutomationPeer
     {
         private ToggleBox imageControl;
-        public ImageControlAutomationPeer(ToggleBox control): base((UserControl) control)
+        public ImageControlAutomationPeer(ToggleBox control): base(control)
         {
             ImageControl = control;
         }

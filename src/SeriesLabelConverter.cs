@@ -21,7 +21,7 @@ namespace App.Controls
     {
       DataPoint point = (DataPoint) value;
       // Other points return null, which leaves their label empty.
-      return point.PointIndex == AutomationValueLookup.GetInt(23154) ? (object) point.Series.Label : (object) null;
+      return point.PointIndex == AutomationValueLookup.GetInt(23154) ? point.Series.Label : null;
     }
 
     public object ConvertBack(
@@ -30,7 +30,7 @@ namespace App.Controls
       object parameter,
       CultureInfo culture)
     {
-      return (object) null;
+      return null;
     }
   }
 }

@@ -23,7 +23,7 @@ namespace App.Controls
     {
       DataPoint point = (DataPoint) value;
       // Label.Contains throws if the series has no label.
-      return point.PointIndex == AutomationValueLookup.GetInt(23158) && point.Series.Label.Contains(StringTable.Get(43087)) ? (object) (Visibility) AutomationValueLookup.GetInt(23162) : (object) (Visibility) AutomationValueLookup.GetInt(23166);
+      return point.PointIndex == AutomationValueLookup.GetInt(23158) && point.Series.Label.Contains(StringTable.Get(43087)) ? (Visibility) AutomationValueLookup.GetInt(23162) : (Visibility) AutomationValueLookup.GetInt(23166);
     }
 
     public object ConvertBack(
@@ -32,7 +32,7 @@ namespace App.Controls
       object parameter,
       CultureInfo culture)
     {
-      return (object) null;
+      return null;
     }
   }
 }

@@ -53,7 +53,7 @@ namespace App.Controls
             this.CpuBoostBox.IsChecked = ConfigHolder.Current.CpuBoost;
             this.NetworkBoostBox.IsChecked = ConfigHolder.Current.NetworkBoost;
             this.FrequencyBoostBox.IsChecked = ConfigHolder.Current.FrequencyBoost == (128 * 4);
-            this.StatusTextBox.BoxText = ObjectSerializer.Round((double)ConfigHolder.Current.FrequencyBoost, 3 * 3).ToString();
+            this.StatusTextBox.BoxText = ObjectSerializer.Round(ConfigHolder.Current.FrequencyBoost, 9).ToString();
             this.GpuBoostBox.IsChecked = ConfigHolder.Current.GpuBoost;
             this.GamingModeBox.IsChecked = LicenseState.got;
         }

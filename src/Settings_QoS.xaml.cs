@@ -52,9 +52,9 @@ namespace App.Controls
                     QosGroupView view = this.groupViews[gtype];
                     view.typeSelector.SelectedType = ObjectSerializer.ToSelectorType(item2.PolicyType, item2.PriorityType);
                     view.limitToggle.IsChecked = item2.LimitEnabled;
-                    // Because of precedence, << 5 - 2 shifts by 3, and << (1 - 1) + 2 shifts by 2.
-                    view.primaryError.BoxText = (ObjectSerializer.ToMega(item2.UploadLimit << 5 - 2, 3 * 2)).ToString();
-                    view.secondaryError.BoxText = (ObjectSerializer.ToMega(item2.DownloadLimit << (1 - 1) + 2, 49 - 36)).ToString();
+                    // The upload limit is shifted left by 3 and the download limit by 2.
+                    view.primaryError.BoxText = ObjectSerializer.ToMega(item2.UploadLimit << 3, 6).ToString();
+                    view.secondaryError.BoxText = ObjectSerializer.ToMega(item2.DownloadLimit << 2, 13).ToString();
                 }
             }
             var setting = PolicyLookup.FirstGroup(ptype);
@@ -88,11 +88,11 @@ namespace App.Controls
                 GTB.Hermes.Qos.GQosGroupType gtype = item2.GroupType;
                 double upload;
                 // A failed parse leaves the value at 0, which is still saved.
-                bool parse_upload = GDouble.TryParse(item2.primaryError.BoxText, out upload);
+                GDouble.TryParse(item2.primaryError.BoxText, out upload);
                 double download;
-                bool parse_download = GDouble.TryParse(item2.secondaryError.BoxText, out download);
-                // One setting is written per group view. Because of precedence, the upload and
-                // download values (value * 1024) are shifted right by 20 (2 * 10).
+                GDouble.TryParse(item2.secondaryError.BoxText, out download);
+                // One setting is written per group view. The upload and download values
+                // (value * 1024) are shifted right by 20.
                 GraphReset.SaveSetting(new QosGroupSetting
                 {
                     ProfileType = ptype,
@@ -101,8 +101,8 @@ namespace App.Controls
                     PriorityType = ObjectSerializer.ToPriorityType(item2.typeSelector.SelectedType),
                     PriorityEnabled = false,
                     LimitEnabled = item2.limitToggle.IsChecked,
-                    UploadLimit = (int)(upload * 1024) >> 2 * 10,
-                    DownloadLimit = (int)(download * 1024) >> 2 * 10,
+                    UploadLimit = (int)(upload * 1024) >> 20,
+                    DownloadLimit = (int)(download * 1024) >> 20,
                     BlockEnabled = item2.limitToggle.IsChecked
                 });
             }

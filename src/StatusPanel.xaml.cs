@@ -20,15 +20,12 @@ namespace App.Controls
 			AutomationProperties.SetName(this.titleText, string.Format("Version {0}", AppPaths.CurrentVersion));
 			// The signature is built only on the first Loaded event, since Loaded can fire again
 			// when the control is re-parented.
-			bool flag = this.signature == null;
-			if (flag)
+			if (this.signature == null)
 			{
 				LicenseInfo currentLicense = LicenseProvider.GetCurrentLicense();
-				bool flag2 = currentLicense != null;
-				if (flag2)
+				if (currentLicense != null)
 				{
-					bool flag3 = currentLicense.id != null;
-					if (flag3)
+					if (currentLicense.id != null)
 					{
 						string id = currentLicense.id;
 						// The license id must have at least 5 characters, because Substring takes
@@ -43,8 +40,7 @@ namespace App.Controls
 					}
 				}
 				string hostSignature = clsHost.HostSignature;
-				bool flag4 = hostSignature != null;
-				if (flag4)
+				if (hostSignature != null)
 				{
 					// Without a license id, signature is still null here and concatenation gives
 					// just "#" plus the host suffix.
@@ -65,9 +61,8 @@ namespace App.Controls
 			InfoDialog.DialogMode mode = InfoDialog.DialogMode.Info;
 			// Any tag other than "ePSub", including a null tag, opens the dialog with Default
 			// placement.
-			bool flag = !(tag == "ePSub");
 			InfoDialog.DialogPlacement placement;
-			if (flag)
+			if (tag != "ePSub")
 			{
 				placement = InfoDialog.DialogPlacement.Default;
 			}
@@ -76,7 +71,7 @@ namespace App.Controls
 				placement = InfoDialog.DialogPlacement.Subscription;
 			}
 			InfoDialog infoDialog = new InfoDialog(mode, placement);
-			bool? flag2 = infoDialog.ShowDialog();
+			infoDialog.ShowDialog();
 		}
 
 		private string signature;

@@ -114,7 +114,7 @@ namespace App.Controls
 
             // The jitter task is started and never awaited or cancelled; it ends by itself once
             // the session changes.
-            var tr = Task.Run(() => JitterAsync(ip));
+            _ = Task.Run(() => JitterAsync(ip));
 
             statusText.Text = string.Format(CultureUtil.GetString("TRACEROUTING"), ip.ToString());
             var trace = new GTraceRoute
