@@ -232,9 +232,9 @@ namespace App.Controls
                     // Time is 13 pads 11 and 12.
                     for (long i = seconds + 1; i < item["Time"]; i++)
                     {
-                        foreach (var ts in allStatusChart.Values)
+                        foreach (var pair in allStatusChart.Values)
                         {
-                            ts.ExeSeries.Values.Add(0);
+                            pair.ExeSeries.Values.Add(0);
                         }
                     }
                     seconds = item["Time"];

@@ -63,9 +63,9 @@ namespace App.Controls
             DispatchState state = new DispatchState();
             state.Owner = this;
             state.Message = message;
-            // Dispatcher.Invoke runs state.est on the UI thread and blocks the caller until it
-            // finishes.
-            this.Dispatcher.Invoke(new Action(state.est));
+            // Dispatcher.Invoke runs state.ShowMessage on the UI thread and blocks the caller until
+            // it finishes.
+            this.Dispatcher.Invoke(new Action(state.ShowMessage));
         }
 
         private sealed partial class DispatchState
@@ -76,7 +76,7 @@ namespace App.Controls
             /// <summary>
             /// Shows the message in the owner's status box.
             /// </summary>
-            public void est()
+            public void ShowMessage()
             {
                 Owner.StatusTextBox.ErrMsg = Message;
                 Owner.StatusTextBox.Visibility = Visibility.Visible;

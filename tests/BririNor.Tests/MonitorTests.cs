@@ -42,14 +42,14 @@ namespace BririNor.Tests
         private static (Dictionary<string, dynamic> Option, List<Dictionary<string, dynamic>> Rows) PageRows(string text)
         {
             long sessionId = (long)JWTDatabase.Default.Select("SESSIONTIME", null, "*", "ROWID DESC")[0]["SESSION"];
-            Dictionary<string, dynamic> dictionary = JWTDatabase.Default.First("SESSIONTIME", $"SESSION = '{sessionId}' AND NAME = '{text}'", "*", "ROWID DESC");
-            Dictionary<string, dynamic> dictionary2 = JWTDatabase.Default.First("SESSIONTIME", $"SESSION = '{sessionId}'", "*", null);
+            Dictionary<string, dynamic> range = JWTDatabase.Default.First("SESSIONTIME", $"SESSION = '{sessionId}' AND NAME = '{text}'", "*", "ROWID DESC");
+            Dictionary<string, dynamic> first = JWTDatabase.Default.First("SESSIONTIME", $"SESSION = '{sessionId}'", "*", null);
             if (text == "LAST")
-                dictionary = dictionary2;
-            long num = (long)dictionary2["ENDTIME"];
-            long num2 = (long)(dictionary2["UNIXTIMESTAMP"] + (dictionary["STARTTIME"] - dictionary2["STARTTIME"]) / num);
-            long num3 = (long)(dictionary2["UNIXTIMESTAMP"] + (dictionary["TIME"] - dictionary2["STARTTIME"]) / num - 1);
-            return (dictionary, JWTDatabase.Default.Select("LAST", $"SESSION = '{sessionId}' AND TIME >= '{num2}' AND TIME <= '{num3}'", "*", "TIME ASC"));
+                range = first;
+            long secondsPerSample = (long)first["ENDTIME"];
+            long firstIndex = (long)(first["UNIXTIMESTAMP"] + (range["STARTTIME"] - first["STARTTIME"]) / secondsPerSample);
+            long lastIndex = (long)(first["UNIXTIMESTAMP"] + (range["TIME"] - first["STARTTIME"]) / secondsPerSample - 1);
+            return (range, JWTDatabase.Default.Select("LAST", $"SESSION = '{sessionId}' AND TIME >= '{firstIndex}' AND TIME <= '{lastIndex}'", "*", "TIME ASC"));
         }
 
         [Fact]
