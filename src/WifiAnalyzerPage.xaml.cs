@@ -64,12 +64,6 @@ namespace App.Controls
       this.band5Radio.Visibility = (Visibility) AutomationValueLookup.GetInt(23150);
     }
 
-    private double wifi_filter
-    {
-      get => this.wifiFilter;
-      set => this.wifiFilter = value;
-    }
-
     public Dictionary<int, int> ChannelCounts
     {
       get => this.channelCounts;
@@ -122,11 +116,11 @@ namespace App.Controls
         int maxChannel = AutomationValueLookup.GetInt(22738);
         // A band change, or the very first tick, rebuilds the chart from scratch: existing series
         // and cached entries are dropped before the axes and styling are applied again.
-        if (this.wifi_filter != this.selectedBand)
+        if (this.wifiFilter != this.selectedBand)
         {
           this.signalChart.Data.Children.Clear();
           this.seriesByBssid.Clear();
-          this.wifi_filter = this.selectedBand;
+          this.wifiFilter = this.selectedBand;
           this.signalChart.Reset(AutomationValueLookup.GetInt(22742) != 0);
           this.signalChart.Background = Brushes.Transparent;
           this.signalChart.ChartType = (ChartType) AutomationValueLookup.GetInt(22746);
@@ -143,7 +137,7 @@ namespace App.Controls
         // Batches the series changes below into one redraw; the EndUpdate call is reached only on
         // the normal path.
         this.signalChart.BeginUpdate();
-        if (this.wifi_filter == AutomationValueLookup.GetDouble(22838))
+        if (this.wifiFilter == AutomationValueLookup.GetDouble(22838))
         {
           minChannel = AutomationValueLookup.GetInt(22846);
           maxChannel = AutomationValueLookup.GetInt(22850);
@@ -152,13 +146,13 @@ namespace App.Controls
         // when its own band matches.
         foreach (GWifiInfo gwifiInfo in wifiInfo.all)
         {
-          if (this.wifi_filter != AutomationValueLookup.GetDouble(22854) || gwifiInfo.Band == AutomationValueLookup.GetDouble(22862))
+          if (this.wifiFilter != AutomationValueLookup.GetDouble(22854) || gwifiInfo.Band == AutomationValueLookup.GetDouble(22862))
           {
-            if (this.wifi_filter != AutomationValueLookup.GetDouble(22870) || gwifiInfo.Band == AutomationValueLookup.GetDouble(22878))
+            if (this.wifiFilter != AutomationValueLookup.GetDouble(22870) || gwifiInfo.Band == AutomationValueLookup.GetDouble(22878))
             {
-              if (this.wifi_filter != AutomationValueLookup.GetDouble(22886) || gwifiInfo.Band == AutomationValueLookup.GetDouble(22894))
+              if (this.wifiFilter != AutomationValueLookup.GetDouble(22886) || gwifiInfo.Band == AutomationValueLookup.GetDouble(22894))
               {
-                if (this.wifi_filter != AutomationValueLookup.GetDouble(22902) || gwifiInfo.Band == AutomationValueLookup.GetDouble(22910))
+                if (this.wifiFilter != AutomationValueLookup.GetDouble(22902) || gwifiInfo.Band == AutomationValueLookup.GetDouble(22910))
                 {
                   WifiSeriesEntry signalStrength = BindingHolder.CurrentBinding;
                   // An existing entry is removed and re-added below, so its series is re-appended
@@ -184,7 +178,7 @@ namespace App.Controls
                   this.signalChart.Data.Children.Add(signalStrength.Series);
                   // The X range is widened around each plotted channel; the lower bound is clamped
                   // so it does not fall below a floor.
-                  if (this.wifi_filter != AutomationValueLookup.GetDouble(22918))
+                  if (this.wifiFilter != AutomationValueLookup.GetDouble(22918))
                   {
                     if (minChannel == AutomationValueLookup.GetInt(22926))
                     {
